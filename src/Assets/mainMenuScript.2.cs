@@ -1,26 +1,7 @@
 using UnityEngine;
 
-public class mainMenuScript : MonoBehaviour {
+public partial class mainMenuScript : MonoBehaviour {
 	
-	
-	public Texture2D shareBanner;
-	
-	public GameObject loadingGUI;
-	
-	public GameObject circleTransition;
-	public GameObject transitionWhite1;
-	public GameObject transitionWhite2;
-	public GameObject transitionWhite3;
-	public GameObject transitionWhite4;
-
-	
-	public GameObject suwakText;
-	
-	public GameObject cornerNumber;
-	public GameObject coinCounter;
-	float timer = 0;
-	
-	private CodeStage.AntiCheat.ObscuredTypes.ObscuredInt coinTempValue;
 	
 	private void coinCounterIn(int coinTempValue, float offset){
 		coinCounter.guiText.text = "" + coinTempValue;
@@ -171,7 +152,6 @@ public class mainMenuScript : MonoBehaviour {
 		mySound.playClip(mySound.boom, transform, StaticScript.soundVol, 1f);
 	}
 	
-	byte transactionReturn;
 	public void addExtraCoins(byte numer){
 		
 		switch(numer){

@@ -3,9 +3,7 @@ using UnityEngine;
  
  
 using CodeStage.AntiCheat.ObscuredTypes;
-using CodeStage.AntiCheat.Detectors;
 
-using GoogleAnalyticsProject; 
 using UnityEngine;
 public partial class _levelManager : MonoBehaviour
 {

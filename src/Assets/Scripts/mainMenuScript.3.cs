@@ -2,7 +2,7 @@ using System;
 using CodeStage.AntiCheat.ObscuredTypes;
 using UnityEngine;
 
-public class mainMenuScript : MonoBehaviour
+public partial class mainMenuScript : MonoBehaviour
 {
 	private void levelScreen()
 	{
@@ -68,8 +68,8 @@ public class mainMenuScript : MonoBehaviour
 					this.levelOkienko[i].guiTexture.texture = this.buttons[49];
 				}
 			}
-			this.mySound.playClipDelay("menuSwish", base.transform, StaticScript.soundVol, 0.75f + UnityEngine.Random.value / 2f, 0.15f, false, "audioClip");
-			this.mySound.playClipDelay("menuSwish", base.transform, StaticScript.soundVol, 0.75f + UnityEngine.Random.value / 2f, 0.3f, false, "audioClip");
+			mySound.playClipDelay("menuSwish", base.transform, StaticScript.soundVol, 0.75f + UnityEngine.Random.value / 2f, 0.15f, false, "audioClip");
+			mySound.playClipDelay("menuSwish", base.transform, StaticScript.soundVol, 0.75f + UnityEngine.Random.value / 2f, 0.3f, false, "audioClip");
 			this.menuSwish();
 			this.menuStep = 1;
 			this.menuTime = Time.time;
@@ -173,11 +173,11 @@ public class mainMenuScript : MonoBehaviour
 				{
 					baseTexture = 50;
 				}
-				if (Input.GetAxis(this.buttonConfig.VAxis) > -0.1f && Input.GetAxis(this.buttonConfig.VAxis) < 0.1f && Input.GetAxis(this.buttonConfig.HAxis) > -0.1f && Input.GetAxis(this.buttonConfig.HAxis) < 0.1f)
+				if (Input.GetAxis(buttonConfig.VAxis) > -0.1f && Input.GetAxis(buttonConfig.VAxis) < 0.1f && Input.GetAxis(buttonConfig.HAxis) > -0.1f && Input.GetAxis(buttonConfig.HAxis) < 0.1f)
 				{
 					this.menuJoy = false;
 				}
-				if (!this.menuJoy && Input.GetAxis(this.buttonConfig.VAxis) > 0.9f && this.joyY < 4)
+				if (!this.menuJoy && Input.GetAxis(buttonConfig.VAxis) > 0.9f && this.joyY < 4)
 				{
 					for (int l = 1; l <= 21; l++)
 					{
@@ -213,7 +213,7 @@ public class mainMenuScript : MonoBehaviour
 					this.menuJoy = true;
 					this.menuMove();
 				}
-				else if (!this.menuJoy && Input.GetAxis(this.buttonConfig.VAxis) < -0.9f && this.joyY > 1)
+				else if (!this.menuJoy && Input.GetAxis(buttonConfig.VAxis) < -0.9f && this.joyY > 1)
 				{
 					for (int m = 1; m <= 21; m++)
 					{
@@ -281,7 +281,7 @@ public class mainMenuScript : MonoBehaviour
 					}
 					this.menuJoy = true;
 				}
-				else if (!this.menuJoy && Input.GetAxis(this.buttonConfig.HAxis) > 0.9f && this.joyX < 7)
+				else if (!this.menuJoy && Input.GetAxis(buttonConfig.HAxis) > 0.9f && this.joyX < 7)
 				{
 					for (int n = 1; n <= 21; n++)
 					{
@@ -321,7 +321,7 @@ public class mainMenuScript : MonoBehaviour
 						this.joyX += 1;
 					}
 				}
-				else if (!this.menuJoy && Input.GetAxis(this.buttonConfig.HAxis) < -0.9f && this.joyX > 1)
+				else if (!this.menuJoy && Input.GetAxis(buttonConfig.HAxis) < -0.9f && this.joyX > 1)
 				{
 					for (int level = 1; level <= 21; level++)
 					{
@@ -357,7 +357,7 @@ public class mainMenuScript : MonoBehaviour
 						this.button2.guiTexture.color = new Color(0.5f, 0.5f, 0.5f, 1f);
 					}
 				}
-				if (Input.GetKeyDown(this.buttonConfig.bAction))
+				if (Input.GetKeyDown(buttonConfig.bAction))
 				{
 					if (this.joyY == 1 && this.levelOkienko[(int)this.joyX].guiTexture.texture != this.buttons[49])
 					{
@@ -408,8 +408,8 @@ public class mainMenuScript : MonoBehaviour
 						}
 						else
 						{
-							this.mySound.playClipDelay("menuSwish", base.transform, StaticScript.soundVol, 0.75f + UnityEngine.Random.value / 2f, 0.15f, false, "audioClip");
-							this.mySound.playClipDelay("menuSwish", base.transform, StaticScript.soundVol, 0.75f + UnityEngine.Random.value / 2f, 0.3f, false, "audioClip");
+							mySound.playClipDelay("menuSwish", base.transform, StaticScript.soundVol, 0.75f + UnityEngine.Random.value / 2f, 0.15f, false, "audioClip");
+							mySound.playClipDelay("menuSwish", base.transform, StaticScript.soundVol, 0.75f + UnityEngine.Random.value / 2f, 0.3f, false, "audioClip");
 							this.menuSwish();
 							this.menuTime = Time.time;
 							this.menuStep = 10;
@@ -421,11 +421,11 @@ public class mainMenuScript : MonoBehaviour
 			}
 			else
 			{
-				if (Input.GetAxis(this.buttonConfig.VAxis) > -0.1f && Input.GetAxis(this.buttonConfig.VAxis) < 0.1f)
+				if (Input.GetAxis(buttonConfig.VAxis) > -0.1f && Input.GetAxis(buttonConfig.VAxis) < 0.1f)
 				{
 					this.menuJoy = false;
 				}
-				if (!this.menuJoy && Input.GetAxis(this.buttonConfig.VAxis) > 0.9f && this.joyY < 6)
+				if (!this.menuJoy && Input.GetAxis(buttonConfig.VAxis) > 0.9f && this.joyY < 6)
 				{
 					this.joyY += 1;
 					this.menuJoy = true;
@@ -438,7 +438,7 @@ public class mainMenuScript : MonoBehaviour
 						this.menuSwish();
 					}
 				}
-				else if (!this.menuJoy && Input.GetAxis(this.buttonConfig.VAxis) < -0.9f && this.joyY > 1)
+				else if (!this.menuJoy && Input.GetAxis(buttonConfig.VAxis) < -0.9f && this.joyY > 1)
 				{
 					this.joyY -= 1;
 					this.menuJoy = true;
@@ -467,7 +467,7 @@ public class mainMenuScript : MonoBehaviour
 					this.joyX = 1;
 					this.joyY = 4;
 				}
-				if (Input.GetAxis(this.buttonConfig.HAxis) < -0.9f || Input.GetAxis(this.buttonConfig.HAxis) > 0.9f)
+				if (Input.GetAxis(buttonConfig.HAxis) < -0.9f || Input.GetAxis(buttonConfig.HAxis) > 0.9f)
 				{
 					this.menuTime = Time.time;
 					this.menuStep = 4;
@@ -475,38 +475,38 @@ public class mainMenuScript : MonoBehaviour
 					this.joyY = 4;
 					this.menuSwish();
 				}
-				if (Input.GetKeyDown(this.buttonConfig.bAction))
+				if (Input.GetKeyDown(buttonConfig.bAction))
 				{
 					if (this.joyY == 1)
 					{
 						this.menuStep = 43;
 						this.menuTime = Time.time;
-						this.mySound.playClipDelay("menuSwish", base.transform, StaticScript.soundVol, 0.75f + UnityEngine.Random.value / 2f, 0.15f, false, "audioClip");
-						this.mySound.playClipDelay("menuSwish", base.transform, StaticScript.soundVol, 0.75f + UnityEngine.Random.value / 2f, 0.3f, false, "audioClip");
+						mySound.playClipDelay("menuSwish", base.transform, StaticScript.soundVol, 0.75f + UnityEngine.Random.value / 2f, 0.15f, false, "audioClip");
+						mySound.playClipDelay("menuSwish", base.transform, StaticScript.soundVol, 0.75f + UnityEngine.Random.value / 2f, 0.3f, false, "audioClip");
 						this.menuSwish();
 					}
 					else if (this.joyY == 2)
 					{
 						this.menuStep = 42;
 						this.menuTime = Time.time;
-						this.mySound.playClipDelay("menuSwish", base.transform, StaticScript.soundVol, 0.75f + UnityEngine.Random.value / 2f, 0.15f, false, "audioClip");
-						this.mySound.playClipDelay("menuSwish", base.transform, StaticScript.soundVol, 0.75f + UnityEngine.Random.value / 2f, 0.3f, false, "audioClip");
+						mySound.playClipDelay("menuSwish", base.transform, StaticScript.soundVol, 0.75f + UnityEngine.Random.value / 2f, 0.15f, false, "audioClip");
+						mySound.playClipDelay("menuSwish", base.transform, StaticScript.soundVol, 0.75f + UnityEngine.Random.value / 2f, 0.3f, false, "audioClip");
 						this.menuSwish();
 					}
 					else if (this.joyY == 3)
 					{
 						this.menuStep = 41;
 						this.menuTime = Time.time;
-						this.mySound.playClipDelay("menuSwish", base.transform, StaticScript.soundVol, 0.75f + UnityEngine.Random.value / 2f, 0.15f, false, "audioClip");
-						this.mySound.playClipDelay("menuSwish", base.transform, StaticScript.soundVol, 0.75f + UnityEngine.Random.value / 2f, 0.3f, false, "audioClip");
+						mySound.playClipDelay("menuSwish", base.transform, StaticScript.soundVol, 0.75f + UnityEngine.Random.value / 2f, 0.15f, false, "audioClip");
+						mySound.playClipDelay("menuSwish", base.transform, StaticScript.soundVol, 0.75f + UnityEngine.Random.value / 2f, 0.3f, false, "audioClip");
 						this.menuSwish();
 					}
 					else if (this.joyY == 4)
 					{
 						this.menuStep = 40;
 						this.menuTime = Time.time;
-						this.mySound.playClipDelay("menuSwish", base.transform, StaticScript.soundVol, 0.75f + UnityEngine.Random.value / 2f, 0.15f, false, "audioClip");
-						this.mySound.playClipDelay("menuSwish", base.transform, StaticScript.soundVol, 0.75f + UnityEngine.Random.value / 2f, 0.3f, false, "audioClip");
+						mySound.playClipDelay("menuSwish", base.transform, StaticScript.soundVol, 0.75f + UnityEngine.Random.value / 2f, 0.15f, false, "audioClip");
+						mySound.playClipDelay("menuSwish", base.transform, StaticScript.soundVol, 0.75f + UnityEngine.Random.value / 2f, 0.3f, false, "audioClip");
 						this.menuSwish();
 					}
 				}
@@ -517,18 +517,18 @@ public class mainMenuScript : MonoBehaviour
 				this.joyX = 1;
 				this.menuTime = Time.time;
 				this.menuStep = 10;
-				this.mySound.playClipDelay("menuSwish", base.transform, StaticScript.soundVol, 0.75f + UnityEngine.Random.value / 2f, 0.15f, false, "audioClip");
-				this.mySound.playClipDelay("menuSwish", base.transform, StaticScript.soundVol, 0.75f + UnityEngine.Random.value / 2f, 0.3f, false, "audioClip");
+				mySound.playClipDelay("menuSwish", base.transform, StaticScript.soundVol, 0.75f + UnityEngine.Random.value / 2f, 0.15f, false, "audioClip");
+				mySound.playClipDelay("menuSwish", base.transform, StaticScript.soundVol, 0.75f + UnityEngine.Random.value / 2f, 0.3f, false, "audioClip");
 				this.menuSwish();
 			}
-			else if (Input.GetKeyUp(this.buttonConfig.bCancel))
+			else if (Input.GetKeyUp(buttonConfig.bCancel))
 			{
 				this.menuTime = Time.time;
 				this.menuStep = 10;
 				this.joyX = 2;
 				this.joyY = 2;
-				this.mySound.playClipDelay("menuSwish", base.transform, StaticScript.soundVol, 0.75f + UnityEngine.Random.value / 2f, 0.15f, false, "audioClip");
-				this.mySound.playClipDelay("menuSwish", base.transform, StaticScript.soundVol, 0.75f + UnityEngine.Random.value / 2f, 0.3f, false, "audioClip");
+				mySound.playClipDelay("menuSwish", base.transform, StaticScript.soundVol, 0.75f + UnityEngine.Random.value / 2f, 0.15f, false, "audioClip");
+				mySound.playClipDelay("menuSwish", base.transform, StaticScript.soundVol, 0.75f + UnityEngine.Random.value / 2f, 0.3f, false, "audioClip");
 				this.menuSwish();
 			}
 			for (int touch = 0; touch < Input.touchCount; touch++)
@@ -685,8 +685,8 @@ public class mainMenuScript : MonoBehaviour
 						this.menuStep = 10;
 						this.joyY = 0;
 						this.joyX = 1;
-						this.mySound.playClipDelay("menuSwish", base.transform, StaticScript.soundVol, 0.75f + UnityEngine.Random.value / 2f, 0.15f, false, "audioClip");
-						this.mySound.playClipDelay("menuSwish", base.transform, StaticScript.soundVol, 0.75f + UnityEngine.Random.value / 2f, 0.3f, false, "audioClip");
+						mySound.playClipDelay("menuSwish", base.transform, StaticScript.soundVol, 0.75f + UnityEngine.Random.value / 2f, 0.15f, false, "audioClip");
+						mySound.playClipDelay("menuSwish", base.transform, StaticScript.soundVol, 0.75f + UnityEngine.Random.value / 2f, 0.3f, false, "audioClip");
 						this.menuSwish();
 					}
 					if (this.infoBox.guiTexture.enabled)
@@ -701,8 +701,8 @@ public class mainMenuScript : MonoBehaviour
 								{
 									this.menuStep = 40;
 									this.menuTime = Time.time;
-									this.mySound.playClipDelay("menuSwish", base.transform, StaticScript.soundVol, 0.75f + UnityEngine.Random.value / 2f, 0.15f, false, "audioClip");
-									this.mySound.playClipDelay("menuSwish", base.transform, StaticScript.soundVol, 0.75f + UnityEngine.Random.value / 2f, 0.3f, false, "audioClip");
+									mySound.playClipDelay("menuSwish", base.transform, StaticScript.soundVol, 0.75f + UnityEngine.Random.value / 2f, 0.15f, false, "audioClip");
+									mySound.playClipDelay("menuSwish", base.transform, StaticScript.soundVol, 0.75f + UnityEngine.Random.value / 2f, 0.3f, false, "audioClip");
 									this.menuSwish();
 								}
 							}
@@ -712,8 +712,8 @@ public class mainMenuScript : MonoBehaviour
 								{
 									this.menuStep = 41;
 									this.menuTime = Time.time;
-									this.mySound.playClipDelay("menuSwish", base.transform, StaticScript.soundVol, 0.75f + UnityEngine.Random.value / 2f, 0.15f, false, "audioClip");
-									this.mySound.playClipDelay("menuSwish", base.transform, StaticScript.soundVol, 0.75f + UnityEngine.Random.value / 2f, 0.3f, false, "audioClip");
+									mySound.playClipDelay("menuSwish", base.transform, StaticScript.soundVol, 0.75f + UnityEngine.Random.value / 2f, 0.15f, false, "audioClip");
+									mySound.playClipDelay("menuSwish", base.transform, StaticScript.soundVol, 0.75f + UnityEngine.Random.value / 2f, 0.3f, false, "audioClip");
 									this.menuSwish();
 								}
 							}
@@ -723,8 +723,8 @@ public class mainMenuScript : MonoBehaviour
 								{
 									this.menuStep = 42;
 									this.menuTime = Time.time;
-									this.mySound.playClipDelay("menuSwish", base.transform, StaticScript.soundVol, 0.75f + UnityEngine.Random.value / 2f, 0.15f, false, "audioClip");
-									this.mySound.playClipDelay("menuSwish", base.transform, StaticScript.soundVol, 0.75f + UnityEngine.Random.value / 2f, 0.3f, false, "audioClip");
+									mySound.playClipDelay("menuSwish", base.transform, StaticScript.soundVol, 0.75f + UnityEngine.Random.value / 2f, 0.15f, false, "audioClip");
+									mySound.playClipDelay("menuSwish", base.transform, StaticScript.soundVol, 0.75f + UnityEngine.Random.value / 2f, 0.3f, false, "audioClip");
 									this.menuSwish();
 								}
 							}
@@ -732,8 +732,8 @@ public class mainMenuScript : MonoBehaviour
 							{
 								this.menuStep = 43;
 								this.menuTime = Time.time;
-								this.mySound.playClipDelay("menuSwish", base.transform, StaticScript.soundVol, 0.75f + UnityEngine.Random.value / 2f, 0.15f, false, "audioClip");
-								this.mySound.playClipDelay("menuSwish", base.transform, StaticScript.soundVol, 0.75f + UnityEngine.Random.value / 2f, 0.3f, false, "audioClip");
+								mySound.playClipDelay("menuSwish", base.transform, StaticScript.soundVol, 0.75f + UnityEngine.Random.value / 2f, 0.15f, false, "audioClip");
+								mySound.playClipDelay("menuSwish", base.transform, StaticScript.soundVol, 0.75f + UnityEngine.Random.value / 2f, 0.3f, false, "audioClip");
 								this.menuSwish();
 							}
 						}
@@ -863,10 +863,10 @@ public class mainMenuScript : MonoBehaviour
 			{
 				this.button1.guiTexture.pixelInset = new Rect(Mathf.Lerp(0f, -this.button1.guiTexture.pixelInset.width, this.timer), 0f, this.button1.guiTexture.pixelInset.width, this.button1.guiTexture.pixelInset.height);
 				this.gameMusic.pitch = Mathf.Lerp(1f, 2f, this.timer);
-				if (this.gameMusic.pitch == 2f && this.gameMusic.clip != this.mySound.gameThemeRage)
+				if (this.gameMusic.pitch == 2f && this.gameMusic.clip != mySound.gameThemeRage)
 				{
 					float musicTime = this.gameMusic.time;
-					this.gameMusic.clip = this.mySound.gameThemeRage;
+					this.gameMusic.clip = mySound.gameThemeRage;
 					this.gameMusic.time = musicTime;
 					this.gameMusic.Play();
 				}
@@ -983,10 +983,10 @@ public class mainMenuScript : MonoBehaviour
 			{
 				this.button1.guiTexture.pixelInset = new Rect(Mathf.Lerp(0f, -this.button1.guiTexture.pixelInset.width, this.timer), 0f, this.button1.guiTexture.pixelInset.width, this.button1.guiTexture.pixelInset.height);
 				this.gameMusic.pitch = Mathf.Lerp(1f, 2f, this.timer);
-				if (this.gameMusic.pitch == 2f && this.gameMusic.clip != this.mySound.gameTheme)
+				if (this.gameMusic.pitch == 2f && this.gameMusic.clip != mySound.gameTheme)
 				{
 					float musicTime = this.gameMusic.time;
-					this.gameMusic.clip = this.mySound.gameTheme;
+					this.gameMusic.clip = mySound.gameTheme;
 					this.gameMusic.time = musicTime;
 					this.gameMusic.Play();
 				}
@@ -1011,15 +1011,15 @@ public class mainMenuScript : MonoBehaviour
 		if (this.menuStep == 10)
 		{
 			this.timer = (Time.time - this.menuTime) * 5f;
-			if (this.gameMusic.clip != this.mySound.gameTheme || this.gameMusic.pitch != 1f)
+			if (this.gameMusic.clip != mySound.gameTheme || this.gameMusic.pitch != 1f)
 			{
 				if (this.timer < 1.6f)
 				{
 					this.gameMusic.pitch = Mathf.Lerp(1f, 2f, this.timer);
-					if (this.gameMusic.pitch == 2f && this.gameMusic.clip != this.mySound.gameTheme)
+					if (this.gameMusic.pitch == 2f && this.gameMusic.clip != mySound.gameTheme)
 					{
 						float musicTime = this.gameMusic.time;
-						this.gameMusic.clip = this.mySound.gameTheme;
+						this.gameMusic.clip = mySound.gameTheme;
 						this.gameMusic.time = musicTime;
 						this.gameMusic.Play();
 					}
@@ -1184,11 +1184,11 @@ public class mainMenuScript : MonoBehaviour
 			}
 			else if (this.kurtyna(true, Time.time - this.menuTime))
 			{
-				if (this.chartBoostScript.isMyInterstitialReady())
+				if (chartBoostScript.isMyInterstitialReady())
 				{
-					if (Time.realtimeSinceStartup - this.chartBoostScript.adTimer > 0f)
+					if (Time.realtimeSinceStartup - chartBoostScript.adTimer > 0f)
 					{
-						this.chartBoostScript.playMyInterstitial();
+						chartBoostScript.playMyInterstitial();
 					}
 					this.menuStep = 21;
 					this.menuTime = Time.time;
@@ -1200,7 +1200,7 @@ public class mainMenuScript : MonoBehaviour
 				}
 			}
 		}
-		if (this.menuStep == 21 && !this.chartBoostScript.interstitialIsActive)
+		if (this.menuStep == 21 && !chartBoostScript.interstitialIsActive)
 		{
 			StaticScript.freeAppErrorDelay = 4f;
 			StaticScript.freeAppErrorRestartDelay = 1f;

@@ -1,5 +1,4 @@
 using UnityEngine;
-using WP8PopUps;
 
 public partial class mainMenuScript : MonoBehaviour {
 	private void mainScreen(){
@@ -96,12 +95,12 @@ public partial class mainMenuScript : MonoBehaviour {
 					if(Input.GetAxis(buttonConfig.HAxis)>-0.1f && Input.GetAxis(buttonConfig.HAxis)<0.1f) menuJoy=false;
 					if(menuJoy==false && Input.GetAxis(buttonConfig.HAxis)>0.9f && joyX<6){
 						if(joyX==0) { joyX=3; }
-						joyX=joyX+1;
+						joyX++;
 						menuJoy=true;
 						menuMove();
 					}
 					else if(menuJoy==false && Input.GetAxis(buttonConfig.HAxis)<-0.9f && joyX>1){
-						joyX=joyX-1;
+						joyX--;
 						menuJoy=true;
 						menuMove();
 					}
@@ -178,13 +177,13 @@ public partial class mainMenuScript : MonoBehaviour {
 					if(Input.GetAxis(buttonConfig.VAxis)>-0.1f && Input.GetAxis(buttonConfig.VAxis)<0.1f) menuJoy=false;
 					if(menuJoy==false){
 						if(Input.GetAxis(buttonConfig.VAxis)>0.9f && joyY<6){
-							joyY=joyY+1;
+							joyY++;
 							menuJoy=true;
 							if(joyY<5) menuMove();
 							else menuSwish();
 						}
 						else if(Input.GetAxis(buttonConfig.VAxis)<-0.9f && joyY>1){
-							joyY=joyY-1;
+							joyY--;
 							menuJoy=true;
 							menuMove();
 						}

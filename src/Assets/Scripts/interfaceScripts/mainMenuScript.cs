@@ -8,6 +8,7 @@ public partial class mainMenuScript : MonoBehaviour {
  
 	public Texture[]buttons;
 	public Texture2D shareBanner;
+	public TextAsset helpText;
 	
 	public GameObject[]worldOkienko;
 	public GameObject[]dot;

@@ -1,0 +1,125 @@
+// The host's part of the game, shared by the example program and the tests: starts the first scene, turns typed
+// commands into frames and input, and tells what is on screen in words.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Text;
+using UnityEngine;
+
+public static class Example
+{
+	// Unity loads the first scene; the game's save (PlayerPrefs) stays as it is, as on a device.
+	public static void Boot(bool free = false)
+	{
+		EngineHost.Reset();
+		EngineHost.sceneBuilder = Scenes.Build;
+		Scenes.free = free;
+		EngineHost.LoadScene("start");
+	}
+
+	// Runs one command; false when it is not one.
+	public static bool Do(string line)
+	{
+		string[] w = line.Trim().Split(new[] {' '}, StringSplitOptions.RemoveEmptyEntries);
+		if (w.Length == 0) return true;
+		KeyCode key;
+		switch (w[0])
+		{
+		case "wait":
+			EngineHost.Run(Number(w[1]));
+			return true;
+		case "hold":
+			EngineHost.Hold(Key(w[1]), Number(w[2]));
+			EngineHost.Run(Number(w[2]) + 2 / 60f);
+			return true;
+		case "tap":
+			EngineHost.Tap(Number(w[1]), Number(w[2]));
+			Frames(2);
+			return true;
+		case "axis":
+			EngineHost.SetAxis(string.Join(" ", w, 1, w.Length - 2), Number(w[w.Length - 1]));
+			Frames(1);
+			return true;
+		case "hit":
+			Hit(line.Trim().Substring(4).Trim());
+			return true;
+		}
+		if (w.Length == 1 && Enum.TryParse(w[0], out key))
+		{
+			EngineHost.Press(key);
+			Frames(2);
+			return true;
+		}
+		return false;
+	}
+
+	// The Player touches the named object, as the engine's physics would report it.
+	public static void Hit(string name)
+	{
+		GameObject player = GameObject.Find("Player");
+		GameObject other = GameObject.Find(name);
+		if (player == null || other == null) return;
+		if (other.collider2D != null && other.collider2D.isTrigger)
+			EngineHost.Trigger(player, other, "Enter");
+		else
+			EngineHost.Collide(player, other, new Vector2(0, 1), player.rigidbody2D != null ? player.rigidbody2D.velocity : Vector2.zero);
+		Frames(1);
+	}
+
+	public static void Frames(int n)
+	{
+		for (int i = 0; i < n && !EngineHost.quit; i++) EngineHost.Frame();
+	}
+
+	// The scene's name, each shown text and each visible texture.
+	public static string Screen()
+	{
+		StringBuilder sb = new StringBuilder("scene: " + Application.loadedLevelName + "\n");
+		foreach (GameObject go in EngineHost.Objects())
+		{
+			if (!Active(go)) continue;
+			GUIText text = go.GetComponent<GUIText>();
+			if (text != null && text.enabled && text.text != "" && text.color.a > 0.01f && !IsShadow(go) && OnScreen(go.transform.position))
+				sb.Append("text ").Append(go.name).Append(": ").Append(text.text.Replace("\n", " / ")).Append('\n');
+			GUITexture texture = go.GetComponent<GUITexture>();
+			if (texture != null && texture.enabled && texture.texture != null && texture.color.a > 0.01f && Visible(go, texture.pixelInset))
+				sb.Append("texture ").Append(go.name).Append(": ").Append(texture.texture.name).Append('\n');
+		}
+		return sb.ToString();
+	}
+
+	public static bool Active(GameObject go)
+	{
+		for (Transform t = go.transform; t != null; t = t.parent)
+			if (!t.gameObject.activeSelf) return false;
+		return true;
+	}
+
+	static bool IsShadow(GameObject go)
+	{
+		return go.name.EndsWith("Shadow") && go.transform.parent != null && go.transform.parent.GetComponent<guiTextShadow>() != null;
+	}
+
+	static bool OnScreen(Vector3 p)
+	{
+		return p.x > -0.1f && p.x < 1.1f && p.y > -0.1f && p.y < 1.1f;
+	}
+
+	static bool Visible(GameObject go, Rect inset)
+	{
+		if (inset.width == 0 && inset.height == 0) return OnScreen(go.transform.position);
+		float x = go.transform.position.x * UnityEngine.Screen.width + inset.x;
+		float y = go.transform.position.y * UnityEngine.Screen.height + inset.y;
+		return x < UnityEngine.Screen.width && x + inset.width > 0 && y < UnityEngine.Screen.height && y + inset.height > 0;
+	}
+
+	static float Number(string s)
+	{
+		return float.Parse(s, CultureInfo.InvariantCulture);
+	}
+
+	static KeyCode Key(string s)
+	{
+		return (KeyCode)Enum.Parse(typeof(KeyCode), s);
+	}
+}

@@ -1,0 +1,196 @@
+// The host's part of loading a scene: Unity would load the scene file; here each scene is built from the scripts that
+// run there, what they find by name or tag, and their inspector fields (a field with nothing of its own gets a blank
+// object named after it). Engine scenes and art are not rebuilt: textures and sprites are blank placeholders.
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using System.Text.RegularExpressions;
+using UnityEngine;
+
+public static class Scenes
+{
+	public static bool free;
+
+	// how many entries the code indexes in each inspector array
+	static readonly Dictionary<string, int> arraySizes = new Dictionary<string, int> {
+		{"buttons", 71}, {"worldOkienko", 6}, {"dot", 6}, {"magnetBar", 11}, {"padSprite", 3}, {"smoked", 13}, {"helmetHead", 2}
+	};
+
+	static readonly string[] playerParts = {"head", "pupils", "eyes", "wallHandR", "wallHandL", "udo_R", "udo_L", "mouth_worried",
+		"mouth", "mouth dead", "lydka_R", "lydka_L", "hand_R", "hand_L", "hand r jump", "hand r jump up", "hand r idle", "hand r dead",
+		"hand l jump", "hand l jump up", "hand l idle", "hand l dead", "eyebrow_R", "eyebrow_L", "boot_R", "boot_L", "body", "ass",
+		"arm_R", "arm_L", "helmet"};
+
+	public static void Build(string name)
+	{
+		if (name == "start") Start();
+		else if (name == "mainMenu") MainMenu();
+		else if (Regex.IsMatch(name, "^[0-9]{3,4}$")) Level();
+		else if (Regex.IsMatch(name, "^cutscene[1-5]$")) Story(name, name[8] - '0');
+		else if (name == "finishNormal") Story(name, 6);
+		else if (name == "finishRage") Story(name, 7);
+		else if (name == "errorScene") Script<errorScene>(name);
+	}
+
+	static void Start()
+	{
+		GameObject go = new GameObject("StartScript");
+		StartScript start = go.AddComponent<StartScript>();
+		start.isAppFree = free;
+		start.loading = Blank("loadingGUI");
+		start.logo = Blank("logo");
+		start.logo.guiTexture.texture = BlankTexture("logo");
+		start.bonus = Blank("bonus");
+		start.chartboost = new GameObject("chartboost");
+		start.chartboost.AddComponent<chartBoostScript>();
+	}
+
+	static void MainMenu()
+	{
+		Camera();
+		GameObject boy = new GameObject("playerMove");
+		boy.AddComponent<Rigidbody2D>();
+		boy.AddComponent<Animator>();
+		mainMenuScript menu = Script<mainMenuScript>("mainMenu");
+		menu.playerMove = boy.AddComponent<moveSimple>();
+		menu.helpText = Resources.Load("helpText") as TextAsset;
+		Fill(menu);
+		menu.infoBox.guiTexture.enabled = false;
+		menu.okienkoNumber.guiText.color = new Color(1, 1, 1, 0);
+	}
+
+	static void Level()
+	{
+		GameObject player = new GameObject("Player");
+		player.tag = "Player";
+		player.AddComponent<Rigidbody2D>();
+		player.AddComponent<BoxCollider2D>();
+		player.AddComponent<Animator>();
+		foreach (string part in playerParts)
+			Child(player, part).AddComponent<SpriteRenderer>();
+		Child(player, "groundCheck").transform.localPosition = new Vector3(0, -1.1f, 0);
+		Child(player, "wallCheck").transform.localPosition = new Vector3(-0.6f, 0, 0);
+		Child(player, "wallCheck2").transform.localPosition = new Vector3(0.6f, 0, 0);
+		move playerScript = player.AddComponent<move>();
+		playerScript.groundCheck = GameObject.Find("groundCheck");
+		playerScript.wallCheck = GameObject.Find("wallCheck");
+		playerScript.wallCheck2 = GameObject.Find("wallCheck2");
+
+		GameObject cam = Camera();
+		camera cameraScript = cam.AddComponent<camera>();
+		cameraScript.upLeft = new GameObject("upLeft");
+		cameraScript.upLeft.transform.position = new Vector3(-100, 60, 0);
+		cameraScript.downRight = new GameObject("downRight");
+		cameraScript.downRight.transform.position = new Vector3(100, -60, 0);
+		Fill(cameraScript);
+
+		GameObject manager = new GameObject("_levelManager");
+		_levelManager levelManager = manager.AddComponent<_levelManager>();
+		StaticSettings settings = manager.AddComponent<StaticSettings>();
+		levelManager.player = player;
+		levelManager.playerScript = playerScript;
+		levelManager.settingsScript = settings;
+		playerScript.levelManager = levelManager;
+		Fill(levelManager);
+		Fill(settings);
+		Fill(playerScript);
+
+		Coin("_coinSilver1", new Vector3(10, 0, 0));
+		Coin("_coinSilver2", new Vector3(20, 0, 0));
+		Coin("_coinGold", new Vector3(30, 0, 0)).tag = "coinGold";
+		foreach (string found in new[] {"pad", "timeCounterSound", "temporaryItems", "powerUpFlash"})
+			if (GameObject.Find(found) == null) Blank(found);
+	}
+
+	static void Story(string name, int sceneIndex)
+	{
+		GameObject go = new GameObject(name);
+		playerStorySceneManager story = go.AddComponent<playerStorySceneManager>();
+		story.anim = go.AddComponent<Animator>();
+		story.sceneIndex = sceneIndex;
+		Fill(story);
+		story.przyslona.AddComponent<SpriteRenderer>();
+	}
+
+	static GameObject Coin(string name, Vector3 position)
+	{
+		GameObject go = new GameObject(name);
+		go.transform.position = position;
+		go.AddComponent<BoxCollider2D>().isTrigger = true;
+		go.AddComponent<coin>();
+		return go;
+	}
+
+	static GameObject Camera()
+	{
+		GameObject cam = new GameObject("Main Camera");
+		cam.tag = "MainCamera";
+		cam.AddComponent<Camera>();
+		return cam;
+	}
+
+	static T Script<T>(string name) where T : MonoBehaviour
+	{
+		T script = new GameObject(name).AddComponent<T>();
+		Fill(script);
+		return script;
+	}
+
+	static GameObject Child(GameObject parent, string name)
+	{
+		GameObject go = new GameObject(name);
+		go.transform.parent = parent.transform;
+		go.transform.localPosition = Vector3.zero;
+		return go;
+	}
+
+	// A blank object: the GUIText, GUITexture and text shadow that the game's code uses on such fields; the texture
+	// is transparent until the code shows it.
+	static GameObject Blank(string name)
+	{
+		GameObject go = new GameObject(name);
+		go.AddComponent<GUIText>();
+		go.AddComponent<GUITexture>().color = new Color(0.5f, 0.5f, 0.5f, 0);
+		go.AddComponent<guiTextShadow>();
+		return go;
+	}
+
+	static Texture2D BlankTexture(string name)
+	{
+		Texture2D texture = new Texture2D(1, 1, TextureFormat.RGB24, false);
+		texture.name = name;
+		return texture;
+	}
+
+	static int Size(string field)
+	{
+		int n;
+		return arraySizes.TryGetValue(field, out n) ? n : 0;
+	}
+
+	// Gives every empty inspector field of the script a blank of its kind, named after the field.
+	static void Fill(MonoBehaviour script)
+	{
+		foreach (FieldInfo f in script.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance))
+		{
+			if (f.GetValue(script) as UnityEngine.Object || (f.GetValue(script) is Array a && a.Length > 0)) continue;
+			Type t = f.FieldType;
+			if (t == typeof(GameObject)) f.SetValue(script, Blank(f.Name));
+			else if (t == typeof(Transform)) f.SetValue(script, new GameObject(f.Name).transform);
+			else if (t == typeof(Texture) || t == typeof(Texture2D)) f.SetValue(script, BlankTexture(f.Name));
+			else if (t == typeof(Sprite)) f.SetValue(script, new Sprite { name = f.Name });
+			else if (t == typeof(GameObject[]) || t == typeof(Texture[]) || t == typeof(Texture2D[]) || t == typeof(Sprite[]))
+			{
+				Array array = Array.CreateInstance(t.GetElementType(), Size(f.Name));
+				for (int i = 0; i < array.Length; i++)
+				{
+					string name = f.Name + "[" + i + "]";
+					if (t == typeof(GameObject[])) array.SetValue(Blank(name), i);
+					else if (t == typeof(Sprite[])) array.SetValue(new Sprite { name = name }, i);
+					else array.SetValue(BlankTexture(name), i);
+				}
+				f.SetValue(script, array);
+			}
+		}
+	}
+}
