@@ -3,18 +3,43 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.Reflection;
 using System.Text;
 using UnityEngine;
 
 public static class Example
 {
-	// Unity loads the first scene; the game's save (PlayerPrefs) stays as it is, as on a device.
+	// Unity launches the game and loads the first scene: the game's classes and the outside SDKs start fresh, the save
+	// (PlayerPrefs) stays as it is on the device.
 	public static void Boot(bool free = false)
 	{
 		EngineHost.Reset();
+		Fresh(typeof(StartScript).Assembly);
+		Fresh(typeof(BillingStore).Assembly);
 		EngineHost.sceneBuilder = Scenes.Build;
 		Scenes.free = free;
 		EngineHost.LoadScene("start");
+	}
+
+	// Static fields as a new process has them (the engine's own state is reset by EngineHost.Reset): their values at the
+	// first launch are kept and given back at each later one.
+	static readonly Dictionary<FieldInfo, object> launchStatics = new Dictionary<FieldInfo, object>();
+
+	static void Fresh(Assembly assembly)
+	{
+		foreach (Type t in assembly.GetTypes())
+		{
+			if (t.Namespace == "UnityEngine" || t.IsGenericTypeDefinition) continue;
+			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(t.TypeHandle);
+			foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+			{
+				if (f.IsLiteral || f.IsInitOnly) continue;
+				object value;
+				if (!launchStatics.TryGetValue(f, out value))
+					launchStatics[f] = value = f.GetValue(null) is Array a ? a.Clone() : f.GetValue(null);
+				f.SetValue(null, value is Array b ? b.Clone() : value);
+			}
+		}
 	}
 
 	// Runs one command; false when it is not one.
