@@ -23,30 +23,16 @@ namespace UnityEngine
             return new Vector3(a.x + (b.x - a.x) * t, a.y + (b.y - a.y) * t, a.z + (b.z - a.z) * t);
         }
 
-        // Critically damped spring (the approximation Unity documents for SmoothDamp), maxSpeed unlimited.
+        // Critically damped spring, each axis as Mathf.SmoothDamp, maxSpeed unlimited.
         public static Vector3 SmoothDamp(Vector3 current, Vector3 target, ref Vector3 currentVelocity, float smoothTime)
         {
-            float dt = Time.deltaTime;
-            if (dt <= 0f) return current;
-            smoothTime = Math.Max(0.0001f, smoothTime);
-            float omega = 2f / smoothTime;
-            float k = omega * dt;
-            float decay = 1f / (1f + k + 0.48f * k * k + 0.235f * k * k * k);
-            Vector3 offset = current - target;
-            Vector3 temp = (currentVelocity + offset * omega) * dt;
-            currentVelocity = (currentVelocity - temp * omega) * decay;
-            Vector3 result = target + (offset + temp) * decay;
-            Vector3 toTarget = target - current;
-            Vector3 past = result - target;
-            if (Dot(toTarget, past) > 0f)
-            {
-                result = target;
-                currentVelocity = zero;
-            }
+            float vx = currentVelocity.x, vy = currentVelocity.y, vz = currentVelocity.z;
+            Vector3 result = new Vector3(Mathf.SmoothDamp(current.x, target.x, ref vx, smoothTime),
+                Mathf.SmoothDamp(current.y, target.y, ref vy, smoothTime), Mathf.SmoothDamp(current.z, target.z, ref vz, smoothTime));
+            currentVelocity = new Vector3(vx, vy, vz);
             return result;
         }
 
-        internal static float Dot(Vector3 a, Vector3 b) { return a.x * b.x + a.y * b.y + a.z * b.z; }
         internal static Vector3 Cross(Vector3 a, Vector3 b)
         {
             return new Vector3(a.y * b.z - a.z * b.y, a.z * b.x - a.x * b.z, a.x * b.y - a.y * b.x);
