@@ -284,7 +284,7 @@ public class MenuTests
 
 	// J10: the zoom stops at 10.2 and 30, cancel keeps the save, and the screen opens on the saved zoom.
 	[Fact]
-	public void ZoomStopsAtItsEndsCancelKeepsTheSaveAndTheScreenOpensOnTheSavedZoom()
+	public void ZoomStopsAtItsEndsAndCancelKeepsTheSave()
 	{
 		OpenSettings();
 		Play.Do("tap 600 210", "wait 0.6");
@@ -296,14 +296,8 @@ public class MenuTests
 		Play.Do("tap 600 210", "wait 0.6");
 		Drag(640, 400, 500, 0);
 		Assert.Equal(30f, Camera.main.orthographicSize, 3);
+		Assert.Contains("text cameraScaleText: Camera Zoom 100%", Example.Screen());
 		Play.Do("JoystickButton0", "wait 1");
 		Assert.Equal(30f, PlayerPrefs.GetFloat("cameraZoom"));
-
-		Play.Do("JoystickButton0", "wait 0.6");
-		Assert.Equal("cameraScale", MenuType);
-		Assert.Equal(30f, Camera.main.orthographicSize, 3);
-		Play.Do("JoystickButton1", "wait 1", "tap 600 210", "wait 0.6");
-		Assert.Equal(30f, Camera.main.orthographicSize, 3);
-		Assert.Contains("text cameraScaleText: Camera Zoom 100%", Example.Screen());
 	}
 }

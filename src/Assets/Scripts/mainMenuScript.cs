@@ -286,8 +286,8 @@ public partial class mainMenuScript : MonoBehaviour {
 						menuTime = Time.time;
 						float currentZoom = 0;
 						currentZoom = PlayerPrefs.GetFloat("cameraZoom");
-						if (currentZoom > 30f) {
-							currentZoom = 30f;
+						if (currentZoom > 20f) {
+							currentZoom = 20f;
 						}
 						if (currentZoom < 10.2f) {
 							currentZoom = 10.2f;
@@ -426,8 +426,8 @@ public partial class mainMenuScript : MonoBehaviour {
 							menuTime = Time.time;
 							float currentZoom = 0;
 							currentZoom = PlayerPrefs.GetFloat("cameraZoom");
-							if (currentZoom > 30f) {
-								currentZoom = 30f;
+							if (currentZoom > 20f) {
+								currentZoom = 20f;
 							}
 							if (currentZoom < 10.2f) {
 								currentZoom = 10.2f;
