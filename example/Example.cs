@@ -27,7 +27,12 @@ public static class Example
 
 	static void Fresh(Assembly assembly)
 	{
+		List<Type> types = new List<Type>(assembly.GetTypes());
+		// a singleton's instance lives in its constructed generic base (SA_Singleton<GooglePlayConnection>), which
+		// GetTypes does not list
 		foreach (Type t in assembly.GetTypes())
+			if (t.BaseType != null && t.BaseType.IsConstructedGenericType && t.BaseType.Assembly == assembly) types.Add(t.BaseType);
+		foreach (Type t in types)
 		{
 			if (t.Namespace == "UnityEngine" || t.IsGenericTypeDefinition) continue;
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(t.TypeHandle);
