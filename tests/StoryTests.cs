@@ -64,7 +64,7 @@ public class StoryTests
 	[Theory]
 	[InlineData("finishNormal", "`15/315", "^5/105", "4%", "finishedNormal", "cutscene8")]
 	[InlineData("finishRage", "`24/630", "^8/210", "3%", "finishedRage", "mainMenu")]
-	public void EndingShowsTheSavesStatsThenALeadsOn(string ending, string coins, string clocks, string percent, string flag, string next)
+	public void EndingShowsTheSavesStatsThenAKeyLeadsOn(string ending, string coins, string clocks, string percent, string flag, string next)
 	{
 		Play.FirstRun();
 		Play.Do("wait 12");
