@@ -3,6 +3,7 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.IO;
 using System.Reflection;
 using System.Text;
 using UnityEngine;
@@ -56,11 +57,11 @@ public static class Example
 		switch (w[0])
 		{
 		case "wait":
-			EngineHost.Run(Number(w[1]));
+			Frames((int)Math.Ceiling(Number(w[1]) * 60 - 0.0001f));
 			return true;
 		case "hold":
 			EngineHost.Hold(Key(w[1]), Number(w[2]));
-			EngineHost.Run(Number(w[2]) + 2 / 60f);
+			Frames((int)Math.Ceiling(Number(w[2]) * 60 - 0.0001f) + 2);
 			return true;
 		case "tap":
 			EngineHost.Tap(Number(w[1]), Number(w[2]));
@@ -96,9 +97,18 @@ public static class Example
 		Frames(1);
 	}
 
+	// Where the screen of a scene that ends during a command is shown (the example: standard output).
+	public static TextWriter sceneEnds = TextWriter.Null;
+
 	public static void Frames(int n)
 	{
-		for (int i = 0; i < n && !EngineHost.quit; i++) EngineHost.Frame();
+		for (int i = 0; i < n && !EngineHost.quit; i++)
+		{
+			string scene = Application.loadedLevelName;
+			string before = sceneEnds == TextWriter.Null ? null : Screen();
+			EngineHost.Frame();
+			if (before != null && Application.loadedLevelName != scene) sceneEnds.Write(before);
+		}
 	}
 
 	// The scene's name, each shown text and each visible texture.

@@ -7,6 +7,7 @@ public static class Program
 {
 	public static int Main(string[] args)
 	{
+		Example.sceneEnds = Console.Out;
 		Example.Boot(Array.IndexOf(args, "--free") >= 0);
 		Console.Write(Example.Screen());
 		string line;
