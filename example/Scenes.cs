@@ -57,6 +57,11 @@ public static class Scenes
 		Fill(menu);
 		menu.infoBox.guiTexture.enabled = false;
 		menu.okienkoNumber.guiText.color = new Color(1, 1, 1, 0);
+		for (int i = 1; i <= 5; i++)
+		{
+			menu.worldOkienko[i].transform.parent = menu.worldOkienko[0].transform;
+			menu.worldOkienko[i].guiTexture.texture = BlankTexture("world" + i);
+		}
 	}
 
 	static void Level()
