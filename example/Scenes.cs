@@ -62,6 +62,8 @@ public static class Scenes
 			menu.worldOkienko[i].transform.parent = menu.worldOkienko[0].transform;
 			menu.worldOkienko[i].guiTexture.texture = BlankTexture("world" + i);
 		}
+		foreach (GameObject text in new[] {menu.chapterLabel, menu.chapterNumbers, menu.chapterProcent, menu.gameLabel, menu.gameNumbers, menu.gameProcent})
+			text.transform.parent = menu.worldStats.transform;
 	}
 
 	static void Level()
