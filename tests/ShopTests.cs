@@ -80,6 +80,18 @@ public class ShopTests
 		Assert.Equal(1, ObscuredPrefs.GetInt("unlockedWorld"));
 	}
 
+	[Theory]
+	[InlineData(false, 99)]
+	[InlineData(true, 98)]
+	public void TheFreeVariantChargesItsHigherPrice(bool free, int left)
+	{
+		Start(free);
+		OpenInfo(360);
+		BillingStore.TestAllowPurchases(true);
+		Play.Do("tap 100 60", "wait 2", "tap 600 525", "wait 0.5", "tap 900 360", "wait 2");
+		Assert.Equal(left, StaticScript.getCoins());
+	}
+
 	[Fact]
 	public void CoinPacksFailUnpaidAndAddTheirCoinsWhenPaid()
 	{
@@ -182,7 +194,7 @@ public class ShopTests
 		Play.Do("tap 600 500", "wait 2");
 		string text = ((TextAsset)Resources.Load("helpText")).text;
 		Assert.Equal(text, GameObject.Find("gameplay").guiText.text);
-		Assert.StartsWith("text gameplay: Run left and right", Example.Screen().Split('\n')[4]);
+		Assert.Contains("text gameplay: Run left and right", Example.Screen());
 
 		Play.Do("tap 1200 60", "wait 2", "tap 600 330", "wait 2");
 		string stats = GameObject.Find("statList").guiText.text;

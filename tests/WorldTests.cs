@@ -24,8 +24,8 @@ public class WorldTests
 			Play.Do("axis " + axis + " " + value, "axis " + axis + " 0", "wait 0.5");
 	}
 
-	// Level 1-1 finished with the first and the gold coin and the clock (as the level's finish saves it), then the
-	// game started again.
+	// Level 1-1 finished with the first silver coin, the gold coin and the clock (saved as the level's finish saves
+	// them), then the game started again.
 	static void FinishFirstLevelAndRestart()
 	{
 		Start();
@@ -75,6 +75,7 @@ public class WorldTests
 		PressPlay();
 		Play.Do("JoystickButton0", "wait 4");
 		string screen = Example.Screen();
+		Assert.Contains("texture _okienko1: buttons[51]", screen);
 		Assert.Contains("texture _okienkoCoin1: buttons[54]", screen);
 		Assert.Contains("texture _okienkoClock1: buttons[56]", screen);
 		Assert.Contains("texture _okienkoCoin2: buttons[52]", screen);
@@ -83,7 +84,8 @@ public class WorldTests
 
 		Play.Do("tap 270 600", "wait 2");
 		Assert.Equal("mainMenu", Play.Scene);
-		Play.Do("tap 100 600", "wait 1");
+		Stick("Axis 1", 1, 1);
+		Play.Do("JoystickButton0", "wait 1");
 		Assert.Equal("101", Play.Scene);
 	}
 
