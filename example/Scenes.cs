@@ -57,6 +57,13 @@ public static class Scenes
 		Fill(menu);
 		menu.infoBox.guiTexture.enabled = false;
 		menu.okienkoNumber.guiText.color = new Color(1, 1, 1, 0);
+		for (int i = 1; i <= 5; i++)
+		{
+			menu.worldOkienko[i].transform.parent = menu.worldOkienko[0].transform;
+			menu.worldOkienko[i].guiTexture.texture = BlankTexture("world" + i);
+		}
+		foreach (GameObject text in new[] {menu.chapterLabel, menu.chapterNumbers, menu.chapterProcent, menu.gameLabel, menu.gameNumbers, menu.gameProcent})
+			text.transform.parent = menu.worldStats.transform;
 	}
 
 	static void Level()
