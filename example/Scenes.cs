@@ -13,7 +13,7 @@ public static class Scenes
 
 	// how many entries the code indexes in each inspector array
 	static readonly Dictionary<string, int> arraySizes = new Dictionary<string, int> {
-		{"buttons", 71}, {"worldOkienko", 6}, {"dot", 6}, {"magnetBar", 11}, {"padSprite", 3}, {"smoked", 13}, {"helmetHead", 2}
+		{"buttons", 71}, {"worldOkienko", 6}, {"dot", 6}, {"magnetBar", 21}, {"padSprite", 3}, {"smoked", 13}, {"helmetHead", 2}
 	};
 
 	static readonly string[] playerParts = {"head", "pupils", "eyes", "wallHandR", "wallHandL", "udo_R", "udo_L", "mouth_worried",
@@ -63,11 +63,12 @@ public static class Scenes
 	{
 		GameObject player = new GameObject("Player");
 		player.tag = "Player";
-		player.AddComponent<Rigidbody2D>();
+		player.AddComponent<Rigidbody2D>().gravityScale = 4.85f;
 		player.AddComponent<BoxCollider2D>();
 		player.AddComponent<Animator>();
 		foreach (string part in playerParts)
 			Child(player, part).AddComponent<SpriteRenderer>();
+		GameObject.Find("helmet").AddComponent<BoxCollider2D>().enabled = false;
 		Child(player, "groundCheck").transform.localPosition = new Vector3(0, -1.1f, 0);
 		Child(player, "wallCheck").transform.localPosition = new Vector3(-0.6f, 0, 0);
 		Child(player, "wallCheck2").transform.localPosition = new Vector3(0.6f, 0, 0);
@@ -75,6 +76,8 @@ public static class Scenes
 		playerScript.groundCheck = GameObject.Find("groundCheck");
 		playerScript.wallCheck = GameObject.Find("wallCheck");
 		playerScript.wallCheck2 = GameObject.Find("wallCheck2");
+		playerScript.deadHandLeft = GameObject.Find("hand l dead");
+		playerScript.deadHandRight = GameObject.Find("hand r dead");
 
 		GameObject cam = Camera();
 		camera cameraScript = cam.AddComponent<camera>();
@@ -90,6 +93,7 @@ public static class Scenes
 		levelManager.player = player;
 		levelManager.playerScript = playerScript;
 		levelManager.settingsScript = settings;
+		levelManager.helmet = GameObject.Find("helmet");
 		playerScript.levelManager = levelManager;
 		Fill(levelManager);
 		Fill(settings);
