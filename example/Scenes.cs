@@ -98,6 +98,7 @@ public static class Scenes
 		Fill(levelManager);
 		Fill(settings);
 		Fill(playerScript);
+		levelManager.blackTint.AddComponent<SpriteRenderer>().color = new Color(0, 0, 0, 0);
 
 		Coin("_coinSilver1", new Vector3(10, 0, 0));
 		Coin("_coinSilver2", new Vector3(20, 0, 0));
