@@ -67,7 +67,6 @@ public class PlayerTests
 		Play.Do("hit hazard");
 	}
 
-	static float Z(string name) { return GameObject.Find(name).transform.position.z; }
 
 	[Fact]
 	public void RunsOnTheArrowKeySlowsToAStopAndJumps()
