@@ -67,7 +67,6 @@ public class PlayerTests
 		Play.Do("hit hazard");
 	}
 
-
 	[Fact]
 	public void RunsOnTheArrowKeySlowsToAStopAndJumps()
 	{
