@@ -105,6 +105,7 @@ public static class Scenes
 		Fill(levelManager);
 		Fill(settings);
 		Fill(playerScript);
+		playerScript.rainbow.AddComponent<TrailRenderer>();
 		levelManager.blackTint.AddComponent<SpriteRenderer>().color = new Color(0, 0, 0, 0);
 
 		Coin("_coinSilver1", new Vector3(10, 0, 0));
