@@ -94,6 +94,12 @@ public static class Scenes
 		Fill(levelManager);
 		Fill(settings);
 		Fill(playerScript);
+		levelManager.blackTint.AddComponent<SpriteRenderer>().color = new Color(0, 0, 0, 0);
+		levelManager.levelComplete.guiText.text = "Level complete";
+		levelManager.newRecord.guiText.text = "New record";
+		levelManager.tapToContinue.guiText.text = "Tap to continue";
+		foreach (GameObject hidden in new[] {levelManager.levelComplete, levelManager.newRecord, levelManager.tapToContinue, levelManager.levelTimeLabel})
+			hidden.guiText.enabled = false;
 
 		Coin("_coinSilver1", new Vector3(10, 0, 0));
 		Coin("_coinSilver2", new Vector3(20, 0, 0));

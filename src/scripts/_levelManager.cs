@@ -171,7 +171,7 @@ public partial class _levelManager : MonoBehaviour
 	private ObscuredInt powerUp2 = 0;
 	private ObscuredInt powerUp3 = 0;
 	private ObscuredInt powerUp4 = 0;
-	private int[] cheatID = { 73, 73, 73, 73, 73, 73, 73, 73, 73, 73 };
+	private int[] cheatID = { 73, 73, 73, 73, 73, 73, 73, 73, 73, 73, 73 };
 	
 	public GameObject magnetInstance;
 	
