@@ -80,4 +80,107 @@ public class LevelTests
 		Assert.Contains("text cheat4: Rainbow", screen);
 		Assert.Contains("text cheat7: Skeleton Key", screen);
 	}
+
+	[Theory]
+	[InlineData("601", "gameThemeRage")]
+	[InlineData("101", "gameTheme")]
+	public void EachModePlaysItsThemeFromTheStart(string level, string theme)
+	{
+		ToMenu();
+		Enter(level);
+		Assert.Equal(theme, Play.Get<AudioSource>("_muzyka").clip.name);
+	}
+
+	[Theory]
+	[InlineData("201", "cutscene2")]
+	[InlineData("1001", "cutscene5")]
+	public void FirstEntryToAWorldGoesToItsCutsceneAndOnlyOnce(string level, string cutscene)
+	{
+		ToMenu();
+		Application.LoadLevel(level);
+		Play.Do("wait 0.1");
+		Assert.Equal(cutscene, Play.Scene);
+		Play.Do("Space", "Space", "wait 1.5");
+		Assert.Equal(level, Play.Scene);
+		Application.LoadLevel(level);
+		Play.Do("wait 0.1");
+		Assert.Equal(level, Play.Scene);
+	}
+
+	[Theory]
+	[InlineData("Escape")]
+	[InlineData("JoystickButton1")]
+	[InlineData("tap 1200 650")]
+	public void PauseMenuOpensAndResumesAndPowerUpsUsedInItArePaidOnResume(string input)
+	{
+		ToMenu();
+		CoinPacks(1);
+		Buy(0);
+		Enter("101");
+		Play.Do(input, "wait 0.5");
+		Assert.True(Time.timeScale < 0.01f);
+		string screen = Example.Screen();
+		Assert.Contains("texture menuButton: buttons[0]", screen);
+		Assert.Contains("texture settingsButton: buttons[10]", screen);
+		Assert.Contains("texture reloadButton: buttons[2]", screen);
+		Assert.Contains("No cheats available", screen);
+		Assert.Contains("text pausePowerUpsCounterJump: 1", screen);
+
+		Play.Do("tap 1200 220", "wait 0.1");
+		Assert.Contains("text pausePowerUpsCounterJump: 0", Example.Screen());
+		Assert.Equal(2, (byte)Play.Field(Play.Get<move>("Player"), "jumpLimit"));
+		Assert.Equal(1, PowerUps(0));
+		Play.Do(input, "wait 0.5");
+		Assert.Equal(1f, Time.timeScale);
+		Assert.Equal(0, PowerUps(0));
+		Assert.DoesNotContain("menuButton", Example.Screen());
+	}
+
+	[Fact]
+	public void PauseMenuRestartReloadsTheLevelAndMenuLeavesToTheLevelSelect()
+	{
+		ToMenu();
+		Enter("101");
+		Play.Do("Escape", "wait 0.5", "tap 1150 60", "wait 1.5");
+		Assert.Equal("101", Play.Scene);
+		Assert.Equal(2, PlayerPrefs.GetInt("levelsStarted"));
+		Play.Do("wait 1", "Escape", "wait 0.5", "tap 700 60", "wait 1");
+		Assert.Equal("mainMenu", Play.Scene);
+		Assert.Equal("levelSelect", Play.Field(Play.Get<mainMenuScript>("mainMenu"), "menuType"));
+	}
+
+	[Theory]
+	[InlineData(false, 2)]
+	[InlineData(true, 3)]
+	public void PauseMenuTurnsOnAtMostTwoCheatsUnlessUnlimitedAndTheyApplyAfterRestart(bool unlimited, int on)
+	{
+		ToMenu();
+		CoinPacks(1);
+		Buy(5, 6, 7);
+		if (unlimited) Buy(16);
+		Enter("101");
+		Play.Do("Escape", "wait 0.5", "tap 500 360", "tap 500 210", "tap 500 60", "tap 1150 60", "wait 1.5");
+		Assert.Equal(2, PlayerPrefs.GetInt("levelsStarted"));
+		Assert.Equal(on, new[] {"5ch8ch19", "6ch9ch20", "7ch10ch21"}.Count(ObscuredPrefs.GetBool));
+		move player = Play.Get<move>("Player");
+		Assert.Equal(2, (byte)Play.Field(player, "jumpLimit"));
+		Assert.True((bool)Play.Field(player, "extraJumpPermCheat"));
+		Assert.Equal(unlimited, (bool)Play.Field(player, "skeletonKeyCheat"));
+	}
+
+	[Fact]
+	public void SettingsFromThePauseMenuSaveTheMusicVolumeAndGoBackToThePause()
+	{
+		ToMenu();
+		Enter("101");
+		Play.Do("Escape", "wait 0.5", "tap 900 60", "wait 0.6");
+		Assert.Contains("texture label: buttons[7]", Example.Screen());
+		Play.Do("tap 788 520");
+		Assert.Equal(50, PlayerPrefs.GetInt("musicVolume"));
+		Assert.Equal(0.5f, StaticScript.musicVol);
+		Play.Do("Escape", "wait 0.6");
+		Assert.DoesNotContain("texture label", Example.Screen());
+		Assert.Contains("texture menuButton: buttons[0]", Example.Screen());
+		Assert.True(Time.timeScale < 0.01f);
+	}
 }
