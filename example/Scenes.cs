@@ -90,6 +90,7 @@ public static class Scenes
 		levelManager.player = player;
 		levelManager.playerScript = playerScript;
 		levelManager.settingsScript = settings;
+		levelManager.helmet = GameObject.Find("helmet");
 		playerScript.levelManager = levelManager;
 		Fill(levelManager);
 		Fill(settings);

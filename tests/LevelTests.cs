@@ -183,4 +183,71 @@ public class LevelTests
 		Assert.Contains("texture menuButton: buttons[0]", Example.Screen());
 		Assert.True(Time.timeScale < 0.01f);
 	}
+
+	// A hazard of that tag in the level, where the Player can touch it.
+	static void Hazard(string tag)
+	{
+		GameObject go = new GameObject("hazard");
+		go.tag = tag;
+		go.AddComponent<BoxCollider2D>().isTrigger = true;
+	}
+
+	[Fact]
+	public void HazardKillsThePlayerAndTheLevelReloadsRefundingTheUnusedExtraJump()
+	{
+		ToMenu();
+		CoinPacks(1);
+		Buy(0);
+		Enter("101");
+		Play.Do("Escape", "wait 0.5", "tap 1200 220", "Escape", "wait 0.5");
+		Assert.Equal(0, PowerUps(0));
+		Hazard("killer");
+		Play.Do("hit hazard", "wait 0.5");
+		Assert.Equal(1, ObscuredPrefs.GetInt("killCount"));
+		Assert.False(Play.Get<move>("Player").enabled);
+		Assert.Equal(1, PlayerPrefs.GetInt("levelsStarted"));
+		Play.Do("wait 1");
+		Assert.Equal("101", Play.Scene);
+		Assert.Equal(2, PlayerPrefs.GetInt("levelsStarted"));
+		Assert.Equal(1, PowerUps(0));
+	}
+
+	[Theory]
+	[InlineData(false)]
+	[InlineData(true)]
+	public void FreeVariantReloadsAfterDeathOnlyAfterAWaitOrTheInterstitial(bool adCached)
+	{
+		ToMenu(true);
+		Enter("101");
+		if (adCached) ChartboostSDK.Chartboost.TestCacheInterstitial(ChartboostSDK.CBLocation.Default);
+		Hazard("killer");
+		Play.Do("hit hazard", "wait 1.5");
+		Assert.Equal(1, PlayerPrefs.GetInt("levelsStarted"));
+		Assert.Equal(adCached, ChartboostSDK.Chartboost.isImpressionVisible());
+		if (adCached) ChartboostSDK.Chartboost.TestDismiss();
+		Play.Do("wait 2");
+		Assert.Equal(2, PlayerPrefs.GetInt("levelsStarted"));
+	}
+
+	[Theory]
+	[InlineData(true, false)]
+	[InlineData(false, true)]
+	[InlineData(true, true)]
+	public void PowerUpsPaidFromThePauseMenuAndUnusedAreRefundedOnRestart(bool jump, bool helmet)
+	{
+		ToMenu();
+		CoinPacks(1);
+		Buy(0, 2);
+		Enter("101");
+		Play.Do("Escape", "wait 0.5");
+		if (jump) Play.Do("tap 1200 450");
+		if (helmet) Play.Do("tap 1200 270");
+		Play.Do("Escape", "wait 0.5");
+		Assert.Equal(jump ? 0 : 1, PowerUps(0));
+		Assert.Equal(helmet ? 0 : 1, PowerUps(2));
+		Play.Do("Escape", "wait 0.5", "tap 1150 60", "wait 1.5");
+		Assert.Equal(2, PlayerPrefs.GetInt("levelsStarted"));
+		Assert.Equal(1, PowerUps(0));
+		Assert.Equal(1, PowerUps(2));
+	}
 }
