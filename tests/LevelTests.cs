@@ -250,4 +250,98 @@ public class LevelTests
 		Assert.Equal(1, PowerUps(0));
 		Assert.Equal(1, PowerUps(2));
 	}
+
+	// Takes the gold coin after that many seconds in the level and goes past the "tap to continue" to the post screen.
+	static void Finish(float seconds = 0)
+	{
+		if (seconds > 0) Play.Do("wait " + seconds);
+		Play.Do("hit _coinGold", "wait 4", "tap 600 400", "wait 4");
+	}
+
+	[Fact]
+	public void GoldCoinFinishesTheLevelTalliesCoinsSavesTheRecordAndUnlocksTheNextLevel()
+	{
+		ToMenu();
+		Enter("101");
+		Play.Do("hit _coinSilver1", "hit _coinGold", "wait 4");
+		string screen = Example.Screen();
+		Assert.Contains("text levelComplete: Level complete", screen);
+		Assert.Contains("text levelTimeLabel: Limit: <color=yellow>5:50</color>", screen);
+		Assert.Contains("text newRecord: New record", screen);
+		Assert.Contains("text tapToContinue: Tap to continue", screen);
+		Play.Do("tap 600 400", "wait 4");
+		screen = Example.Screen();
+		Assert.Contains("text coinCounter: 3", screen);
+		Assert.Contains("texture nextButton: buttons[4]", screen);
+		Assert.Equal(3, StaticScript.getCoins());
+		Assert.InRange(StaticScript.getLevelTime(), 1f, 2.5f);
+		Assert.Equal(2, ObscuredPrefs.GetInt("unlockedLevel"));
+		Assert.Equal("102", ObscuredPrefs.GetString("notPerfect"));
+		Assert.Equal(1, PlayerPrefs.GetInt("levelsFinished"));
+	}
+
+	[Theory]
+	[InlineData("tap 1150 60", "102", null)]
+	[InlineData("tap 940 60", "101", null)]
+	[InlineData("tap 700 60", "mainMenu", "levelSelect")]
+	[InlineData("tap 1200 680", "mainMenu", "shop")]
+	public void PostScreenGoesToTheNextLevelReplaysOrLeavesToTheMenuOrShop(string button, string scene, string menu)
+	{
+		ToMenu();
+		Enter("101");
+		Finish();
+		Play.Do(button, "wait 1.5");
+		Assert.Equal(scene, Play.Scene);
+		if (menu != null) Assert.Equal(menu, Play.Field(Play.Get<mainMenuScript>("mainMenu"), "menuType"));
+	}
+
+	[Fact]
+	public void OnlyAFasterFinishReplacesTheRecordAndShowsNewRecord()
+	{
+		ToMenu();
+		Enter("101");
+		Finish(1);
+		float record = StaticScript.getLevelTime();
+		Enter("101");
+		Finish(2);
+		Assert.Equal(record, StaticScript.getLevelTime());
+		Assert.DoesNotContain("New record", Example.Screen());
+		Assert.Contains("Best time: <color=red>" + (int)record + ":" + ((int)(record % 1 * 100)).ToString("00"), Example.Screen());
+		Enter("101");
+		Finish();
+		Assert.True(StaticScript.getLevelTime() < record);
+		Assert.Contains("text newRecord: New record", Example.Screen());
+	}
+
+	[Fact]
+	public void OnlyCoinsNotTakenBeforeAreAddedToTheSave()
+	{
+		ToMenu();
+		Enter("101");
+		Play.Do("hit _coinSilver1");
+		Finish();
+		Assert.Equal(3, StaticScript.getCoins());
+		Enter("101");
+		Assert.Null(GameObject.Find("_coinSilver1"));
+		Play.Do("hit _coinSilver2");
+		Finish(5);
+		Assert.Contains("text coinCounter: 4", Example.Screen());
+		Assert.Equal(4, StaticScript.getCoins());
+	}
+
+	[Theory]
+	[InlineData("101", 1, 2)]
+	[InlineData("121", 2, 1)]
+	[InlineData("103 102", 1, 4)]
+	public void FinishUnlocksTheNextLevelOrWorldAndAReplayNeverLocks(string levels, int world, int level)
+	{
+		ToMenu();
+		foreach (string l in levels.Split(' '))
+		{
+			Enter(l);
+			Finish();
+		}
+		Assert.Equal(world, ObscuredPrefs.GetInt("unlockedWorld"));
+		Assert.Equal(level, ObscuredPrefs.GetInt("unlockedLevel"));
+	}
 }
