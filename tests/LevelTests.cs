@@ -344,4 +344,76 @@ public class LevelTests
 		Assert.Equal(world, ObscuredPrefs.GetInt("unlockedWorld"));
 		Assert.Equal(level, ObscuredPrefs.GetInt("unlockedLevel"));
 	}
+
+	[Theory]
+	[InlineData("521", "finishNormal")]
+	[InlineData("1021", "finishRage")]
+	public void LastStageOfTheLastWorldLeadsToTheEnding(string level, string ending)
+	{
+		ToMenu();
+		Enter(level);
+		new GameObject("impossibruCheck");
+		Finish();
+		Play.Do("Space", "wait 2", "tap 1150 60", "wait 1");
+		Assert.Equal(ending, Play.Scene);
+	}
+
+	[Fact]
+	public void MetMissionShowsItsBoxPaysItsCoinsAndCountsIt()
+	{
+		ToMenu();
+		Enter("405");
+		Finish();
+		string screen = Example.Screen();
+		Assert.Contains("text infoTitle: .achievement unlocked. / +30`", screen);
+		Assert.Contains("text infoName: U can touch this", screen);
+		Assert.Equal(1, PlayerPrefs.GetInt("achivsUnlocked"));
+		Play.Do("Space", "wait 2");
+		Assert.DoesNotContain("infoName", Example.Screen());
+		Assert.Contains("text coinCounter: 32", Example.Screen());
+		Assert.Equal(32, StaticScript.getCoins());
+		Assert.True(StaticScript.checkMission(14));
+	}
+
+	[Theory]
+	[InlineData("405", "fallingBlock", 0f, 0)]
+	[InlineData("405 405", null, 0f, 1)]
+	[InlineData("521", "impossibruCheck", 25f, 2)]
+	public void MissionsAreMetOnlyByTheirConditionAndOnlyOnce(string levels, string marker, float z, int missions)
+	{
+		ToMenu();
+		foreach (string level in levels.Split(' '))
+		{
+			Enter(level);
+			if (marker != null) new GameObject(marker).transform.position = new Vector3(0, 0, z);
+			Finish();
+			Play.Do("Space", "wait 2", "Space", "wait 2");
+		}
+		Assert.Equal(missions, PlayerPrefs.GetInt("achivsUnlocked"));
+		Assert.Equal(missions > 0, StaticScript.checkMission(levels == "521" ? 17 : 14));
+	}
+
+	[Theory]
+	[InlineData("tap 640 290", 300, true)]
+	[InlineData("tap 640 200", 30, false)]
+	[InlineData("tap 640 100", 1111, false)]
+	public void RatePromptWhenTheStartsRunOutOpensTheStoreOrPutsItOff(string answer, int starts, bool store)
+	{
+		Play.FirstRun();
+		for (int i = 0; i < 59; i++)
+		{
+			Play.Do("wait 0.1");
+			Example.Boot();
+		}
+		Play.Do("wait 13");
+		Assert.Equal(0, ObscuredPrefs.GetInt("gameStartedGame"));
+		Enter("101");
+		Finish();
+		Assert.Contains("texture popUpYes: rateItPromptYes", Example.Screen());
+		Play.Do(answer, "wait 1");
+		Assert.DoesNotContain("popUpYes", Example.Screen());
+		Assert.Equal(starts, ObscuredPrefs.GetInt("gameStartedGame"));
+		Assert.Equal(store, EngineHost.openedURLs.Contains("market://details?id=com.RnRVertigo/"));
+		Assert.Contains("texture nextButton: buttons[4]", Example.Screen());
+	}
 }
