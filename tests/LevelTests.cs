@@ -43,13 +43,27 @@ public class LevelTests
 		}
 	}
 
+	// A hazard of that tag in the level, where the Player can touch it.
+	static void Hazard(string tag)
+	{
+		GameObject go = new GameObject("hazard");
+		go.tag = tag;
+		go.AddComponent<BoxCollider2D>().isTrigger = true;
+	}
+
+	// Takes the gold coin after that many seconds in the level and goes past the "tap to continue" to the post screen.
+	static void Finish(float seconds = 0)
+	{
+		if (seconds > 0) Play.Do("wait " + seconds);
+		Play.Do("hit _coinGold", "wait 4", "tap 600 400", "wait 4");
+	}
+
+	// Power-ups of that kind (0 extra jump, 1 magnet, 2 helmet, 3 bullet time) in the save.
 	static int PowerUps(int item)
 	{
 		int[] factor = {63, 12, 86, 95};
 		return ObscuredPrefs.GetInt(StaticScript.shopItems[item]) / StaticScript.randGlobal / factor[item] - 1;
 	}
-
-	static _levelManager Manager { get { return Play.Get<_levelManager>("_levelManager"); } }
 
 	[Fact]
 	public void LevelStartShowsGoRunsTheTimerPlaysTheThemeAndCountsTheStart()
@@ -57,6 +71,7 @@ public class LevelTests
 		ToMenu();
 		Application.LoadLevel("101");
 		Play.Do("wait 0.3");
+		Assert.Equal(1920, Play.Get<GUITexture>("circleTransition").pixelInset.width);
 		Assert.Contains(": buttons[16]", Example.Screen());
 		Play.Do("wait 1");
 		string timer = Play.Get<GUIText>("levelTimerGUISetne").text;
@@ -81,14 +96,12 @@ public class LevelTests
 		Assert.Contains("text cheat7: Skeleton Key", screen);
 	}
 
-	[Theory]
-	[InlineData("601", "gameThemeRage")]
-	[InlineData("101", "gameTheme")]
-	public void EachModePlaysItsThemeFromTheStart(string level, string theme)
+	[Fact]
+	public void RageLevelPlaysTheRageTheme()
 	{
 		ToMenu();
-		Enter(level);
-		Assert.Equal(theme, Play.Get<AudioSource>("_muzyka").clip.name);
+		Enter("601");
+		Assert.Equal("gameThemeRage", Play.Get<AudioSource>("_muzyka").clip.name);
 	}
 
 	[Theory]
@@ -184,14 +197,6 @@ public class LevelTests
 		Assert.True(Time.timeScale < 0.01f);
 	}
 
-	// A hazard of that tag in the level, where the Player can touch it.
-	static void Hazard(string tag)
-	{
-		GameObject go = new GameObject("hazard");
-		go.tag = tag;
-		go.AddComponent<BoxCollider2D>().isTrigger = true;
-	}
-
 	[Fact]
 	public void HazardKillsThePlayerAndTheLevelReloadsRefundingTheUnusedExtraJump()
 	{
@@ -202,9 +207,10 @@ public class LevelTests
 		Play.Do("Escape", "wait 0.5", "tap 1200 220", "Escape", "wait 0.5");
 		Assert.Equal(0, PowerUps(0));
 		Hazard("killer");
-		Play.Do("hit hazard", "wait 0.5");
+		Play.Do("hit hazard", "wait 0.75");
 		Assert.Equal(1, ObscuredPrefs.GetInt("killCount"));
 		Assert.False(Play.Get<move>("Player").enabled);
+		Assert.InRange(Play.Get<GUITexture>("circleTransition").pixelInset.width, 1, 1900);
 		Assert.Equal(1, PlayerPrefs.GetInt("levelsStarted"));
 		Play.Do("wait 1");
 		Assert.Equal("101", Play.Scene);
@@ -230,10 +236,11 @@ public class LevelTests
 	}
 
 	[Theory]
-	[InlineData(true, false)]
-	[InlineData(false, true)]
-	[InlineData(true, true)]
-	public void PowerUpsPaidFromThePauseMenuAndUnusedAreRefundedOnRestart(bool jump, bool helmet)
+	[InlineData(true, false, false)]
+	[InlineData(false, true, false)]
+	[InlineData(true, true, false)]
+	[InlineData(true, true, true)]
+	public void PowerUpsPaidFromThePauseMenuAndUnusedAreRefundedOnRestartOrFinish(bool jump, bool helmet, bool finish)
 	{
 		ToMenu();
 		CoinPacks(1);
@@ -245,17 +252,11 @@ public class LevelTests
 		Play.Do("Escape", "wait 0.5");
 		Assert.Equal(jump ? 0 : 1, PowerUps(0));
 		Assert.Equal(helmet ? 0 : 1, PowerUps(2));
-		Play.Do("Escape", "wait 0.5", "tap 1150 60", "wait 1.5");
-		Assert.Equal(2, PlayerPrefs.GetInt("levelsStarted"));
+		if (finish) Finish();
+		else Play.Do("Escape", "wait 0.5", "tap 1150 60", "wait 1.5");
+		Assert.Equal(finish ? 1 : 2, PlayerPrefs.GetInt("levelsStarted"));
 		Assert.Equal(1, PowerUps(0));
 		Assert.Equal(1, PowerUps(2));
-	}
-
-	// Takes the gold coin after that many seconds in the level and goes past the "tap to continue" to the post screen.
-	static void Finish(float seconds = 0)
-	{
-		if (seconds > 0) Play.Do("wait " + seconds);
-		Play.Do("hit _coinGold", "wait 4", "tap 600 400", "wait 4");
 	}
 
 	[Fact]
