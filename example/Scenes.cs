@@ -75,6 +75,8 @@ public static class Scenes
 		playerScript.groundCheck = GameObject.Find("groundCheck");
 		playerScript.wallCheck = GameObject.Find("wallCheck");
 		playerScript.wallCheck2 = GameObject.Find("wallCheck2");
+		playerScript.deadHandLeft = GameObject.Find("hand l dead");
+		playerScript.deadHandRight = GameObject.Find("hand r dead");
 
 		GameObject cam = Camera();
 		camera cameraScript = cam.AddComponent<camera>();

@@ -619,4 +619,89 @@ public class TrapTests
 		Example.Frames(5);
 		Assert.Equal(angle, Angle(saw.transform));
 	}
+
+	static GameObject Rocket(float x)
+	{
+		GameObject explosion = Prefab("explosion");
+		explosion.tag = "explosion";
+		explosion.AddComponent<BoxCollider2D>().isTrigger = true;
+		explosion.AddComponent<ParticleSystem>();
+		explosion.AddComponent<Renderer>();
+		explosion.AddComponent<rocketExplosion>();
+		GameObject rocket = Prefab("rakieta");
+		rocket.layer = 8;
+		rocket.AddComponent<BoxCollider2D>().isTrigger = true;
+		rocket.AddComponent<AudioSource>();
+		rocket.AddComponent<SpriteRenderer>();
+		rakieta r = rocket.AddComponent<rakieta>();
+		r.explosion = explosion;
+		r.rockerIdle = new Sprite { name = "rocketIdle" };
+		r.rocketActive = new Sprite { name = "rocketActive" };
+		return (GameObject)UnityEngine.Object.Instantiate(rocket, new Vector3(x, 0, 0), Quaternion.identity);
+	}
+
+	static string Sprite(GameObject rocket) { return rocket.GetComponent<SpriteRenderer>().sprite.name; }
+
+	[Fact]
+	public void RocketTurnsToThePlayerInSightFliesAtHimAndItsExplosionKillsAndIsCounted()
+	{
+		GameObject player = InLevel();
+		GameObject rocket = Rocket(-40);
+		Wait(0.5f);
+		Assert.Equal("rocketActive", Sprite(rocket));
+		float x = rocket.transform.position.x;
+		Example.Frames(1);
+		Assert.True(rocket.transform.position.x > x + 0.6f);
+
+		EngineHost.Trigger(rocket, player, "Enter");
+		Example.Frames(1);
+		Assert.True(rocket == null);
+		GameObject explosion = GameObject.Find("explosion(Clone)");
+		Assert.Equal(1, PlayerPrefs.GetInt("rocketExploded"));
+		Assert.Equal("explosion", GameObject.Find("explosion(Clone)/audioClip").GetComponent<AudioSource>().clip.name);
+		Enter(explosion);
+		Assert.True(Died());
+		Wait(0.3f);
+		Assert.False(explosion.collider2D.enabled);
+		Wait(1.2f);
+		Assert.True(explosion == null);
+	}
+
+	[Fact]
+	public void RocketBehindAWallIdlesAndFliesOnItsWay()
+	{
+		InLevel();
+		GameObject rocket = Rocket(-40);
+		Obj("wall", -20, 0, false);
+		Wait(0.2f);
+		Assert.Equal("rocketIdle", Sprite(rocket));
+		Assert.True(rocket.transform.position.x < -40);
+	}
+
+	[Fact]
+	public void RocketsMeetingBothExplodeAndEarnTheirAchievement()
+	{
+		InLevel();
+		GameObject rocket1 = Rocket(-40), rocket2 = Rocket(40);
+		Assert.False(StaticScript.rocketsColidedAchiv);
+		EngineHost.Trigger(rocket1, rocket2, "Enter");
+		Example.Frames(2);
+		Assert.True(rocket1 == null && rocket2 == null);
+		Assert.True(StaticScript.rocketsColidedAchiv);
+		Assert.Equal(2, PlayerPrefs.GetInt("rocketExploded"));
+	}
+
+	[Fact]
+	public void RocketExplodesSoonAfterThePlayerDies()
+	{
+		InLevel();
+		GameObject rocket = Rocket(-40);
+		Enter(Obj("saw", 1, 0, true, "killer"));
+		Assert.False(GameObject.Find("Player").collider2D.enabled);
+		Wait(0.25f);
+		Assert.True(rocket != null);
+		Wait(0.15f);
+		Assert.True(rocket == null);
+		Assert.NotNull(GameObject.Find("explosion(Clone)"));
+	}
 }
