@@ -102,6 +102,9 @@ public static class Scenes
 		Coin("_coinGold", new Vector3(30, 0, 0)).tag = "coinGold";
 		foreach (string found in new[] {"pad", "timeCounterSound", "temporaryItems", "powerUpFlash"})
 			if (GameObject.Find(found) == null) Blank(found);
+		powerUpFlash flash = GameObject.Find("powerUpFlash").AddComponent<powerUpFlash>();
+		flash.guiTexture.enabled = false;
+		Fill(flash);
 	}
 
 	static void Story(string name, int sceneIndex)

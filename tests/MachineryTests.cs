@@ -31,7 +31,7 @@ public class MachineryTests
 	// A prefab: kept out of play (under an inactive holder) until the game instantiates it.
 	internal static GameObject Prefab(string name)
 	{
-		GameObject holder = GameObject.Find("prefabs") ?? new GameObject("prefabs");
+		GameObject holder = new GameObject("prefabs");
 		holder.SetActive(false);
 		GameObject go = new GameObject(name);
 		go.transform.parent = holder.transform;

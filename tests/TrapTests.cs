@@ -607,7 +607,7 @@ public class TrapTests
 	[Fact]
 	public void SawSpinsButStandsStillWhileTimeIsAlmostStopped()
 	{
-		GameObject player = InLevel();
+		InLevel();
 		sawRotation saw = new GameObject("saw").AddComponent<sawRotation>();
 		saw.speed = 3;
 		Example.Frames(10);

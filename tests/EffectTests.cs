@@ -1,0 +1,277 @@
+// J31 effects, in level "101" (or the screens that show them), driven by the game's calls, contacts and frames.
+using System;
+using System.Reflection;
+using UnityEngine;
+using Xunit;
+using static MachineryTests;
+
+public class EffectTests
+{
+	[Theory]
+	[InlineData("helmet", "helmetFlash")]
+	[InlineData("clock", "clockFlash")]
+	[InlineData("magnet", "magnetFlash")]
+	[InlineData("jump", "extraJumpFlash")]
+	public void PowerUpUsedFlashesItsPictureGrowingAndFadingAway(string powerUp, string picture)
+	{
+		InLevel();
+		Play.Do("Escape", "wait 0.5");
+		typeof(_levelManager).GetMethod("powerUpCounterUpdate", BindingFlags.NonPublic | BindingFlags.Instance)
+			.Invoke(GameObject.Find("_levelManager").GetComponent<_levelManager>(), new object[] {powerUp});
+		Wait(0.25f);
+		Assert.Contains("texture powerUpFlash(Clone): " + picture, Example.Screen());
+		GUITexture flash = GameObject.Find("powerUpFlash(Clone)").guiTexture;
+		Assert.InRange(flash.pixelInset.width, 200, 280);
+		Assert.Equal(-flash.pixelInset.width / 2, flash.pixelInset.x, 0.01f);
+		Wait(0.3f);
+		Assert.Equal(480, flash.pixelInset.width, 0.01f);
+		Wait(0.25f);
+		Assert.True(flash == null);
+		Assert.DoesNotContain("powerUpFlash", Example.Screen());
+		Assert.NotNull(GameObject.Find("powerUpFlash"));
+	}
+
+	[Fact]
+	public void RainbowTrailLeftBehindGoesThreeSecondsLater()
+	{
+		GameObject player = InLevel();
+		GameObject trail = new GameObject("rainbow(Clone)");
+		trail.transform.parent = player.transform;
+		trail.AddComponent<rainbowDestroy>();
+		Wait(4);
+		Assert.True(trail != null);
+		trail.transform.parent = null;
+		trail.transform.position = new Vector3(0, 0, 1);
+		Wait(2.9f);
+		Assert.True(trail != null);
+		Wait(0.2f);
+		Assert.True(trail == null);
+	}
+
+	// The Player's helmet as the level holds it: a sprite with its strap, a collider for when it falls off.
+	static GameObject Helmet(GameObject player)
+	{
+		GameObject helmet = (GameObject)Play.Field(player.GetComponent<move>(), "helmet");
+		helmet.AddComponent<BoxCollider2D>().enabled = false;
+		helmetCollider hc = helmet.AddComponent<helmetCollider>();
+		hc.Down = helmet.GetComponent<SpriteRenderer>();
+		GameObject strap = new GameObject("helmetUp");
+		strap.transform.parent = helmet.transform;
+		hc.Up = strap.AddComponent<SpriteRenderer>();
+		player.GetComponent<move>().addHelmet();
+		return helmet;
+	}
+
+	[Theory]
+	[InlineData(0, true)]
+	[InlineData(200, false)]
+	public void HelmetKnockedOffBangsOnTheGroundIfInSightFallsBehindAndGoes(float groundX, bool heard)
+	{
+		GameObject player = InLevel();
+		Helmet(player);
+		Enter(Obj("saw", 1, 0, true, "killer"));
+		GameObject fallen = GameObject.Find("helmet(Clone)");
+		Assert.True(fallen.collider2D.enabled);
+		fallen.transform.position = new Vector3(groundX, -2, -9);
+		EngineHost.Collide(fallen, player, new Vector2(0, 1), new Vector2(20, 30));
+		Assert.True(fallen.collider2D.enabled);
+		EngineHost.Collide(fallen, Obj("ground", groundX, -3, false), new Vector2(0, 1), new Vector2(20, 30));
+		Assert.False(fallen.collider2D.enabled);
+		Assert.Equal(50, fallen.GetComponent<SpriteRenderer>().sortingOrder);
+		Assert.Equal(51, GameObject.Find("helmet(Clone)/helmetUp").GetComponent<SpriteRenderer>().sortingOrder);
+		GameObject bang = GameObject.Find("helmet(Clone)/audioClip");
+		Assert.Equal(heard, bang != null);
+		if (heard)
+		{
+			Assert.Equal("helmetBang", bang.GetComponent<AudioSource>().clip.name);
+			Assert.Equal(StaticScript.soundVol, bang.GetComponent<AudioSource>().volume, 0.001f);
+		}
+		Wait(2.9f);
+		Assert.True(fallen != null);
+		Wait(0.2f);
+		Assert.True(fallen == null);
+	}
+
+	[Fact]
+	public void ParticlesDrawOnTheirLayerAndGoAfterTheirTimeIfTheyHaveOne()
+	{
+		InLevel();
+		GameObject smoke = new GameObject("smoke"), sparks = new GameObject("sparks");
+		foreach (GameObject go in new[] {smoke, sparks})
+		{
+			go.AddComponent<ParticleSystem>();
+			go.AddComponent<Renderer>();
+		}
+		particleSortingLayer s = smoke.AddComponent<particleSortingLayer>();
+		s.layerID = 7;
+		s.destroyTime = 1;
+		sparks.AddComponent<particleSortingLayer>().layerName = "shape";
+		Example.Frames(1);
+		Assert.Equal("particleFront", smoke.GetComponent<Renderer>().sortingLayerName);
+		Assert.Equal(7, smoke.GetComponent<Renderer>().sortingOrder);
+		Assert.Equal("shape", sparks.GetComponent<Renderer>().sortingLayerName);
+		Wait(1.05f);
+		Assert.True(smoke == null);
+		Wait(2);
+		Assert.True(sparks != null);
+	}
+
+	[Fact]
+	public void CoinSpinsAtItsOwnSpeedAndSizeWhateverItsHolderScale()
+	{
+		InLevel();
+		GameObject holder = new GameObject("coinHolder");
+		holder.transform.localScale = new Vector3(2, 2, 1);
+		GameObject coin = new GameObject("coinSprite");
+		coin.transform.parent = holder.transform;
+		coin.AddComponent<coinRotation>();
+		Example.Frames(1);
+		Assert.InRange(coin.transform.localScale.x * 2, 0.5f, 0.75f);
+		float before = Mathf.Atan2(coin.transform.right.y, coin.transform.right.x) * Mathf.Rad2Deg;
+		Example.Frames(1);
+		float step = Mathf.Atan2(coin.transform.right.y, coin.transform.right.x) * Mathf.Rad2Deg - before;
+		Assert.InRange(Math.Abs(step), 6.99f, 14.01f);
+	}
+
+	[Fact]
+	public void RandomCoinLocationPutsTheCoinOnOneOfFiveSpotsAndGoes()
+	{
+		InLevel();
+		GameObject coin = new GameObject("coinHidden");
+		coin.transform.position = new Vector3(0, 0, 2);
+		randomCoinLocation r = new GameObject("randomCoinLocation").AddComponent<randomCoinLocation>();
+		r.coin = coin;
+		Example.Frames(2);
+		Assert.Contains(coin.transform.position.x, new float[] {-305, -185, -65, 55, 175});
+		Assert.Equal(-65, coin.transform.position.y);
+		Assert.Equal(2, coin.transform.position.z);
+		Assert.True(r == null);
+	}
+
+	[Fact]
+	public void RandomBlockPositionSwapsItsTwoBlocksAtRandom()
+	{
+		InLevel();
+		randomBlockPosition r = new GameObject("randomBlockPosition").AddComponent<randomBlockPosition>();
+		r.blockG = new GameObject("blockG");
+		r.blockS = new GameObject("blockS");
+		Example.Frames(1);
+		Assert.Equal(-628, r.blockG.transform.position.x + r.blockS.transform.position.x);
+		Assert.Contains(r.blockG.transform.position.x, new float[] {-438, -190});
+	}
+
+	[Fact]
+	public void LevelTimerShowsWithADarkShadowThatFollowsIt()
+	{
+		InLevel();
+		Wait(1.5f);
+		Assert.Contains("text levelTimerGUI: 2:", Example.Screen());
+		GUIText shadow = GameObject.Find("levelTimerGUI/levelTimerGUIShadow").guiText;
+		Assert.Equal("2:", shadow.text);
+		Assert.Equal(0.25f, shadow.color.a);
+		Assert.Equal(new Vector2(3, -3), shadow.pixelOffset);
+	}
+
+	static GUIText Text(string text)
+	{
+		GameObject go = new GameObject("label");
+		go.transform.localPosition = new Vector3(0.5f, 0.5f, 2);
+		GUIText t = go.AddComponent<GUIText>();
+		t.text = text;
+		t.fontSize = 20;
+		go.AddComponent<guiTextShadow>();
+		return t;
+	}
+
+	[Theory]
+	[InlineData(0, "Go", 0.25f, true, 3, false)]
+	[InlineData(1, "Go", 0.5f, true, 3, false)]
+	[InlineData(2, "Go", 0.25f, true, 1, false)]
+	[InlineData(3, "Time", 0.25f, true, 3, false)]
+	[InlineData(4, "Go", 0.25f, false, 3, false)]
+	[InlineData(8, "Go", 0.25f, true, 3, true)]
+	public void ShadowIsMadeAsItsTypeSays(byte type, string text, float alpha, bool shown, float offset, bool italic)
+	{
+		InLevel();
+		GUIText label = Text("Go");
+		label.GetComponent<guiTextShadow>().updateShadow(type, 2, "Time");
+		GUIText shadow = GameObject.Find("label/labelShadow").guiText;
+		Assert.Equal(text, shadow.text);
+		Assert.Equal(alpha, shadow.color.a);
+		Assert.Equal(shown, shadow.enabled);
+		Assert.Equal(new Vector2(offset, -offset), shadow.pixelOffset);
+		Assert.Equal(italic, shadow.fontStyle == FontStyle.Italic);
+		Assert.Equal(20, shadow.fontSize);
+	}
+
+	[Theory]
+	[InlineData(0, "Go!", 0.25f, true, 20)]
+	[InlineData(1, "Go", 0.5f, true, 20)]
+	[InlineData(3, "Time", 0.25f, true, 20)]
+	[InlineData(4, "Go", 0.25f, false, 20)]
+	[InlineData(5, "Go", 0.25f, false, 98)]
+	[InlineData(7, "Go", 0.25f, false, 30)]
+	[InlineData(9, "Go!", 0.25f, false, 20)]
+	public void ShadowIsUpdatedAsItsTypeSays(byte type, string text, float alpha, bool shown, int fontSize)
+	{
+		InLevel();
+		GUIText label = Text("Go");
+		guiTextShadow s = label.GetComponent<guiTextShadow>();
+		s.updateShadow();
+		label.text = "Go!";
+		label.fontSize = 30;
+		label.enabled = false;
+		s.updateShadow(type, 2, "Time");
+		GUIText shadow = GameObject.Find("label/labelShadow").guiText;
+		Assert.Equal(text, shadow.text);
+		Assert.Equal(alpha, shadow.color.a);
+		Assert.Equal(shown, shadow.enabled);
+		Assert.Equal(fontSize, shadow.fontSize);
+	}
+
+	[Fact]
+	public void ButtonClickSoundPlaysOnTheButtonAndGoesWhenTheClipEnds()
+	{
+		InLevel();
+		GameObject b = Obj("button", 3, 0);
+		b.AddComponent<button>().sterowanyObiekt = new GameObject[0];
+		Enter(b);
+		GameObject click = GameObject.Find("button/audioClip");
+		AudioSource source = click.GetComponent<AudioSource>();
+		Assert.Equal("menuClick", source.clip.name);
+		Assert.True((bool)Play.Field(source, "playing"));
+		Assert.Equal(StaticScript.soundVol, source.volume);
+		Assert.Equal(0f, source.dopplerLevel);
+		Wait(0.1f);
+		Assert.True(click == null);
+	}
+
+	[Fact]
+	public void EveryClipTheGameNamesIsLoadedFromResources()
+	{
+		InLevel();
+		foreach (FieldInfo f in typeof(mySound).GetFields(BindingFlags.Public | BindingFlags.Static))
+		{
+			AudioClip clip = (AudioClip)f.GetValue(null);
+			Assert.True(clip != null, f.Name);
+			Assert.Equal(0.1f, clip.length, 0.001f);
+		}
+	}
+
+	[Fact]
+	public void LoopingSoundStaysAndDelayedSoundStartsLateAndGoesAfterIt()
+	{
+		GameObject player = InLevel();
+		AudioSource loop = mySound.playClip(mySound.budzikClip, player.transform, 0.5f, 1, true, "alarm");
+		AudioSource swish = mySound.playClipDelay("menuSwish", player.transform, 0.5f, 1.2f, 0.5f);
+		Assert.True(loop.loop);
+		Assert.Equal(4000UL, (ulong)Play.Field(swish, "playDelay"));
+		Assert.Equal(1.2f, swish.pitch);
+		Wait(0.55f);
+		Assert.True(swish != null);
+		Wait(0.1f);
+		Assert.True(swish == null);
+		Wait(2);
+		Assert.True(loop != null);
+	}
+}
