@@ -78,8 +78,6 @@ public class GooglePlayConnection : SA_Singleton<GooglePlayConnection>
 {
 	/// <summary>Event dispatched when the player has signed in.</summary>
 	public const string PLAYER_CONNECTED = "player_connected";
-	/// <summary>Event dispatched when the player has signed out.</summary>
-	public const string PLAYER_DISCONNECTED = "player_disconnected";
 
 	private static GPConnectionState _state = GPConnectionState.STATE_DISCONNECTED;
 
@@ -101,16 +99,6 @@ public class GooglePlayConnection : SA_Singleton<GooglePlayConnection>
 			return;
 		_state = GPConnectionState.STATE_CONNECTED;
 		instance.dispatch(PLAYER_CONNECTED);
-	}
-
-	/// <summary>Only a test's own call: the player signs out. Sets STATE_DISCONNECTED and dispatches
-	/// PLAYER_DISCONNECTED. Does nothing when not connected.</summary>
-	public static void TestSignOut()
-	{
-		if (_state != GPConnectionState.STATE_CONNECTED)
-			return;
-		_state = GPConnectionState.STATE_DISCONNECTED;
-		instance.dispatch(PLAYER_DISCONNECTED);
 	}
 }
 

@@ -76,14 +76,6 @@ public static class Pollfish
 		Send("surveyClosed");
 	}
 
-	/// <summary>Only a test's own call: the survey on offer goes away unseen (no message; an open panel is closed
-	/// first, which sends "surveyClosed").</summary>
-	public static void TestWithdrawSurvey()
-	{
-		ClosePanel();
-		surveyOffered = false;
-	}
-
 	private static void ClosePanel()
 	{
 		if (!panelOpen)
