@@ -112,6 +112,11 @@ public static class Scenes
 		levelManager.tapToContinue.guiText.text = "Tap to continue";
 		foreach (GameObject hidden in new[] {levelManager.levelComplete, levelManager.newRecord, levelManager.tapToContinue, levelManager.levelTimeLabel})
 			hidden.guiText.enabled = false;
+		foreach (GameObject counter in new[] {levelManager.pausePowerUpsCounterJump, levelManager.pausePowerUpsCounterMagnet, levelManager.pausePowerUpsCounterHelmet, levelManager.pausePowerUpsCounterClock})
+		{
+			counter.guiText.text = "0";
+			counter.guiText.enabled = false;
+		}
 
 		Coin("_coinSilver1", new Vector3(10, 0, 0));
 		Coin("_coinSilver2", new Vector3(20, 0, 0));

@@ -150,6 +150,19 @@ public class LevelTests
 	}
 
 	[Fact]
+	public void UnlimitedPowerUpsAreUsedFromThePauseMenuWithoutPaying()
+	{
+		ToMenu();
+		CoinPacks(1);
+		Buy(17);
+		Enter("101");
+		Play.Do("Escape", "wait 0.5", "tap 1200 220", "wait 0.1");
+		Assert.Contains("texture powerUpFlash(Clone): clockFlash", Example.Screen());
+		Play.Do("Escape", "wait 0.5");
+		Assert.Equal(0, PowerUps(3));
+	}
+
+	[Fact]
 	public void PauseMenuRestartReloadsTheLevelAndMenuLeavesToTheLevelSelect()
 	{
 		ToMenu();
