@@ -6,7 +6,6 @@ public class GameBillingManagerExample : MonoBehaviour {
 
 	public static void init(bool isAppFree)
 	{
-		if(isInited) return;
 		BillingStore.OnStoreLoaded += onStoreLoaded;
 		BillingStore.OnPurchaseFinished += onPurchaseFinished;
 		BillingStore.loadStore();
@@ -26,7 +25,6 @@ public class GameBillingManagerExample : MonoBehaviour {
 	static void onPurchaseFinished(string sku, bool success)
 	{
 		GameObject menu = GameObject.Find("mainMenu");
-		if(menu == null) return;
 		if(success)
 			menu.SendMessage("addExtraCoins", byte.Parse(sku.Substring(sku.Length-1)));
 		else
