@@ -57,11 +57,11 @@ public static class Example
 		switch (w[0])
 		{
 		case "wait":
-			Frames((int)Math.Ceiling(Number(w[1]) * 60 - 0.0001f));
+			Frames(EngineHost.FrameCount(Number(w[1])));
 			return true;
 		case "hold":
 			EngineHost.Hold(Key(w[1]), Number(w[2]));
-			Frames((int)Math.Ceiling(Number(w[2]) * 60 - 0.0001f) + 2);
+			Frames(EngineHost.FrameCount(Number(w[2])) + 2);
 			return true;
 		case "tap":
 			EngineHost.Tap(Number(w[1]), Number(w[2]));

@@ -118,12 +118,6 @@ namespace UnityEngine
             frameCount++;
         }
 
-        public static void Run(float seconds)
-        {
-            int frames = FrameCount(seconds);
-            for (int i = 0; i < frames; i++) Frame();
-        }
-
         public static IEnumerable<GameObject> Objects()
         {
             foreach (GameObject go in objects.ToArray())
@@ -170,7 +164,8 @@ namespace UnityEngine
 
         // ---- internals ----
 
-        static int FrameCount(float seconds) { return (int)Math.Ceiling(seconds * 60.0 - 1e-4); }
+        // How many frames that much game time takes at 60 a second.
+        public static int FrameCount(float seconds) { return (int)Math.Ceiling(seconds * 60.0 - 1e-4); }
 
         static List<Touch> TouchesAt(int offset)
         {
