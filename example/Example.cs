@@ -23,7 +23,7 @@ public static class Example
 	}
 
 	// Static fields as a new process has them (the engine's own state is reset by EngineHost.Reset): their values at the
-	// first launch are kept and given back at each later one.
+	// first launch are kept and given back at each later one, arrays and collections as copies.
 	static readonly Dictionary<FieldInfo, object> launchStatics = new Dictionary<FieldInfo, object>();
 
 	static void Fresh(Assembly assembly)
@@ -42,10 +42,17 @@ public static class Example
 				if (f.IsLiteral || f.IsInitOnly) continue;
 				object value;
 				if (!launchStatics.TryGetValue(f, out value))
-					launchStatics[f] = value = f.GetValue(null) is Array a ? a.Clone() : f.GetValue(null);
-				f.SetValue(null, value is Array b ? b.Clone() : value);
+					launchStatics[f] = value = Copy(f.GetValue(null));
+				f.SetValue(null, Copy(value));
 			}
 		}
+	}
+
+	static object Copy(object value)
+	{
+		if (value is Array a) return a.Clone();
+		if (value is System.Collections.IEnumerable && !(value is string)) return Activator.CreateInstance(value.GetType(), value);
+		return value;
 	}
 
 	// Runs one command; false when it is not one.

@@ -7,9 +7,7 @@
 /// <summary>AdColony's kinds of video zone.</summary>
 public enum ADCVideoZoneType
 {
-	None,
-	Interstitial,
-	V4VC
+	None
 }
 
 public static class AdColony

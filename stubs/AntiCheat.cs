@@ -8,9 +8,9 @@
 //    base64'ed. A player can neither read it nor edit it by hand, nor move a value to another key: a value whose
 //    checksum fails, or that was stored as another type, reads as if never set (0, 0f, "" or false).
 //    Every value carries the id of the device that wrote it (private to this class, derived from the machine and user
-//    name). lockToDevice decides what is read back: None reads any valid value; Soft and Strict do not read back a
-//    value written on another device (the default is returned).
-//  - DeviceLockLevel: None, Soft, Strict.
+//    name). lockToDevice decides what is read back: None reads any valid value; Strict does not read back a value
+//    written on another device (the default is returned).
+//  - DeviceLockLevel: None, Strict.
 using System;
 using System.Security.Cryptography;
 using System.Text;
@@ -18,7 +18,7 @@ using System.Text;
 namespace CodeStage.AntiCheat.ObscuredTypes
 {
 	/// <summary>An int kept XOR'ed with a random per-instance key, so its plain value is never in memory.</summary>
-	public struct ObscuredInt : IEquatable<ObscuredInt>
+	public struct ObscuredInt
 	{
 		private int currentCryptoKey;
 		private int hiddenValue;
@@ -67,21 +67,6 @@ namespace CodeStage.AntiCheat.ObscuredTypes
 		{
 			return InternalDecrypt().ToString();
 		}
-
-		public bool Equals(ObscuredInt other)
-		{
-			return InternalDecrypt() == other.InternalDecrypt();
-		}
-
-		public override bool Equals(object obj)
-		{
-			return obj is ObscuredInt other && Equals(other);
-		}
-
-		public override int GetHashCode()
-		{
-			return InternalDecrypt().GetHashCode();
-		}
 	}
 
 	/// <summary>What ObscuredPrefs reads back of values written on another device.</summary>
@@ -89,8 +74,6 @@ namespace CodeStage.AntiCheat.ObscuredTypes
 	{
 		/// <summary>Values are read back whichever device wrote them.</summary>
 		None,
-		/// <summary>Values written on another device are not read back.</summary>
-		Soft,
 		/// <summary>Only values written on this device are read back.</summary>
 		Strict
 	}
@@ -113,7 +96,6 @@ namespace CodeStage.AntiCheat.ObscuredTypes
 		private static readonly byte[] padSecret = Encoding.UTF8.GetBytes("Queeb.ObscuredPrefs.pad.4d8e61b07f29");
 		private static readonly byte[] macSecret = Encoding.UTF8.GetBytes("Queeb.ObscuredPrefs.mac.b35a0c9e18d4");
 
-		private static readonly object sync = new object();
 		private static byte[] deviceId;
 
 		/// <summary>Works out this device's id now rather than at the first read or write.</summary>
@@ -163,14 +145,7 @@ namespace CodeStage.AntiCheat.ObscuredTypes
 			byte[] data = Read(key, TagString);
 			if (data == null)
 				return "";
-			try
-			{
-				return new UTF8Encoding(false, true).GetString(data);
-			}
-			catch (ArgumentException)
-			{
-				return "";
-			}
+			return Encoding.UTF8.GetString(data);
 		}
 
 		public static void SetBool(string key, bool value)
@@ -190,28 +165,25 @@ namespace CodeStage.AntiCheat.ObscuredTypes
 
 		private static byte[] DeviceId()
 		{
-			lock (sync)
+			if (deviceId == null)
 			{
-				if (deviceId == null)
-				{
-					string source = Environment.MachineName + "\n" + Environment.UserName;
-					byte[] hash = HMACSHA256.HashData(macSecret, Encoding.UTF8.GetBytes("device\n" + source));
-					deviceId = new byte[DeviceIdLength];
-					Array.Copy(hash, deviceId, DeviceIdLength);
-				}
-				return deviceId;
+				string source = Environment.MachineName + "\n" + Environment.UserName;
+				byte[] hash = HMACSHA256.HashData(macSecret, Encoding.UTF8.GetBytes("device\n" + source));
+				deviceId = new byte[DeviceIdLength];
+				Array.Copy(hash, deviceId, DeviceIdLength);
 			}
+			return deviceId;
 		}
 
 		private static string EncodedKey(string key)
 		{
-			byte[] hash = HMACSHA256.HashData(keySecret, Encoding.UTF8.GetBytes(key ?? ""));
+			byte[] hash = HMACSHA256.HashData(keySecret, Encoding.UTF8.GetBytes(key));
 			return "ACTk_" + Convert.ToHexString(hash, 0, 16);
 		}
 
 		private static byte[] Checksum(string key, byte[] body, int bodyLength)
 		{
-			byte[] keyBytes = Encoding.UTF8.GetBytes(key ?? "");
+			byte[] keyBytes = Encoding.UTF8.GetBytes(key);
 			byte[] message = new byte[4 + keyBytes.Length + bodyLength];
 			BitConverter.GetBytes(keyBytes.Length).CopyTo(message, 0);
 			keyBytes.CopyTo(message, 4);
@@ -224,7 +196,7 @@ namespace CodeStage.AntiCheat.ObscuredTypes
 
 		private static void ApplyPad(string key, byte[] data)
 		{
-			byte[] pad = HMACSHA256.HashData(padSecret, Encoding.UTF8.GetBytes(key ?? ""));
+			byte[] pad = HMACSHA256.HashData(padSecret, Encoding.UTF8.GetBytes(key));
 			for (int i = 0; i < data.Length; i++)
 				data[i] ^= (byte)(pad[i % pad.Length] + (i / pad.Length) * 31);
 		}
@@ -245,7 +217,7 @@ namespace CodeStage.AntiCheat.ObscuredTypes
 		}
 
 		// The value's bytes, or null when the key was never set, the record fails its checksum, holds another type,
-		// or was written on another device while lockToDevice is Soft or Strict.
+		// or was written on another device while lockToDevice is Strict.
 		private static byte[] Read(string key, byte tag)
 		{
 			string encodedKey = EncodedKey(key);
@@ -270,7 +242,7 @@ namespace CodeStage.AntiCheat.ObscuredTypes
 			ApplyPad(key, record);
 			int bodyLength = record.Length - ChecksumLength;
 			byte[] expected = Checksum(key, record, bodyLength);
-			if (!CryptographicOperations.FixedTimeEquals(new ReadOnlySpan<byte>(record, bodyLength, ChecksumLength), expected))
+			if (!new ReadOnlySpan<byte>(record, bodyLength, ChecksumLength).SequenceEqual(expected))
 				return null;
 			if (record[0] != FormatVersion || record[1] != tag)
 				return null;

@@ -12,18 +12,10 @@ namespace ChartboostSDK
 	/// <summary>A named place in the game where an ad may be shown.</summary>
 	public sealed class CBLocation
 	{
-		public static readonly CBLocation Default = new CBLocation("Default");
+		public static readonly CBLocation Default = new CBLocation();
 
-		private readonly string name;
-
-		private CBLocation(string name)
+		private CBLocation()
 		{
-			this.name = name;
-		}
-
-		public override string ToString()
-		{
-			return name;
 		}
 	}
 
@@ -32,7 +24,7 @@ namespace ChartboostSDK
 		/// <summary>Raised when the shown interstitial is closed.</summary>
 		public static event Action<CBLocation> didDismissInterstitial;
 
-		private static readonly HashSet<CBLocation> cached = new HashSet<CBLocation>();
+		private static HashSet<CBLocation> cached = new HashSet<CBLocation>();
 		private static CBLocation visibleLocation;
 
 		/// <summary>Asks the network for an interstitial for that location; it has none to give.</summary>
@@ -43,13 +35,13 @@ namespace ChartboostSDK
 		/// <summary>True when an interstitial is cached for that location (only after a test's own call).</summary>
 		public static bool hasInterstitial(CBLocation location)
 		{
-			return location != null && cached.Contains(location);
+			return cached.Contains(location);
 		}
 
 		/// <summary>Shows the interstitial cached for that location, if any; it is used up.</summary>
 		public static void showInterstitial(CBLocation location)
 		{
-			if (location == null || visibleLocation != null || !cached.Remove(location))
+			if (visibleLocation != null || !cached.Remove(location))
 				return;
 			visibleLocation = location;
 		}
@@ -63,8 +55,7 @@ namespace ChartboostSDK
 		/// <summary>Only a test's own call: an interstitial arrives and is cached for that location.</summary>
 		public static void TestCacheInterstitial(CBLocation location)
 		{
-			if (location != null)
-				cached.Add(location);
+			cached.Add(location);
 		}
 
 		/// <summary>Only a test's own call: the player closes the shown interstitial, which raises

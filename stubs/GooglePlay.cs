@@ -18,8 +18,6 @@ namespace UnionAssets.FLE
 
 		public void addEventListener(string eventName, Action handler)
 		{
-			if (eventName == null || handler == null)
-				return;
 			List<Action> list;
 			if (!listeners.TryGetValue(eventName, out list))
 			{
@@ -33,7 +31,7 @@ namespace UnionAssets.FLE
 		public void removeEventListener(string eventName, Action handler)
 		{
 			List<Action> list;
-			if (eventName != null && handler != null && listeners.TryGetValue(eventName, out list))
+			if (listeners.TryGetValue(eventName, out list))
 				list.Remove(handler);
 		}
 
@@ -41,7 +39,7 @@ namespace UnionAssets.FLE
 		protected void dispatch(string eventName)
 		{
 			List<Action> list;
-			if (eventName == null || !listeners.TryGetValue(eventName, out list))
+			if (!listeners.TryGetValue(eventName, out list))
 				return;
 			foreach (Action handler in list.ToArray())
 				handler();
@@ -68,9 +66,7 @@ public abstract class SA_Singleton<T> : UnionAssets.FLE.EventDispatcherBase wher
 /// <summary>States of the connection to Google Play services.</summary>
 public enum GPConnectionState
 {
-	STATE_UNCONFIGURED,
 	STATE_DISCONNECTED,
-	STATE_CONNECTING,
 	STATE_CONNECTED
 }
 

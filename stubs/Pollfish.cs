@@ -5,7 +5,7 @@
 //
 // How the game hears of surveys (as the real plugin's UnitySendMessage does): every message goes to
 // GameObject.Find(<name given to SetEventObjectPollfish>).SendMessage(<message>), with no argument. When no name was
-// given, or no active object has it, the message is lost (as in the real plugin), and a line is written to Debug.Log.
+// given, or no active object has it, the message is lost (as in the real plugin).
 //   "surveyReceived"  - a survey is on offer (sent by Pollfish.TestOfferSurvey, once the service was started by Init).
 //   "surveyOpened"    - the survey panel opened (ShowPollfish while a survey is on offer).
 //   "surveyCompleted" - the player finished the survey (Pollfish.TestCompleteSurvey while the panel is open); the
@@ -87,11 +87,7 @@ public static class Pollfish
 	private static void Send(string message)
 	{
 		UnityEngine.GameObject receiver = string.IsNullOrEmpty(eventObjectName) ? null : UnityEngine.GameObject.Find(eventObjectName);
-		if (receiver == null)
-		{
-			UnityEngine.Debug.Log("Pollfish: no object \"" + eventObjectName + "\" to receive " + message);
-			return;
-		}
-		receiver.SendMessage(message);
+		if (receiver != null)
+			receiver.SendMessage(message);
 	}
 }

@@ -40,8 +40,6 @@ public class MenuTests
 	{
 		Play.FirstRun();
 		Play.Do("wait 12");
-		UM_ShareUtility.FacebookShared.Clear();
-		UM_ShareUtility.TwitterShared.Clear();
 
 		Play.Do("tap 1150 600");
 		Assert.Equal(1, PlayerPrefs.GetInt("mute"));

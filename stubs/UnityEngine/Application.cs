@@ -3,28 +3,24 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    public static class Application
-    {
-        internal static string levelName = "";
-        internal static readonly List<string> levels = new List<string>();
+	public static class Application
+	{
+		internal static string levelName = "";
+		internal static readonly List<string> levels = new List<string>();
 
-        public static string loadedLevelName { get { return levelName; } }
-        public static int loadedLevel { get { return levels.IndexOf(levelName); } }
+		public static string loadedLevelName { get { return levelName; } }
+		public static int loadedLevel { get { return levels.IndexOf(levelName); } }
 
-        public static void LoadLevel(string name) { EngineHost.pendingLoad = name; }
+		public static void LoadLevel(string name) { EngineHost.pendingLoad = name; }
 
-        public static void LoadLevel(int index)
-        {
-            if (index < 0 || index >= levels.Count)
-            {
-                EngineHost.log.WriteLine("Level " + index + " couldn't be loaded: no scene with that index was loaded before.");
-                return;
-            }
-            EngineHost.pendingLoad = levels[index];
-        }
+		public static void LoadLevel(int index)
+		{
+			if (index < 0 || index >= levels.Count) return;
+			EngineHost.pendingLoad = levels[index];
+		}
 
-        public static void OpenURL(string url) { EngineHost.openedURLs.Add(url); }
+		public static void OpenURL(string url) { EngineHost.openedURLs.Add(url); }
 
-        public static void Quit() { EngineHost.quit = true; }
-    }
+		public static void Quit() { EngineHost.quit = true; }
+	}
 }

@@ -1,8 +1,8 @@
-// Part of the stand-in of the Unity engine: logging to the host log.
+// Part of the stand-in of the Unity engine: logging (the messages are not kept).
 namespace UnityEngine
 {
-    public static class Debug
-    {
-        public static void Log(object message) { EngineHost.log.WriteLine(message == null ? "Null" : message.ToString()); }
-    }
+	public static class Debug
+	{
+		public static void Log(object message) { }
+	}
 }

@@ -4,43 +4,43 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+	public enum TouchPhase { Began, Moved, Stationary, Ended }
 
-    public struct Touch
-    {
-        internal Vector2 pos, delta;
-        internal TouchPhase ph;
+	public struct Touch
+	{
+		internal Vector2 pos, delta;
+		internal TouchPhase ph;
 
-        public Vector2 position { get { return pos; } }
-        public Vector2 deltaPosition { get { return delta; } }
-        public TouchPhase phase { get { return ph; } }
-    }
+		public Vector2 position { get { return pos; } }
+		public Vector2 deltaPosition { get { return delta; } }
+		public TouchPhase phase { get { return ph; } }
+	}
 
-    public static class Input
-    {
-        internal static readonly HashSet<KeyCode> held = new HashSet<KeyCode>();
-        internal static readonly HashSet<KeyCode> down = new HashSet<KeyCode>();
-        internal static readonly HashSet<KeyCode> up = new HashSet<KeyCode>();
-        internal static List<Touch> touches = new List<Touch>();
-        internal static readonly Dictionary<string, float> axes = new Dictionary<string, float>();
+	public static class Input
+	{
+		internal static readonly HashSet<KeyCode> held = new HashSet<KeyCode>();
+		internal static readonly HashSet<KeyCode> down = new HashSet<KeyCode>();
+		internal static readonly HashSet<KeyCode> up = new HashSet<KeyCode>();
+		internal static List<Touch> touches = new List<Touch>();
+		internal static readonly Dictionary<string, float> axes = new Dictionary<string, float>();
 
-        public static bool GetKey(KeyCode key) { return held.Contains(key); }
-        public static bool GetKeyDown(KeyCode key) { return down.Contains(key); }
-        public static bool GetKeyUp(KeyCode key) { return up.Contains(key); }
-        public static bool anyKeyDown { get { return down.Count > 0; } }
+		public static bool GetKey(KeyCode key) { return held.Contains(key); }
+		public static bool GetKeyDown(KeyCode key) { return down.Contains(key); }
+		public static bool GetKeyUp(KeyCode key) { return up.Contains(key); }
+		public static bool anyKeyDown { get { return down.Count > 0; } }
 
-        public static int touchCount { get { return touches.Count; } }
+		public static int touchCount { get { return touches.Count; } }
 
-        public static Touch GetTouch(int index)
-        {
-            if (index < 0 || index >= touches.Count) throw new ArgumentException("Index out of bounds.");
-            return touches[index];
-        }
+		public static Touch GetTouch(int index)
+		{
+			if (index < 0 || index >= touches.Count) throw new ArgumentException("Index out of bounds.");
+			return touches[index];
+		}
 
-        public static float GetAxis(string axisName)
-        {
-            float v;
-            return axes.TryGetValue(axisName, out v) ? Mathf.Clamp(v, -1f, 1f) : 0f;
-        }
-    }
+		public static float GetAxis(string axisName)
+		{
+			float v;
+			return axes.TryGetValue(axisName, out v) ? Mathf.Clamp(v, -1f, 1f) : 0f;
+		}
+	}
 }

@@ -1,12 +1,9 @@
-// Part of the stand-in of the Unity engine: screen size, set by EngineHost.SetScreen.
+// Part of the stand-in of the Unity engine: screen size, a fixed 1280x720.
 namespace UnityEngine
 {
-    public static class Screen
-    {
-        internal static int w = 1280;
-        internal static int h = 720;
-
-        public static int width { get { return w; } }
-        public static int height { get { return h; } }
-    }
+	public static class Screen
+	{
+		public static int width { get { return 1280; } }
+		public static int height { get { return 720; } }
+	}
 }
