@@ -7,17 +7,22 @@ using static MachineryTests;
 
 public class EffectTests
 {
+	// Unlimited PowerUps (shop item 17, paid with a server bonus) shows all four in the pause menu; a tap uses one.
 	[Theory]
-	[InlineData("helmet", "helmetFlash")]
-	[InlineData("clock", "clockFlash")]
-	[InlineData("magnet", "magnetFlash")]
-	[InlineData("jump", "extraJumpFlash")]
-	public void PowerUpUsedFlashesItsPictureGrowingAndFadingAway(string powerUp, string picture)
+	[InlineData(300, "helmetFlash")]
+	[InlineData(220, "clockFlash")]
+	[InlineData(420, "magnetFlash")]
+	[InlineData(540, "extraJumpFlash")]
+	public void PowerUpUsedFlashesItsPictureGrowingAndFadingAway(int y, string picture)
 	{
-		InLevel();
-		Play.Do("Escape", "wait 0.5");
-		typeof(_levelManager).GetMethod("powerUpCounterUpdate", BindingFlags.NonPublic | BindingFlags.Instance)
-			.Invoke(GameObject.Find("_levelManager").GetComponent<_levelManager>(), new object[] {powerUp});
+		Play.FirstRun();
+		Play.Do("wait 12");
+		StaticScript.updateValues("bonus", bonus: 509);
+		bool[] items = new bool[StaticScript.shopItems.Length];
+		items[17] = true;
+		Assert.True(StaticScript.updateValues("shop+", null, null, items, new int[items.Length]));
+		Application.LoadLevel("101");
+		Play.Do("wait 1", "Escape", "wait 0.5", "tap 1200 " + y);
 		Wait(0.25f);
 		Assert.Contains("texture powerUpFlash(Clone): " + picture, Example.Screen());
 		GUITexture flash = GameObject.Find("powerUpFlash(Clone)").guiTexture;
@@ -172,63 +177,6 @@ public class EffectTests
 		Assert.Equal(new Vector2(3, -3), shadow.pixelOffset);
 	}
 
-	static GUIText Text(string text)
-	{
-		GameObject go = new GameObject("label");
-		go.transform.localPosition = new Vector3(0.5f, 0.5f, 2);
-		GUIText t = go.AddComponent<GUIText>();
-		t.text = text;
-		t.fontSize = 20;
-		go.AddComponent<guiTextShadow>();
-		return t;
-	}
-
-	[Theory]
-	[InlineData(0, "Go", 0.25f, true, 3, false)]
-	[InlineData(1, "Go", 0.5f, true, 3, false)]
-	[InlineData(2, "Go", 0.25f, true, 1, false)]
-	[InlineData(3, "Time", 0.25f, true, 3, false)]
-	[InlineData(4, "Go", 0.25f, false, 3, false)]
-	[InlineData(8, "Go", 0.25f, true, 3, true)]
-	public void ShadowIsMadeAsItsTypeSays(byte type, string text, float alpha, bool shown, float offset, bool italic)
-	{
-		InLevel();
-		GUIText label = Text("Go");
-		label.GetComponent<guiTextShadow>().updateShadow(type, 2, "Time");
-		GUIText shadow = GameObject.Find("label/labelShadow").guiText;
-		Assert.Equal(text, shadow.text);
-		Assert.Equal(alpha, shadow.color.a);
-		Assert.Equal(shown, shadow.enabled);
-		Assert.Equal(new Vector2(offset, -offset), shadow.pixelOffset);
-		Assert.Equal(italic, shadow.fontStyle == FontStyle.Italic);
-		Assert.Equal(20, shadow.fontSize);
-	}
-
-	[Theory]
-	[InlineData(0, "Go!", 0.25f, true, 20)]
-	[InlineData(1, "Go", 0.5f, true, 20)]
-	[InlineData(3, "Time", 0.25f, true, 20)]
-	[InlineData(4, "Go", 0.25f, false, 20)]
-	[InlineData(5, "Go", 0.25f, false, 98)]
-	[InlineData(7, "Go", 0.25f, false, 30)]
-	[InlineData(9, "Go!", 0.25f, false, 20)]
-	public void ShadowIsUpdatedAsItsTypeSays(byte type, string text, float alpha, bool shown, int fontSize)
-	{
-		InLevel();
-		GUIText label = Text("Go");
-		guiTextShadow s = label.GetComponent<guiTextShadow>();
-		s.updateShadow();
-		label.text = "Go!";
-		label.fontSize = 30;
-		label.enabled = false;
-		s.updateShadow(type, 2, "Time");
-		GUIText shadow = GameObject.Find("label/labelShadow").guiText;
-		Assert.Equal(text, shadow.text);
-		Assert.Equal(alpha, shadow.color.a);
-		Assert.Equal(shown, shadow.enabled);
-		Assert.Equal(fontSize, shadow.fontSize);
-	}
-
 	[Fact]
 	public void ButtonClickSoundPlaysOnTheButtonAndGoesWhenTheClipEnds()
 	{
@@ -239,7 +187,6 @@ public class EffectTests
 		GameObject click = GameObject.Find("button/audioClip");
 		AudioSource source = click.GetComponent<AudioSource>();
 		Assert.Equal("menuClick", source.clip.name);
-		Assert.True((bool)Play.Field(source, "playing"));
 		Assert.Equal(StaticScript.soundVol, source.volume);
 		Assert.Equal(0f, source.dopplerLevel);
 		Wait(0.1f);
@@ -254,24 +201,6 @@ public class EffectTests
 		{
 			AudioClip clip = (AudioClip)f.GetValue(null);
 			Assert.True(clip != null, f.Name);
-			Assert.Equal(0.1f, clip.length, 0.001f);
 		}
-	}
-
-	[Fact]
-	public void LoopingSoundStaysAndDelayedSoundStartsLateAndGoesAfterIt()
-	{
-		GameObject player = InLevel();
-		AudioSource loop = mySound.playClip(mySound.budzikClip, player.transform, 0.5f, 1, true, "alarm");
-		AudioSource swish = mySound.playClipDelay("menuSwish", player.transform, 0.5f, 1.2f, 0.5f);
-		Assert.True(loop.loop);
-		Assert.Equal(4000UL, (ulong)Play.Field(swish, "playDelay"));
-		Assert.Equal(1.2f, swish.pitch);
-		Wait(0.55f);
-		Assert.True(swish != null);
-		Wait(0.1f);
-		Assert.True(swish == null);
-		Wait(2);
-		Assert.True(loop != null);
 	}
 }

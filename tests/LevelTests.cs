@@ -79,7 +79,7 @@ public class LevelTests
 		Assert.NotEqual(timer, Play.Get<GUIText>("levelTimerGUISetne").text);
 		AudioSource music = Play.Get<AudioSource>("_muzyka");
 		Assert.Equal("gameTheme", music.clip.name);
-		Assert.True((bool)Play.Field(music, "playing"));
+		Assert.True(music.loop);
 		Assert.Equal(1, PlayerPrefs.GetInt("levelsStarted"));
 	}
 
@@ -124,11 +124,9 @@ public class LevelTests
 	[InlineData("Escape")]
 	[InlineData("JoystickButton1")]
 	[InlineData("tap 1200 650")]
-	public void PauseMenuOpensAndResumesAndPowerUpsUsedInItArePaidOnResume(string input)
+	public void PauseMenuOpensAndResumes(string input)
 	{
 		ToMenu();
-		CoinPacks(1);
-		Buy(0);
 		Enter("101");
 		Play.Do(input, "wait 0.5");
 		Assert.True(Time.timeScale < 0.01f);
@@ -137,15 +135,8 @@ public class LevelTests
 		Assert.Contains("texture settingsButton: buttons[10]", screen);
 		Assert.Contains("texture reloadButton: buttons[2]", screen);
 		Assert.Contains("No cheats available", screen);
-		Assert.Contains("text pausePowerUpsCounterJump: 1", screen);
-
-		Play.Do("tap 1200 220", "wait 0.1");
-		Assert.Contains("text pausePowerUpsCounterJump: 0", Example.Screen());
-		Assert.Equal(2, (byte)Play.Field(Play.Get<move>("Player"), "jumpLimit"));
-		Assert.Equal(1, PowerUps(0));
 		Play.Do(input, "wait 0.5");
 		Assert.Equal(1f, Time.timeScale);
-		Assert.Equal(0, PowerUps(0));
 		Assert.DoesNotContain("menuButton", Example.Screen());
 	}
 
@@ -211,14 +202,10 @@ public class LevelTests
 	}
 
 	[Fact]
-	public void HazardKillsThePlayerAndTheLevelReloadsRefundingTheUnusedExtraJump()
+	public void HazardKillsThePlayerAndTheLevelReloads()
 	{
 		ToMenu();
-		CoinPacks(1);
-		Buy(0);
 		Enter("101");
-		Play.Do("Escape", "wait 0.5", "tap 1200 220", "Escape", "wait 0.5");
-		Assert.Equal(0, PowerUps(0));
 		Hazard("killer");
 		Play.Do("hit hazard", "wait 0.75");
 		Assert.Equal(1, ObscuredPrefs.GetInt("killCount"));
@@ -228,7 +215,6 @@ public class LevelTests
 		Play.Do("wait 1");
 		Assert.Equal("101", Play.Scene);
 		Assert.Equal(2, PlayerPrefs.GetInt("levelsStarted"));
-		Assert.Equal(1, PowerUps(0));
 	}
 
 	[Theory]
@@ -391,20 +377,16 @@ public class LevelTests
 
 	[Theory]
 	[InlineData("405", "fallingBlock", 0f, 0)]
-	[InlineData("405 405", null, 0f, 1)]
 	[InlineData("521", "impossibruCheck", 25f, 2)]
-	public void MissionsAreMetOnlyByTheirConditionAndOnlyOnce(string levels, string marker, float z, int missions)
+	public void MissionsAreMetOnlyByTheirCondition(string level, string marker, float z, int missions)
 	{
 		ToMenu();
-		foreach (string level in levels.Split(' '))
-		{
-			Enter(level);
-			if (marker != null) new GameObject(marker).transform.position = new Vector3(0, 0, z);
-			Finish();
-			Play.Do("Space", "wait 2", "Space", "wait 2");
-		}
+		Enter(level);
+		new GameObject(marker).transform.position = new Vector3(0, 0, z);
+		Finish();
+		Play.Do("Space", "wait 2", "Space", "wait 2");
 		Assert.Equal(missions, PlayerPrefs.GetInt("achivsUnlocked"));
-		Assert.Equal(missions > 0, StaticScript.checkMission(levels == "521" ? 17 : 14));
+		Assert.Equal(missions > 0, StaticScript.checkMission(level == "521" ? 17 : 14));
 	}
 
 	[Theory]

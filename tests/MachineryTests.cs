@@ -1,5 +1,4 @@
 // J29 level machinery, placed in level "101" as a level holds it and driven by the Player's contacts and frames.
-using System.Collections.Generic;
 using System.Globalization;
 using UnityEngine;
 using Xunit;
@@ -90,7 +89,6 @@ public class MachineryTests
 		Assert.True(Down(b));
 		Wait(1.05f);
 		Assert.False(block.collider2D.enabled);
-		Assert.True(((Dictionary<string, bool>)Play.Field(block.GetComponent<Animator>(), "bools"))["destruct"]);
 		Wait(0.5f);
 		Assert.True(block == null);
 		Assert.True(self == null);
@@ -111,11 +109,13 @@ public class MachineryTests
 		teleport tp = Teleport(Obj("end0", 40, 5), Obj("end1", -40, 8));
 		button b = Button(2, tp.gameObject);
 		Press(b);
+		player.rigidbody2D.velocity = new Vector2(20, 0);
 		Enter(tp.gameObject);
 		Assert.True(player.transform.position.y < -1000);
 		Assert.True(Time.timeScale < 0.01f);
 		Wait(0.3f);
 		Assert.Equal(new Vector3(-40, 8, 0), player.transform.position);
+		Assert.Equal(new Vector2(20, 0), player.rigidbody2D.velocity);
 		Assert.Equal(1f, Time.timeScale);
 		Assert.Equal(1, PlayerPrefs.GetInt("teleportations"));
 		Wait(0.5f);

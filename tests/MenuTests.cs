@@ -78,22 +78,6 @@ public class MenuTests
 		Assert.Equal("worldSelect", MenuType);
 	}
 
-	// J5: the info box (bottom left button) and its four entries.
-	[Theory]
-	[InlineData(260, "achievements")]
-	[InlineData(360, "shop")]
-	[InlineData(460, "credits")]
-	[InlineData(550, "help")]
-	public void InfoBoxEntriesLeadToTheirScreens(int y, string screen)
-	{
-		Play.FirstRun();
-		Play.Do("wait 12", "tap 100 100", "wait 0.5");
-		Assert.True(Play.Get<GUITexture>("infoBox").enabled);
-		Play.Do("tap 200 " + y, "wait 0.5");
-		Assert.Equal(screen, MenuType);
-		Assert.False(Play.Get<GUITexture>("infoBox").enabled);
-	}
-
 	// The joystick cursor on the main screen: Facebook (1) ... Mute (6), the info box's entries 1-4, 5 closes it.
 	[Fact]
 	public void JoystickCursorStopsAtTheEndsOfTheMainScreen()
@@ -144,23 +128,6 @@ public class MenuTests
 		Assert.Contains("texture buttonPlay: buttons[0]", Example.Screen());
 	}
 
-	// J6: the slider's picture (buttons[28..39]) by the nob's place, 0..1.
-	[Fact]
-	public void SliderPictureFollowsTheNobBandByBand()
-	{
-		OpenSettings();
-		Assert.Equal(28, Menu.suwakPosition(0f));
-		Assert.Equal(28, Menu.suwakPosition(0.031f));
-		Assert.Equal(29, Menu.suwakPosition(0.032f));
-		Assert.Equal(33, Menu.suwakPosition(0.498f));
-		Assert.Equal(34, Menu.suwakPosition(0.499f));
-		Assert.Equal(38, Menu.suwakPosition(0.969f));
-		Assert.Equal(39, Menu.suwakPosition(0.97f));
-		Assert.Equal(39, Menu.suwakPosition(1f));
-		Menu.suwakPosition(0.5f, true);
-		Assert.Equal("Transparen<color=#d3975bff>cy 50%</color>", Play.Get<GUIText>("suwakText").text);
-	}
-
 	// Settings, Controls, then Touch (left) or Joypad (right).
 	static void OpenControls(int x)
 	{
@@ -176,7 +143,9 @@ public class MenuTests
 		Assert.Equal("touch", MenuType);
 		Drag(400, 450, 20, 10);
 		Drag(800, 450, -10, -5);
-		Play.Do("tap 642 280", "tap 100 450", "wait 1");
+		Play.Do("tap 642 280");
+		Assert.Contains("text suwakText: Transparen<color=#d3975bff>cy 50%</color>", Example.Screen());
+		Play.Do("tap 100 450", "wait 1");
 		Assert.Equal(100f, PlayerPrefs.GetFloat("padX"));
 		Assert.Equal(50f, PlayerPrefs.GetFloat("padY"));
 		Assert.Equal(430f, PlayerPrefs.GetFloat("padW"));

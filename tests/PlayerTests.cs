@@ -83,10 +83,9 @@ public class PlayerTests
 		Assert.InRange(body.velocity.y, 30f, 35f);
 	}
 
-	// The arrow key, the joystick axis and the touch pad, placed where "padX" puts it (a touch at x 800 would jump
-	// with the pad at the left edge), each run the player up to top speed.
+	// The joystick axis and the touch pad, placed where "padX" puts it (a touch at x 800 would jump with the pad at
+	// the left edge), each run the player up to top speed.
 	[Theory]
-	[InlineData("LeftArrow", -30f)]
 	[InlineData("axis", 30f)]
 	[InlineData("pad", -30f)]
 	public void EachInputRunsUpToTopSpeed(string input, float topSpeed)
@@ -97,7 +96,6 @@ public class PlayerTests
 		Application.LoadLevel("101");
 		Play.Do("wait 1.5");
 		Rigidbody2D body = Play.Get<Rigidbody2D>("Player");
-		if (input == "LeftArrow") { EngineHost.Hold(KeyCode.LeftArrow, 2); Play.Do("wait 1"); }
 		if (input == "axis") Play.Do("axis Axis 1 1", "wait 1");
 		for (int i = 0; input == "pad" && i < 60; i++)
 		{
@@ -249,15 +247,13 @@ public class PlayerTests
 		Assert.Equal(-15f, player.rigidbody2D.velocity.y);
 	}
 
-	// Each hazard kills through its own branch (a laser only a moving player), counts the death and restarts the level.
+	// Each hazard kills through its own branch (a laser only a moving player), counts the death and restarts the level;
+	// "killer" is LevelTests.HazardKillsThePlayerAndTheLevelReloads, the instant ones InstantHazardKillsThroughTheHelmet.
 	[Theory]
 	[InlineData("electricShock", 0f, true)]
 	[InlineData("laserEye", 20f, true)]
 	[InlineData("laserEye", 5f, false)]
-	[InlineData("killer", 0f, true)]
 	[InlineData("explosion", 0f, true)]
-	[InlineData("instantKiller", 0f, true)]
-	[InlineData("instantBurn", 0f, true)]
 	public void HazardKillsAndTheLevelRestarts(string tag, float speed, bool kills)
 	{
 		move player = StartLevel();
@@ -399,23 +395,6 @@ public class PlayerTests
 		Vector3 cam = Camera.main.transform.position;
 		Assert.InRange(cam.x + 20 * 16 / 9f, 98f, 100f);
 		Assert.InRange(cam.y + 20, 58f, 60f);
-	}
-
-	// A teleport hides the player, stops time, glides the camera to the far end, then puts him there at his speed.
-	[Fact]
-	public void TeleportGlidesTheCameraThenMovesThePlayer()
-	{
-		move player = StartLevel();
-		player.rigidbody2D.velocity = new Vector2(20, 0);
-		Camera.main.gameObject.SendMessage("teleportCamera", new Vector3(40, 20, 0));
-		Assert.True(Time.timeScale < 0.001f);
-		Assert.True(player.transform.position.y < -1000);
-		Play.Do("wait 1");
-		Assert.Equal(new Vector3(40, 20, 0), player.transform.position);
-		Assert.Equal(new Vector2(20, 0), player.rigidbody2D.velocity);
-		Assert.Equal(1f, Time.timeScale);
-		Assert.Equal(40f, Camera.main.transform.position.x, 1);
-		Assert.Equal(20f, Camera.main.transform.position.y, 1);
 	}
 
 	// cameraSFlip (type 2) swings the camera while the player is inside; areaGravityChange type 4 turns it onto

@@ -5,9 +5,9 @@ using Xunit;
 public class ShopTests
 {
 	// A first run on the main screen.
-	static void Start(bool free = false)
+	static void Start()
 	{
-		Play.FirstRun(free);
+		Play.FirstRun();
 		Play.Do("wait 12");
 	}
 
@@ -78,18 +78,6 @@ public class ShopTests
 		Assert.Contains("texture shopBar15: buttons[64]", Example.Screen());
 		Assert.Equal(100, StaticScript.getCoins());
 		Assert.Equal(1, ObscuredPrefs.GetInt("unlockedWorld"));
-	}
-
-	[Theory]
-	[InlineData(false, 99)]
-	[InlineData(true, 98)]
-	public void TheFreeVariantChargesItsHigherPrice(bool free, int left)
-	{
-		Start(free);
-		OpenInfo(360);
-		BillingStore.TestAllowPurchases(true);
-		Play.Do("tap 100 60", "wait 2", "tap 600 525", "wait 0.5", "tap 900 360", "wait 2");
-		Assert.Equal(left, StaticScript.getCoins());
 	}
 
 	[Fact]

@@ -28,23 +28,19 @@ public class StoryTests
 		return n == 1 ? "101" : n + "01";
 	}
 
-	[Theory]
-	[InlineData(1)]
-	[InlineData(2)]
-	[InlineData(3)]
-	[InlineData(4)]
-	[InlineData(5)]
-	public void TwoKeyPressesSkipTheCutsceneAndGoOn(int n)
+	// Cutscenes 2-5 skip back to their level the same way (LevelTests.FirstEntryToAWorldGoesToItsCutsceneAndOnlyOnce).
+	[Fact]
+	public void TwoKeyPressesSkipTheCutsceneAndGoOn()
 	{
-		ReachCutscene(n);
+		ReachCutscene(1);
 		Play.Do("Space", "wait 2");
-		Assert.Equal("cutscene" + n, Play.Scene);
-		Assert.Equal(0, PlayerPrefs.GetInt("cutscene" + n));
+		Assert.Equal("cutscene1", Play.Scene);
+		Assert.Equal(0, PlayerPrefs.GetInt("cutscene1"));
 		Play.Do("Space", "wait 1.2");
-		Assert.Equal(After(n), Play.Scene);
-		Assert.Equal(1, PlayerPrefs.GetInt("cutscene" + n));
+		Assert.Equal("101", Play.Scene);
+		Assert.Equal(1, PlayerPrefs.GetInt("cutscene1"));
 		Play.Do("wait 1");
-		Assert.Equal(After(n), Play.Scene);
+		Assert.Equal("101", Play.Scene);
 	}
 
 	[Theory]

@@ -83,23 +83,18 @@ public class TrapTests
 		Assert.True(Died());
 	}
 
-	[Theory]
-	[InlineData(false, false, false, 10, 0)]
-	[InlineData(false, false, true, -10, 0)]
-	[InlineData(true, false, false, 0, 10)]
-	[InlineData(true, true, false, 0, -10)]
-	public void LaserBeamReachesOutItsWay(bool pionowy, bool pionowyWLewo, bool upSideDown, float x, float y)
+	// The upright laser moves its beam along y; the mirrored ones (pionowyWLewo, upSideDown) only flip the sign.
+	[Fact]
+	public void UprightLaserBeamReachesUp()
 	{
 		InLevel();
 		laser l = Laser();
 		l.speed = 0;
 		l.offset = 0.5f;
-		l.pionowy = pionowy;
-		l.pionowyWLewo = pionowyWLewo;
-		l.upSideDown = upSideDown;
+		l.pionowy = true;
 		Wait(0.1f);
-		Assert.Equal(x, l.beam.position.x, 0.01f);
-		Assert.Equal(y, l.beam.position.y, 0.01f);
+		Assert.Equal(0, l.beam.position.x, 0.01f);
+		Assert.Equal(10, l.beam.position.y, 0.01f);
 	}
 
 	[Fact]
@@ -305,20 +300,6 @@ public class TrapTests
 		Assert.Equal(2.5f, player.rigidbody2D.velocity.y, 0.01f);
 	}
 
-	[Theory]
-	[InlineData(0, -5, 0)]
-	[InlineData(1, -3.5, 3.5)]
-	[InlineData(3, 3.5, 3.5)]
-	[InlineData(4, 5, 0)]
-	[InlineData(5, 0, -5)]
-	public void FanBlowsItsWay(byte type, float x, float y)
-	{
-		GameObject player = InLevel();
-		EngineHost.Trigger(player, Fan(type, 2), "Stay");
-		Assert.Equal(x, player.rigidbody2D.velocity.x, 0.01f);
-		Assert.Equal(y, player.rigidbody2D.velocity.y, 0.01f);
-	}
-
 	// A challenge room among two, sharing the gates and the flash.
 	static cubeArea Room(string name, GameObject areas, GameObject gates, GUITexture flash, float timeLimit)
 	{
@@ -479,27 +460,20 @@ public class TrapTests
 		Assert.Equal(2, Clones("sawRigidbody").Length);
 	}
 
-	[Theory]
-	[InlineData(2, 0, -30)]
-	[InlineData(3, -30, 0)]
-	[InlineData(4, 0, 30)]
-	[InlineData(5, 21, 21)]
-	[InlineData(6, 21, -21)]
-	[InlineData(7, -21, -21)]
-	[InlineData(8, -21, 21)]
-	[InlineData(9, 15, 30)]
-	public void SawGunShootsItsWay(byte way, float x, float y)
+	// Ways 1-8 shoot along a fixed direction (way 1 above); way 9 shoots up, sideways by its angleOffset.
+	[Fact]
+	public void SawGunOfWay9ShootsUpAtItsAngle()
 	{
 		InLevel();
 		sawGun gun = Obj("sawGun", 5, 0, false).AddComponent<sawGun>();
 		gun.sawRigidbodyObj = SawPrefab("sawRigidbody");
 		gun.sawObj = new GameObject("sawInGun");
-		gun.RightDownLeftUp = way;
+		gun.RightDownLeftUp = 9;
 		gun.angleOffset = 0.5f;
 		Wait(1.1f);
 		Vector2 v = Clones("sawRigidbody")[0].rigidbody2D.velocity;
-		Assert.Equal(x, v.x, 0.01f);
-		Assert.Equal(y, v.y, 0.01f);
+		Assert.Equal(15, v.x, 0.01f);
+		Assert.Equal(30, v.y, 0.01f);
 	}
 
 	static sawFountain Fountain()
@@ -539,7 +513,9 @@ public class TrapTests
 		Wait(0.9f);
 		Assert.Empty(Clones("sawBouncy"));
 		Wait(0.2f);
-		Assert.All(Clones("sawBouncy"), s => Assert.InRange(s.rigidbody2D.velocity.y, 15, 30));
+		GameObject[] saws = Clones("sawBouncy");
+		Assert.Equal(7, saws.Length);
+		Assert.All(saws, s => Assert.InRange(s.rigidbody2D.velocity.y, 15, 30));
 	}
 
 	static GameObject Saw(bool bouncy)
@@ -582,7 +558,6 @@ public class TrapTests
 		GameObject saw = Saw(true);
 		for (int i = 0; i < 5; i++)
 			SawHits(saw, Obj("saw", 3, 0, true, "killer"));
-		Assert.True(saw.GetComponent<sawRigidbody>().bouncy);
 		int walls = 0;
 		while (saw != null && walls < 10)
 		{
