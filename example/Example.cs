@@ -149,7 +149,7 @@ public static class Example
 
 	static bool OnScreen(Vector3 p)
 	{
-		return p.x > -0.1f && p.x < 1.1f && p.y > -0.1f && p.y < 1.1f;
+		return p.x > -0.1f && p.x < 1f && p.y > -0.1f && p.y < 1.1f;
 	}
 
 	static bool Visible(GameObject go, Rect inset)

@@ -25,7 +25,7 @@ public static class Scenes
 	{
 		if (name == "start") Start();
 		else if (name == "mainMenu") MainMenu();
-		else if (Regex.IsMatch(name, "^[0-9]{3,4}$")) Level();
+		else if (Regex.IsMatch(name, "^[0-9]{3,4}$")) Level(name);
 		else if (Regex.IsMatch(name, "^cutscene[1-5]$")) Story(name, name[8] - '0');
 		else if (name == "finishNormal") Story(name, 6);
 		else if (name == "finishRage") Story(name, 7);
@@ -66,7 +66,7 @@ public static class Scenes
 			text.transform.parent = menu.worldStats.transform;
 	}
 
-	static void Level()
+	static void Level(string name)
 	{
 		GameObject player = new GameObject("Player");
 		player.tag = "Player";
@@ -75,7 +75,11 @@ public static class Scenes
 		player.AddComponent<Animator>();
 		foreach (string part in playerParts)
 			Child(player, part).AddComponent<SpriteRenderer>();
-		GameObject.Find("helmet").AddComponent<BoxCollider2D>().enabled = false;
+		GameObject helmet = GameObject.Find("helmet");
+		helmet.AddComponent<BoxCollider2D>().enabled = false;
+		helmetCollider fallen = helmet.AddComponent<helmetCollider>();
+		fallen.Down = helmet.GetComponent<SpriteRenderer>();
+		fallen.Up = Child(helmet, "helmetUp").AddComponent<SpriteRenderer>();
 		Child(player, "groundCheck").transform.localPosition = new Vector3(0, -1.1f, 0);
 		Child(player, "wallCheck").transform.localPosition = new Vector3(-0.6f, 0, 0);
 		Child(player, "wallCheck2").transform.localPosition = new Vector3(0.6f, 0, 0);
@@ -106,6 +110,7 @@ public static class Scenes
 		Fill(settings);
 		Fill(playerScript);
 		playerScript.rainbow.AddComponent<TrailRenderer>();
+		playerScript.rainbow.AddComponent<rainbowDestroy>();
 		levelManager.blackTint.AddComponent<SpriteRenderer>().color = new Color(0, 0, 0, 0);
 		levelManager.levelComplete.guiText.text = "Level complete";
 		levelManager.newRecord.guiText.text = "New record";
@@ -121,8 +126,17 @@ public static class Scenes
 		Coin("_coinSilver1", new Vector3(10, 0, 0));
 		Coin("_coinSilver2", new Vector3(20, 0, 0));
 		Coin("_coinGold", new Vector3(30, 0, 0)).tag = "coinGold";
-		foreach (string found in new[] {"pad", "timeCounterSound", "temporaryItems", "powerUpFlash"})
+		foreach (string found in new[] {"pad", "timeCounterSound", "temporaryItems", "powerUpFlash", "joyCancel", "joyExtraJump", "joyHelmet",
+			"joyJump", "joyLeft", "joyMagnet", "joyRestart", "joySloMo", "joyUp", "_JoyDivider"})
 			if (GameObject.Find(found) == null) Blank(found);
+		// the floor under the Player's start, on the layer that groundCheck's line cast looks for
+		GameObject ground = new GameObject("ground");
+		ground.layer = 11;
+		ground.transform.position = new Vector3(0, -1.5f, 0);
+		ground.AddComponent<BoxCollider2D>().size = new Vector2(400, 1);
+		// what the finish looks for in its own level: 4-5's falling block, 5-21's check that the challenge rooms push
+		if (name == "405") new GameObject("fallingBlock");
+		if (name == "521") new GameObject("impossibruCheck");
 		powerUpFlash flash = GameObject.Find("powerUpFlash").AddComponent<powerUpFlash>();
 		flash.guiTexture.enabled = false;
 		Fill(flash);

@@ -36,35 +36,22 @@ public class EffectTests
 		Assert.NotNull(GameObject.Find("powerUpFlash"));
 	}
 
+	// Rainbow Trail (shop item 4) bought and ticked: a teleport leaves the trail behind and the Player gets a new one.
 	[Fact]
 	public void RainbowTrailLeftBehindGoesThreeSecondsLater()
 	{
-		GameObject player = InLevel();
-		GameObject trail = new GameObject("rainbow(Clone)");
-		trail.transform.parent = player.transform;
-		trail.AddComponent<rainbowDestroy>();
+		PlayerTests.StartLevel(4);
+		GameObject trail = GameObject.Find("Player/rainbow(Clone)");
 		Wait(4);
 		Assert.True(trail != null);
-		trail.transform.parent = null;
-		trail.transform.position = new Vector3(0, 0, 1);
+		Enter(Teleport(Obj("end", 40, 5)).gameObject);
+		Wait(0.3f);
+		Assert.Null(trail.transform.parent);
+		Assert.NotNull(GameObject.Find("Player/rainbow(Clone)"));
 		Wait(2.9f);
 		Assert.True(trail != null);
 		Wait(0.2f);
 		Assert.True(trail == null);
-	}
-
-	// The Player's helmet as the level holds it: a sprite with its strap, a collider for when it falls off.
-	static GameObject Helmet(GameObject player)
-	{
-		GameObject helmet = (GameObject)Play.Field(player.GetComponent<move>(), "helmet");
-		helmet.AddComponent<BoxCollider2D>().enabled = false;
-		helmetCollider hc = helmet.AddComponent<helmetCollider>();
-		hc.Down = helmet.GetComponent<SpriteRenderer>();
-		GameObject strap = new GameObject("helmetUp");
-		strap.transform.parent = helmet.transform;
-		hc.Up = strap.AddComponent<SpriteRenderer>();
-		player.GetComponent<move>().addHelmet();
-		return helmet;
 	}
 
 	[Theory]
@@ -73,14 +60,14 @@ public class EffectTests
 	public void HelmetKnockedOffBangsOnTheGroundIfInSightFallsBehindAndGoes(float groundX, bool heard)
 	{
 		GameObject player = InLevel();
-		Helmet(player);
+		player.GetComponent<move>().addHelmet();
 		Enter(Obj("saw", 1, 0, true, "killer"));
 		GameObject fallen = GameObject.Find("helmet(Clone)");
 		Assert.True(fallen.collider2D.enabled);
 		fallen.transform.position = new Vector3(groundX, -2, -9);
 		EngineHost.Collide(fallen, player, new Vector2(0, 1), new Vector2(20, 30));
 		Assert.True(fallen.collider2D.enabled);
-		EngineHost.Collide(fallen, Obj("ground", groundX, -3, false), new Vector2(0, 1), new Vector2(20, 30));
+		EngineHost.Collide(fallen, GameObject.Find("ground"), new Vector2(0, 1), new Vector2(20, 30));
 		Assert.False(fallen.collider2D.enabled);
 		Assert.Equal(50, fallen.GetComponent<SpriteRenderer>().sortingOrder);
 		Assert.Equal(51, GameObject.Find("helmet(Clone)/helmetUp").GetComponent<SpriteRenderer>().sortingOrder);

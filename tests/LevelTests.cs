@@ -186,7 +186,7 @@ public class LevelTests
 	}
 
 	[Fact]
-	public void SettingsFromThePauseMenuSaveTheMusicVolumeAndGoBackToThePause()
+	public void SettingsFromThePauseMenuSaveTheMusicVolumeOpenTheJoypadScreenAndGoBackToThePause()
 	{
 		ToMenu();
 		Enter("101");
@@ -195,6 +195,11 @@ public class LevelTests
 		Play.Do("tap 788 520");
 		Assert.Equal(50, PlayerPrefs.GetInt("musicVolume"));
 		Assert.Equal(0.5f, StaticScript.musicVol);
+		Play.Do("tap 700 315", "wait 0.5", "tap 800 315", "wait 1");
+		Assert.Contains("text joyJump: Action/Jump - Joy 0", Example.Screen());
+		Play.Do("Escape", "wait 1");
+		Assert.DoesNotContain("joyJump", Example.Screen());
+		Assert.Contains("texture label: buttons[7]", Example.Screen());
 		Play.Do("Escape", "wait 0.6");
 		Assert.DoesNotContain("texture label", Example.Screen());
 		Assert.Contains("texture menuButton: buttons[0]", Example.Screen());
@@ -352,7 +357,6 @@ public class LevelTests
 	{
 		ToMenu();
 		Enter(level);
-		new GameObject("impossibruCheck");
 		Finish();
 		Play.Do("Space", "wait 2", "tap 1150 60", "wait 1");
 		Assert.Equal(ending, Play.Scene);
@@ -363,6 +367,7 @@ public class LevelTests
 	{
 		ToMenu();
 		Enter("405");
+		Object.Destroy(GameObject.Find("fallingBlock")); // 4-5's falling block is gone
 		Finish();
 		string screen = Example.Screen();
 		Assert.Contains("text infoTitle: .achievement unlocked. / +30`", screen);
@@ -376,13 +381,14 @@ public class LevelTests
 	}
 
 	[Theory]
-	[InlineData("405", "fallingBlock", 0f, 0)]
-	[InlineData("521", "impossibruCheck", 25f, 2)]
-	public void MissionsAreMetOnlyByTheirCondition(string level, string marker, float z, int missions)
+	[InlineData("405", 0)]
+	[InlineData("521", 2)]
+	public void MissionsAreMetOnlyByTheirCondition(string level, int missions)
 	{
 		ToMenu();
 		Enter(level);
-		new GameObject(marker).transform.position = new Vector3(0, 0, z);
+		// 4-5's falling block stays; 5-21's check is pushed past 24 as 25 challenge rooms would
+		if (level == "521") GameObject.Find("impossibruCheck").transform.position = new Vector3(0, 0, 25);
 		Finish();
 		Play.Do("Space", "wait 2", "Space", "wait 2");
 		Assert.Equal(missions, PlayerPrefs.GetInt("achivsUnlocked"));

@@ -5,13 +5,14 @@ using Xunit;
 
 public class MachineryTests
 {
-	// Level 101 past its start curtain; returns the Player.
-	internal static GameObject InLevel()
+	// Level 101 (or another, past its world's cutscene) after its start curtain; returns the Player.
+	internal static GameObject InLevel(string level = "101")
 	{
 		Play.FirstRun();
 		Play.Do("wait 12");
-		Application.LoadLevel("101");
+		Application.LoadLevel(level);
 		Play.Do("wait 1");
+		if (Play.Scene != level) Play.Do("Space", "Space", "wait 2.5");
 		return GameObject.Find("Player");
 	}
 
@@ -95,7 +96,7 @@ public class MachineryTests
 		Assert.True(other.collider2D.enabled);
 	}
 
-	static teleport Teleport(params GameObject[] targets)
+	internal static teleport Teleport(params GameObject[] targets)
 	{
 		teleport t = Obj("teleport", 5, 0).AddComponent<teleport>();
 		t.target = targets;

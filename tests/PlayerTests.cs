@@ -7,7 +7,7 @@ public class PlayerTests
 {
 	// Level 1-1 after its start; cheats are bought through the shop call (paid with a server bonus) and ticked in
 	// the pause menu, whose restart applies them.
-	static move StartLevel(params int[] cheats)
+	internal static move StartLevel(params int[] cheats)
 	{
 		Play.FirstRun();
 		Play.Do("wait 12");
@@ -45,13 +45,6 @@ public class PlayerTests
 		return go;
 	}
 
-	// the level's floor under the player (layer 11, as groundCheck's line cast looks for)
-	static void Floor()
-	{
-		Box("floor", 11, new Vector3(0, -1.5f, 0), new Vector2(400, 1));
-		Play.Do("wait 0.1");
-	}
-
 	// the player in the air with the wall of layer 9 on his right, falling at the given speed
 	static void AtWall(move player, float fallSpeed)
 	{
@@ -72,7 +65,6 @@ public class PlayerTests
 	{
 		move player = StartLevel();
 		Rigidbody2D body = player.rigidbody2D;
-		Floor();
 		EngineHost.Hold(KeyCode.RightArrow, 2);
 		Play.Do("wait 1");
 		Assert.Equal(30f, body.velocity.x);
@@ -111,7 +103,6 @@ public class PlayerTests
 	{
 		move player = StartLevel();
 		Rigidbody2D body = player.rigidbody2D;
-		Floor();
 		body.velocity = new Vector2(40, 0);
 		EngineHost.Hold(KeyCode.RightArrow, 0.5f);
 		Play.Do("wait 0.4");
@@ -126,7 +117,6 @@ public class PlayerTests
 	{
 		move player = StartLevel();
 		Rigidbody2D body = player.rigidbody2D;
-		Floor();
 		Play.Do("hold Space 0.1");
 		player.transform.position = new Vector3(0, 8, 0);
 		body.velocity = new Vector2(0, -5);
@@ -165,7 +155,6 @@ public class PlayerTests
 	{
 		move player = StartLevel(12, 11);
 		Rigidbody2D body = player.rigidbody2D;
-		Floor();
 		EngineHost.Hold(KeyCode.RightArrow, 2);
 		Play.Do("wait 1");
 		Assert.Equal(45f, body.velocity.x);
@@ -183,7 +172,6 @@ public class PlayerTests
 		move player = StartLevel(5, 6);
 		Rigidbody2D body = player.rigidbody2D;
 		Assert.True(Play.Get<GUITexture>("extraJumpGUI").enabled);
-		Floor();
 		for (int landing = 0; landing < 2; landing++)
 		{
 			Play.Do("hold Space 0.1");

@@ -331,7 +331,6 @@ public class TrapTests
 		GUITexture flash = new GameObject("flash").AddComponent<GUITexture>();
 		flash.texture = new Texture2D(1, 1, TextureFormat.RGB24, false) { name = "black" };
 		flash.color = new Color(0, 0, 0, 0);
-		new GameObject("impossibruCheck");
 		cubeArea[] rooms = {Room("roomA", areas, gates, flash, timeLimit), Room("roomB", areas, gates, flash, timeLimit)};
 		foreach (Transform gate in gates.transform) gate.gameObject.SetActive(false);
 		return rooms;
@@ -350,7 +349,7 @@ public class TrapTests
 	[Fact]
 	public void ChallengeRoomShutsThePlayerInWithItsTrapUntilTheTimeRunsOutThenOpensTwoGates()
 	{
-		GameObject player = InLevel();
+		GameObject player = InLevel("521");
 		cubeArea room = Rooms(3)[0];
 		room.movePlayer = 2;
 		Wait(0.1f);
@@ -375,7 +374,7 @@ public class TrapTests
 	[Fact]
 	public void ChallengeRoomWithoutTimeLimitEndsWhenItsChecksAreUp()
 	{
-		InLevel();
+		InLevel("521");
 		cubeArea room = Rooms(0)[0];
 		Enter(room.gameObject);
 		Wait(5);
@@ -390,7 +389,7 @@ public class TrapTests
 	[Fact]
 	public void ChallengeRoomDoneAndEnteredAgainAfterAnotherOnlyOpensItsGates()
 	{
-		InLevel();
+		InLevel("521");
 		cubeArea[] rooms = Rooms(0.5f);
 		rooms[1].timeLimit = 60;
 		Enter(rooms[0].gameObject);
