@@ -29,7 +29,6 @@ namespace UnityEngine
 
 		public override bool Equals(object other) { return ReferenceEquals(this, other) || (other == null && destroyed); }
 		public override int GetHashCode() { return RuntimeHelpers.GetHashCode(this); }
-		public override string ToString() { return name + " (" + GetType().FullName + ")"; }
 
 		public static void Destroy(Object obj) { if (Alive(obj)) EngineHost.endOfFrameDestroys.Add(obj); }
 
