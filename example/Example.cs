@@ -74,6 +74,11 @@ public static class Example
 			EngineHost.Tap(Number(w[1]), Number(w[2]));
 			Frames(2);
 			return true;
+		case "drag":
+			float seconds = w.Length > 5 ? Number(w[5]) : 0.5f;
+			EngineHost.Drag(Number(w[1]), Number(w[2]), Number(w[3]), Number(w[4]), seconds);
+			Frames(Math.Max(1, EngineHost.FrameCount(seconds)) + 2);
+			return true;
 		case "axis":
 			EngineHost.SetAxis(string.Join(" ", w, 1, w.Length - 2), Number(w[w.Length - 1]));
 			Frames(1);
@@ -118,10 +123,16 @@ public static class Example
 		}
 	}
 
-	// The scene's name, each shown text and each visible texture.
+	// The scene's name, in a level the Player's velocity, each shown text and each visible texture.
 	public static string Screen()
 	{
 		StringBuilder sb = new StringBuilder("scene: " + Application.loadedLevelName + "\n");
+		GameObject player = GameObject.Find("Player");
+		if (player != null && player.rigidbody2D != null)
+		{
+			Vector2 v = player.rigidbody2D.velocity;
+			sb.Append(string.Format(CultureInfo.InvariantCulture, "player velocity: {0}, {1}\n", Math.Round(v.x, 1) + 0, Math.Round(v.y, 1) + 0));
+		}
 		foreach (GameObject go in EngineHost.Objects())
 		{
 			if (!Active(go)) continue;
@@ -154,7 +165,8 @@ public static class Example
 
 	static bool Visible(GameObject go, Rect inset)
 	{
-		if (inset.width == 0 && inset.height == 0) return OnScreen(go.transform.position);
+		// a 0x0 inset leaves the size to the scale: the whole screen at 1, nothing at 0
+		if (inset.width == 0 && inset.height == 0) return go.transform.localScale.x > 0 && OnScreen(go.transform.position);
 		float x = go.transform.position.x * UnityEngine.Screen.width + inset.x;
 		float y = go.transform.position.y * UnityEngine.Screen.height + inset.y;
 		return x < UnityEngine.Screen.width && x + inset.width > 0 && y < UnityEngine.Screen.height && y + inset.height > 0;

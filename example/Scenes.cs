@@ -21,6 +21,25 @@ public static class Scenes
 		"hand l jump", "hand l jump up", "hand l idle", "hand l dead", "eyebrow_R", "eyebrow_L", "boot_R", "boot_L", "body", "ass",
 		"arm_R", "arm_L", "helmet"};
 
+	// the blanks the code shows as pictures (each a texture named after it), and those of them it fades in by colour
+	static readonly HashSet<string> pictures = new HashSet<string>((
+		"BuyConfirmNo BuyConfirmTint BuyConfirmYes KeyGreenGUI bulletBarCh bulletBarChShadow bulletBarPu " +
+		"bulletBarPuShadow button1 button2 buttonFaceBook buttonFacebook buttonMute buttonPlay buttonTwitter " +
+		"cameraScaleBars cheatBox cheatCheckOFF cheatCheckON coin1GUI coin2GUI coin3GUI coin4GUI coinInTheCorner " +
+		"coinSilver cornerCoinNumber cornerNumber dPad dot exitBox exitNo exitTint exitYes extraJumpGUI " +
+		"goldCoinInstance infoBox infoBoxAchivs infoBoxCredits infoBoxHelp infoBoxShop instantBox1 instantBox2 " +
+		"instantBoxSmall joyDivider joyDividerShadow keyBlueGUI keyRedGUI label logo magnetGUI menuBG menuBGoverlay " +
+		"menuButton missionField nextButton nob1 nob2 okienkoEmptyRef okienkoRef optionsCamera optionsControls " +
+		"optionsInstant optionsJoypad optionsMusic optionsSound optionsTouch pad pauseButton pauseMenuBars " +
+		"pausePowerUpsBox pauseTint positionBox postScreenBG postScreenOverlay powerUpsIconsClock powerUpsIconsHelmet " +
+		"powerUpsIconsJump powerUpsIconsMagnet reloadButton scaleBox settingsButton silverCoinInstance statsBox " +
+		"statsBoxBar stopwatchGUI suwakActive1 suwakActive2 suwakIdle1 suwakIdle2 textBar titleScreen " +
+		"transitionWhite1 worldOkienko").Split(' '));
+	static readonly HashSet<string> fadedIn = new HashSet<string>((
+		"logo bonus label menuBG menuBGoverlay exitTint transitionWhite1 BuyConfirmTint BuyConfirmNo BuyConfirmYes " +
+		"worldOkienko okienkoRef okienkoEmptyRef cameraScaleBars coin1GUI coin2GUI coin3GUI coin4GUI pauseButton " +
+		"pauseTint pauseMenuBars postScreenBG").Split(' '));
+
 	public static void Build(string name)
 	{
 		if (name == "start") Start();
@@ -38,8 +57,8 @@ public static class Scenes
 		StartScript start = go.AddComponent<StartScript>();
 		start.isAppFree = free;
 		start.loading = Blank("loadingGUI");
+		start.loading.guiText.color = new Color(1, 1, 1, 0);
 		start.logo = Blank("logo");
-		start.logo.guiTexture.texture = BlankTexture("logo");
 		start.bonus = Blank("bonus");
 		start.chartboost = new GameObject("chartboost");
 		start.chartboost.AddComponent<chartBoostScript>();
@@ -57,11 +76,23 @@ public static class Scenes
 		Fill(menu);
 		menu.infoBox.guiTexture.enabled = false;
 		menu.okienkoNumber.guiText.color = new Color(1, 1, 1, 0);
+		// the first world window and the first dot are the groups that move the others
+		foreach (GameObject group in new[] {menu.worldOkienko[0], menu.dot[0]})
+		{
+			group.guiTexture.texture = null;
+			group.transform.localScale = new Vector3(1, 1, 1);
+		}
 		for (int i = 1; i <= 5; i++)
 		{
 			menu.worldOkienko[i].transform.parent = menu.worldOkienko[0].transform;
 			menu.worldOkienko[i].guiTexture.texture = BlankTexture("world" + i);
+			// above the screen until the world select places the dot of an unlocked world
+			menu.dot[i].transform.parent = menu.dot[0].transform;
+			menu.dot[i].transform.position = new Vector3(0.5f, 2, 0);
 		}
+		// the bar that the achievements and the shop copy is off screen itself; the stats' divider moves with their box
+		menu.textBar.transform.position = new Vector3(0, -1, 0);
+		menu.statsBoxBar.transform.parent = menu.statsBox.transform;
 		foreach (GameObject text in new[] {menu.chapterLabel, menu.chapterNumbers, menu.chapterProcent, menu.gameLabel, menu.gameNumbers, menu.gameProcent})
 			text.transform.parent = menu.worldStats.transform;
 	}
@@ -170,13 +201,23 @@ public static class Scenes
 		return go;
 	}
 
-	// A blank object: the GUIText, GUITexture and text shadow that the game's code uses on such fields; the texture
-	// is transparent until the code shows it.
+	// A blank object: the GUIText, GUITexture and text shadow that the game's code uses on such fields. One the code
+	// shows as a picture has a texture named after it and, as Unity makes a GUI Texture, scale 0 (its pixelInset alone
+	// sizes it); its colour is Unity's default, or clear where the code fades it in.
 	static GameObject Blank(string name)
 	{
 		GameObject go = new GameObject(name);
 		go.AddComponent<GUIText>();
-		go.AddComponent<GUITexture>().color = new Color(0.5f, 0.5f, 0.5f, 0);
+		GUITexture texture = go.AddComponent<GUITexture>();
+		string field = name.Split('[')[0];
+		if (pictures.Contains(field))
+		{
+			texture.texture = BlankTexture(name);
+			go.transform.localScale = new Vector3(0, 0, 1);
+		}
+		if (fadedIn.Contains(field)) texture.color = new Color(0.5f, 0.5f, 0.5f, 0);
+		// the sliders' text waits right of the screen until the touch-pad setup brings it in (menu and level)
+		if (name == "suwakText") go.transform.position = new Vector3(1.2f, 0.422f, 0);
 		go.AddComponent<guiTextShadow>();
 		return go;
 	}

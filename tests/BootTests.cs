@@ -14,7 +14,9 @@ public class BootTests
 	public void FirstRunWritesSaveShowsLoadingAndPlayGoesToFirstCutscene()
 	{
 		Play.FirstRun();
-		Play.Do("wait 5");
+		Play.Do("wait 1");
+		Assert.Equal("scene: start\ntexture logo: logo\n", Example.Screen());
+		Play.Do("wait 4");
 		Assert.Contains("text loadingGUI: Loading", Example.Screen());
 		Assert.True(ObscuredPrefs.GetBool("initiated"));
 		Assert.Equal(59, ObscuredPrefs.GetInt("gameStartedGame"));

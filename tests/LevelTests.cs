@@ -192,6 +192,7 @@ public class LevelTests
 		Enter("101");
 		Play.Do("Escape", "wait 0.5", "tap 900 60", "wait 0.6");
 		Assert.Contains("texture label: buttons[7]", Example.Screen());
+		Assert.DoesNotContain("suwakText", Example.Screen());
 		Play.Do("tap 788 520");
 		Assert.Equal(50, PlayerPrefs.GetInt("musicVolume"));
 		Assert.Equal(0.5f, StaticScript.musicVol);

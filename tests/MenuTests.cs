@@ -15,17 +15,6 @@ public class MenuTests
 		Play.Do("axis " + axis + " " + value, "axis " + axis + " 0");
 	}
 
-	// A finger put down, moved by (dx, dy) in one frame, and lifted.
-	static void Drag(float x, float y, float dx, float dy)
-	{
-		EngineHost.Touch(new Vector2(x, y), TouchPhase.Began, Vector2.zero);
-		Example.Frames(1);
-		EngineHost.Touch(new Vector2(x + dx, y + dy), TouchPhase.Moved, new Vector2(dx, dy));
-		Example.Frames(1);
-		EngineHost.Touch(new Vector2(x + dx, y + dy), TouchPhase.Ended, Vector2.zero);
-		Example.Frames(1);
-	}
-
 	// First run, the main screen, then the settings button (bottom right).
 	static void OpenSettings()
 	{
@@ -56,7 +45,9 @@ public class MenuTests
 
 		Play.Do("tap 500 300", "wait 1");
 		Assert.False(EngineHost.quit);
-		Play.Do("Escape", "wait 0.5", "tap 500 300", "wait 1");
+		Play.Do("Escape", "wait 0.5");
+		Assert.Contains("texture exitBox: exitBox\ntexture exitYes: exitYes\ntexture exitNo: exitNo\n", Example.Screen());
+		Play.Do("tap 500 300", "wait 1");
 		Assert.True(EngineHost.quit);
 	}
 
@@ -111,6 +102,7 @@ public class MenuTests
 	public void SettingsSlidersSaveMusicAndSoundVolumeAndBackReturnsToMainScreen()
 	{
 		OpenSettings();
+		Assert.DoesNotContain("suwakText", Example.Screen());
 		Play.Do("tap 600 530");
 		Assert.Equal(25, PlayerPrefs.GetInt("musicVolume"));
 		Assert.Equal(0.25f, StaticScript.musicVol);
@@ -139,8 +131,7 @@ public class MenuTests
 	{
 		OpenControls(300);
 		Assert.Equal("touch", MenuType);
-		Drag(400, 450, 20, 10);
-		Drag(800, 450, -10, -5);
+		Play.Do("drag 400 450 420 460", "drag 800 450 790 445");
 		Play.Do("tap 642 280");
 		Assert.Contains("text suwakText: Transparen<color=#d3975bff>cy 50%</color>", Example.Screen());
 		Play.Do("tap 100 450", "wait 1");
@@ -157,8 +148,7 @@ public class MenuTests
 	public void TouchPadStaysOnScreenAndCancelKeepsTheSave()
 	{
 		OpenControls(300);
-		Drag(400, 450, -100, -100);
-		Drag(800, 450, 100, 100);
+		Play.Do("drag 400 450 300 350", "drag 800 450 900 550");
 		Rect pad = Play.Get<GUITexture>("dPad").pixelInset;
 		Assert.Equal(new Rect(-75, -75, 480, 240), pad);
 		Play.Do("tap 1150 450", "wait 1");
@@ -235,13 +225,13 @@ public class MenuTests
 		Play.Do("tap 600 210", "wait 0.6");
 		Assert.Equal("cameraScale", MenuType);
 		Assert.InRange(boy.velocity.x, 1f, 29f);
-		Drag(640, 400, -50, 0);
+		Play.Do("drag 640 400 590 400");
 		Assert.Equal(15f, Camera.main.orthographicSize, 3);
+		Assert.Contains("text cameraScaleText: Camera Zoom 25%", Example.Screen());
 		Play.Do("axis Axis 1 1", "axis Axis 1 0");
 		Assert.Equal(15.1f, Camera.main.orthographicSize, 3);
 		Play.Do("wait 1");
 		Assert.Equal(30f, boy.velocity.x);
-		Assert.Contains("text cameraScaleText: Camera Zoom 26%", Example.Screen());
 
 		Play.Do("tap 100 100", "wait 1");
 		Assert.Equal(15.1f, PlayerPrefs.GetFloat("cameraZoom"), 3);
@@ -255,13 +245,13 @@ public class MenuTests
 	{
 		OpenSettings();
 		Play.Do("tap 600 210", "wait 0.6");
-		Drag(640, 400, -500, 0);
+		Play.Do("drag 640 400 140 400");
 		Assert.Equal(10.2f, Camera.main.orthographicSize, 3);
 		Play.Do("tap 1150 100", "wait 1");
 		Assert.Equal(20f, PlayerPrefs.GetFloat("cameraZoom"));
 
 		Play.Do("tap 600 210", "wait 0.6");
-		Drag(640, 400, 500, 0);
+		Play.Do("drag 640 400 1140 400");
 		Assert.Equal(30f, Camera.main.orthographicSize, 3);
 		Assert.Contains("text cameraScaleText: Camera Zoom 100%", Example.Screen());
 		Play.Do("JoystickButton0", "wait 1");

@@ -75,7 +75,7 @@ public class PlayerTests
 		Floor();
 		EngineHost.Hold(KeyCode.RightArrow, 2);
 		Play.Do("wait 1");
-		Assert.Equal(30f, body.velocity.x);
+		Assert.Contains("player velocity: 30, 0\n", Example.Screen());
 		Assert.Equal(-1f, player.transform.localScale.x);
 		Play.Do("wait 1.5");
 		Assert.Equal(0f, body.velocity.x, 2);

@@ -40,6 +40,7 @@ public class ShopTests
 		BillingStore.TestAllowPurchases(true);
 		Play.Do("tap 300 60", "wait 2");
 		Assert.Contains("text coinCounter: 250", Example.Screen());
+		Assert.Contains("texture shopBar0: buttons[64]", Example.Screen());
 
 		Play.Do("tap 600 525", "wait 0.5");
 		Assert.Contains("text BuyConfirmText: <size=120>Confirm?</size> / One Extra Jump for `1", Example.Screen());

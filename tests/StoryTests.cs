@@ -28,15 +28,15 @@ public class StoryTests
 		return n == 1 ? "101" : n + "01";
 	}
 
-	// Cutscenes 2-5 skip back to their level the same way (LevelTests.FirstEntryToAWorldGoesToItsCutsceneAndOnlyOnce).
+	// Cutscenes 2-5 skip back to their level with two key presses (LevelTests.FirstEntryToAWorldGoesToItsCutsceneAndOnlyOnce).
 	[Fact]
-	public void TwoKeyPressesSkipTheCutsceneAndGoOn()
+	public void TwoTapsSkipTheCutsceneAndGoOn()
 	{
 		ReachCutscene(1);
-		Play.Do("Space", "wait 2");
+		Play.Do("tap 640 360", "wait 2");
 		Assert.Equal("cutscene1", Play.Scene);
 		Assert.Equal(0, PlayerPrefs.GetInt("cutscene1"));
-		Play.Do("Space", "wait 1.2");
+		Play.Do("tap 640 360", "wait 1.2");
 		Assert.Equal("101", Play.Scene);
 		Assert.Equal(1, PlayerPrefs.GetInt("cutscene1"));
 		Play.Do("wait 1");

@@ -142,6 +142,23 @@ namespace UnityEngine
 			TouchesAt(1).Add(new Touch { pos = p, ph = TouchPhase.Ended, delta = Vector2.zero });
 		}
 
+		// A finger put down at x1,y1, moved in a straight line to x2,y2 over that time (a screen reports whole pixels),
+		// and lifted there.
+		public static void Drag(float x1, float y1, float x2, float y2, float seconds)
+		{
+			int frames = Math.Max(1, FrameCount(seconds));
+			Vector2 last = new Vector2(x1, y1);
+			TouchesAt(0).Add(new Touch { pos = last, ph = TouchPhase.Began, delta = Vector2.zero });
+			for (int i = 1; i <= frames; i++)
+			{
+				Vector2 p = new Vector2((float)Math.Round(x1 + (x2 - x1) * i / frames), (float)Math.Round(y1 + (y2 - y1) * i / frames));
+				Vector2 delta = new Vector2(p.x - last.x, p.y - last.y);
+				TouchesAt(i).Add(new Touch { pos = p, ph = delta.x == 0 && delta.y == 0 ? TouchPhase.Stationary : TouchPhase.Moved, delta = delta });
+				last = p;
+			}
+			TouchesAt(frames + 1).Add(new Touch { pos = last, ph = TouchPhase.Ended, delta = Vector2.zero });
+		}
+
 		public static void SetAxis(string name, float value) { Input.axes[name] = value; }
 
 		public static void Trigger(GameObject a, GameObject b, string phase)

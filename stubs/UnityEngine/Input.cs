@@ -27,7 +27,8 @@ namespace UnityEngine
 		public static bool GetKey(KeyCode key) { return held.Contains(key); }
 		public static bool GetKeyDown(KeyCode key) { return down.Contains(key); }
 		public static bool GetKeyUp(KeyCode key) { return up.Contains(key); }
-		public static bool anyKeyDown { get { return down.Count > 0; } }
+		// a touch that begins counts, as mouse button 0 does in Unity
+		public static bool anyKeyDown { get { return down.Count > 0 || touches.Exists(t => t.ph == TouchPhase.Began); } }
 
 		public static int touchCount { get { return touches.Count; } }
 
