@@ -7,7 +7,7 @@ using Xunit;
 public class LevelTests
 {
 	// First run, then the main menu for a while, as a player would get there.
-	static void ToMenu(bool free = false)
+	internal static void ToMenu(bool free = false)
 	{
 		Play.FirstRun(free);
 		Play.Do("wait 13");
@@ -15,7 +15,7 @@ public class LevelTests
 	}
 
 	// Loads the level and, on a first entry to its world, skips the cutscene with two presses.
-	static void Enter(string level)
+	internal static void Enter(string level)
 	{
 		Application.LoadLevel(level);
 		Play.Do("wait 0.1");

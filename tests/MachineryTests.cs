@@ -5,14 +5,13 @@ using Xunit;
 
 public class MachineryTests
 {
-	// Level 101 (or another, past its world's cutscene) after its start curtain; returns the Player.
-	internal static GameObject InLevel(string level = "101")
+	// Level 101 past its start curtain; returns the Player.
+	internal static GameObject InLevel()
 	{
 		Play.FirstRun();
 		Play.Do("wait 12");
-		Application.LoadLevel(level);
+		Application.LoadLevel("101");
 		Play.Do("wait 1");
-		if (Play.Scene != level) Play.Do("Space", "Space", "wait 2.5");
 		return GameObject.Find("Player");
 	}
 

@@ -320,8 +320,11 @@ public class TrapTests
 		return room;
 	}
 
+	// Level 5-21, which holds the check that the rooms push, with two rooms.
 	static cubeArea[] Rooms(float timeLimit)
 	{
+		LevelTests.ToMenu();
+		LevelTests.Enter("521");
 		GameObject areas = new GameObject("Areas"), gates = new GameObject("Gates");
 		for (int i = 1; i <= 4; i++)
 		{
@@ -349,8 +352,8 @@ public class TrapTests
 	[Fact]
 	public void ChallengeRoomShutsThePlayerInWithItsTrapUntilTheTimeRunsOutThenOpensTwoGates()
 	{
-		GameObject player = InLevel("521");
 		cubeArea room = Rooms(3)[0];
+		GameObject player = GameObject.Find("Player");
 		room.movePlayer = 2;
 		Wait(0.1f);
 		Assert.False(room.trap.activeSelf);
@@ -374,7 +377,6 @@ public class TrapTests
 	[Fact]
 	public void ChallengeRoomWithoutTimeLimitEndsWhenItsChecksAreUp()
 	{
-		InLevel("521");
 		cubeArea room = Rooms(0)[0];
 		Enter(room.gameObject);
 		Wait(5);
@@ -389,7 +391,6 @@ public class TrapTests
 	[Fact]
 	public void ChallengeRoomDoneAndEnteredAgainAfterAnotherOnlyOpensItsGates()
 	{
-		InLevel("521");
 		cubeArea[] rooms = Rooms(0.5f);
 		rooms[1].timeLimit = 60;
 		Enter(rooms[0].gameObject);
