@@ -61,29 +61,36 @@ public static class Example
 		string[] w = line.Trim().Split(new[] {' '}, StringSplitOptions.RemoveEmptyEntries);
 		if (w.Length == 0) return true;
 		KeyCode key;
+		float a, b, c, d, seconds = 0.5f;
 		switch (w[0])
 		{
 		case "wait":
-			Frames(EngineHost.FrameCount(Number(w[1])));
+			if (w.Length < 2 || !Number(w[1], out a)) return false;
+			Frames(EngineHost.FrameCount(a));
 			return true;
 		case "hold":
-			EngineHost.Hold(Key(w[1]), Number(w[2]));
-			Frames(EngineHost.FrameCount(Number(w[2])) + 2);
+			if (w.Length < 3 || !Enum.TryParse(w[1], out key) || !Number(w[2], out a)) return false;
+			EngineHost.Hold(key, a);
+			Frames(EngineHost.FrameCount(a) + 2);
 			return true;
 		case "tap":
-			EngineHost.Tap(Number(w[1]), Number(w[2]));
+			if (w.Length < 3 || !Number(w[1], out a) || !Number(w[2], out b)) return false;
+			EngineHost.Tap(a, b);
 			Frames(2);
 			return true;
 		case "drag":
-			float seconds = w.Length > 5 ? Number(w[5]) : 0.5f;
-			EngineHost.Drag(Number(w[1]), Number(w[2]), Number(w[3]), Number(w[4]), seconds);
+			if (w.Length < 5 || !Number(w[1], out a) || !Number(w[2], out b) || !Number(w[3], out c) || !Number(w[4], out d)
+				|| w.Length > 5 && !Number(w[5], out seconds)) return false;
+			EngineHost.Drag(a, b, c, d, seconds);
 			Frames(Math.Max(1, EngineHost.FrameCount(seconds)) + 2);
 			return true;
 		case "axis":
-			EngineHost.SetAxis(string.Join(" ", w, 1, w.Length - 2), Number(w[w.Length - 1]));
+			if (w.Length < 3 || !Number(w[w.Length - 1], out a)) return false;
+			EngineHost.SetAxis(string.Join(" ", w, 1, w.Length - 2), a);
 			Frames(1);
 			return true;
 		case "hit":
+			if (w.Length < 2) return false;
 			Hit(line.Trim().Substring(4).Trim());
 			return true;
 		}
@@ -172,13 +179,8 @@ public static class Example
 		return x < UnityEngine.Screen.width && x + inset.width > 0 && y < UnityEngine.Screen.height && y + inset.height > 0;
 	}
 
-	static float Number(string s)
+	static bool Number(string s, out float value)
 	{
-		return float.Parse(s, CultureInfo.InvariantCulture);
-	}
-
-	static KeyCode Key(string s)
-	{
-		return (KeyCode)Enum.Parse(typeof(KeyCode), s);
+		return float.TryParse(s, NumberStyles.Float, CultureInfo.InvariantCulture, out value);
 	}
 }

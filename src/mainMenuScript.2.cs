@@ -623,6 +623,7 @@ public partial class mainMenuScript : MonoBehaviour {
 				joyX=1;
 				joyY=3;
 				menuSwish ();
+				return;
 			}
 			
 
@@ -708,7 +709,7 @@ public partial class mainMenuScript : MonoBehaviour {
 			}
 		
 			
-			if (joyY == 6) {
+			if (joyY == 6 && !Input.GetKeyDown(buttonConfig.bAction)) {
 				button2.guiTexture.texture = buttons [7];
 			} else if (joyY == 1) {
 				if (menuJoy == false) {

@@ -76,7 +76,7 @@ public class EffectTests
 		if (heard)
 		{
 			Assert.Equal("helmetBang", bang.GetComponent<AudioSource>().clip.name);
-			Assert.Equal(StaticScript.soundVol, bang.GetComponent<AudioSource>().volume, 0.001f);
+			Assert.Equal(StaticScript.soundVol * (20 * 20 + 30 * 30) / 600f, bang.GetComponent<AudioSource>().volume, 0.001f);
 		}
 		Wait(2.9f);
 		Assert.True(fallen != null);

@@ -359,7 +359,9 @@ public class LevelTests
 		ToMenu();
 		Enter(level);
 		Finish();
-		Play.Do("Space", "wait 2", "tap 1150 60", "wait 1");
+		Play.Do("Space", "wait 2", "drag 200 400 200 300");
+		Assert.Equal(0f, Play.Get<_levelManager>("_levelManager").missionBox.transform.position.y); // a drag scrolls the missions back to the top
+		Play.Do("tap 1150 60", "wait 1");
 		Assert.Equal(ending, Play.Scene);
 	}
 
@@ -416,7 +418,7 @@ public class LevelTests
 		Play.Do(answer, "wait 1");
 		Assert.DoesNotContain("popUpYes", Example.Screen());
 		Assert.Equal(starts, ObscuredPrefs.GetInt("gameStartedGame"));
-		Assert.Equal(store, EngineHost.openedURLs.Contains("market://details?id=com.RnRVertigo/"));
+		Assert.Equal(store, EngineHost.openedURLs.Contains("market://details?id=com.RnRVertigo"));
 		Assert.Contains("texture nextButton: buttons[4]", Example.Screen());
 	}
 }

@@ -385,8 +385,8 @@ public class PlayerTests
 		Assert.InRange(cam.y + 20, 58f, 60f);
 	}
 
-	// cameraSFlip (type 2) swings the camera while the player is inside; areaGravityChange type 4 turns it onto
-	// him, type 5 throws a player who stands still.
+	// cameraSFlip type 1 turns the camera after each other interval while the player is inside, type 2 swings it;
+	// areaGravityChange type 4 turns it onto him, type 5 throws a player who stands still.
 	[Fact]
 	public void AreasTurnTheCameraAndThrowThePlayer()
 	{
@@ -394,7 +394,16 @@ public class PlayerTests
 		Transform cam = Camera.main.transform;
 		GameObject flip = Box("flip", 0, Vector3.zero, new Vector2(4, 4), true);
 		cameraSFlip swing = flip.AddComponent<cameraSFlip>();
-		swing.type = 2; swing.rotateAngle = 10; swing.interwal = 1;
+		swing.type = 1; swing.rotateAngle = 10; swing.interwal = 1;
+		EngineHost.Trigger(player.gameObject, flip, "Stay");
+		Play.Do("wait 0.5");
+		EngineHost.Trigger(player.gameObject, flip, "Stay");
+		Assert.Equal(0f, cam.rotation.z);
+		Play.Do("wait 0.6");
+		EngineHost.Trigger(player.gameObject, flip, "Stay");
+		Assert.NotEqual(0f, cam.rotation.z);
+
+		swing.type = 2;
 		EngineHost.Trigger(player.gameObject, flip, "Stay");
 		Assert.Equal(10 * Mathf.Sin(Time.time), 2 * Mathf.Atan2(cam.rotation.z, cam.rotation.w) * 180 / Mathf.PI, 2);
 

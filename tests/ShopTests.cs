@@ -209,5 +209,18 @@ public class ShopTests
 		Play.Do("tap 1200 60", "wait 1");
 		Assert.Equal(0.5f, PlayerPrefs.GetFloat("bgSolidR"));
 		Assert.Equal(0.35f, PlayerPrefs.GetFloat("bgSolidG"), 3);
+
+		// the joypad's back button, then its cancel while the stick is held sideways
+		Play.Do("tap 600 150", "wait 2");
+		Stick("Axis 2", 1, 5);
+		Play.Do("axis Axis 1 -1", "wait 1", "axis Axis 1 0");
+		Stick("Axis 2", 1, 1);
+		Play.Do("JoystickButton0", "wait 1");
+		Assert.DoesNotContain("bgSolidR", Example.Screen());
+		Assert.Equal(0.38f, PlayerPrefs.GetFloat("bgSolidB"), 2);
+		Play.Do("tap 600 150", "wait 2");
+		Stick("Axis 2", 1, 3);
+		Play.Do("axis Axis 1 1", "JoystickButton1", "axis Axis 1 0", "wait 1");
+		Assert.DoesNotContain("bgSolidR", Example.Screen());
 	}
 }

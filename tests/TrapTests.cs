@@ -31,7 +31,7 @@ public class TrapTests
 	}
 
 	[Fact]
-	public void ElectricShockStartingOffWaitsItsOnTimeThenStaysOnItsOffTime()
+	public void ElectricShockStartingOffWaitsItsOffTimeThenStaysOnItsOnTime()
 	{
 		InLevel();
 		electricShock trap = new GameObject("electricShockTrap").AddComponent<electricShock>();
@@ -41,11 +41,13 @@ public class TrapTests
 		trap.delay = 0.5f;
 		trap.on = 1;
 		trap.off = 0.5f;
-		Wait(1.4f);
+		Wait(0.9f);
 		Assert.False(trap.child.activeSelf);
 		Wait(0.2f);
 		Assert.True(trap.child.activeSelf);
-		Wait(0.5f);
+		Wait(0.8f);
+		Assert.True(trap.child.activeSelf);
+		Wait(0.2f);
 		Assert.False(trap.child.activeSelf);
 	}
 
@@ -224,6 +226,8 @@ public class TrapTests
 		Smasher(endX);
 		Wait(0.5f);
 		Assert.Equal(shakes, Math.Abs(Camera.main.transform.right.y) > 1e-4f);
+		Wait(0.3f);
+		Assert.Equal(0, Camera.main.transform.right.y, 4); // level again once the block rises
 	}
 
 	static strobeEffect Strobe()

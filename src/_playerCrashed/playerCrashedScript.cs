@@ -250,7 +250,7 @@ public class playerStorySceneManager:MonoBehaviour
 			procentGui.GetComponent<guiTextShadow>().updateShadow(0, 0, null);
 			procentGui.guiText.enabled = true;
 			procentGui.SetActive(false);
-			podProcentGui = Instantiate(referenceGUI, new Vector3(0.23f, 0.1096f, 0), Quaternion.identity) as GameObject;
+			podProcentGui = Instantiate(referenceGUI, new Vector3(0.23f, 0.09f, 0), Quaternion.identity) as GameObject;
 			podProcentGui.name = "GUIpodProcent";
 			podProcentGui.guiText.text = "Normal mode completed";
 			podProcentGui.guiText.anchor = TextAnchor.LowerCenter;

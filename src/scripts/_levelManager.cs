@@ -275,7 +275,7 @@ public partial class _levelManager : MonoBehaviour
 		levelTimerGUI.guiText.color = new Color(1, 1, 0, 1);
 		levelTimerGUISetne.guiText.color = new Color(1, 1, 0, 1);
 		levelTimerGUI.guiText.text = (int) recordTime + ":";
-		levelTimerGUISetne.guiText.text = "" + (int)((recordTime * 1)%1 * 100);
+		levelTimerGUISetne.guiText.text = "" + ((int)((recordTime * 1)%1 * 100)).ToString("00");
 		levelTimerGUI.GetComponent<guiTextShadow>().updateShadow(0, 0, null);
 		levelTimerGUISetne.GetComponent<guiTextShadow>().updateShadow(0, 0, null);
 		

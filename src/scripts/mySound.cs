@@ -106,7 +106,7 @@ public class mySound : MonoBehaviour {
 			if (Loop){
 				source.loop = true;
 			}else{
-				Destroy(audioClip, clip.length);
+				Destroy(audioClip, clip.length / pitch);
 			}
 
 
@@ -139,7 +139,7 @@ public class mySound : MonoBehaviour {
 		if (Loop){
 			source.loop = true;
 		}else{
-			Destroy(audioClip, source.clip.length);
+			Destroy(audioClip, source.clip.length / pitch);
 		}
 		
 		
@@ -163,7 +163,7 @@ public class mySound : MonoBehaviour {
 		source.clip = Resources.Load(resFile) as AudioClip;
 		
 		// setup component
-		source.Play((ulong)(source.clip.frequency * delay));
+		source.Play((ulong)(44100 * delay));
 		source.volume = volume;
 		source.pitch = pitch;
 		source.dopplerLevel = 0f;
@@ -173,7 +173,7 @@ public class mySound : MonoBehaviour {
 		if (Loop){
 			source.loop = true;
 		}else{
-			Destroy(audioClip, source.clip.length + delay);
+			Destroy(audioClip, source.clip.length / pitch + delay);
 		}
 		
 		

@@ -251,7 +251,7 @@ public partial class StaticSettings : MonoBehaviour {
 						var cameraZoom = PlayerPrefs.GetFloat("cameraZoom");
 						if (cameraZoom > 20) cameraZoom = 20;
 						if (cameraZoom < 10.2f) cameraZoom = 10.2f;
-						Camera.main.orthographicSize = PlayerPrefs.GetFloat("cameraZoom");
+						Camera.main.orthographicSize = cameraZoom;
 						joyX = 0;joyY = 0;
 					}else if (joyY == 6){
 						cameraScaleBars.guiTexture.color = new Color(0.5f, 0.5f, 0.5f, 0f);
@@ -411,7 +411,7 @@ public partial class StaticSettings : MonoBehaviour {
 									var cameraZoom = PlayerPrefs.GetFloat("cameraZoom");
 									if (cameraZoom > 20) cameraZoom = 20;
 									if (cameraZoom < 10.2f) cameraZoom = 10.2f;
-									Camera.main.orthographicSize = PlayerPrefs.GetFloat("cameraZoom");
+									Camera.main.orthographicSize = cameraZoom;
 									menuSwish();
 								}
 							}

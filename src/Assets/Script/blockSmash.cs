@@ -14,6 +14,7 @@ public class blockSmash : MonoBehaviour {
 	private float czas;
 	private float timer;
 	private Vector3 cameraPosition;
+	private Quaternion cameraRotation;
 	// Use this for initialization
 	void Start () {
 	
@@ -34,6 +35,7 @@ public class blockSmash : MonoBehaviour {
 						czas = Time.timeSinceLevelLoad;
 						step = 3;
 						cameraPosition = Camera.main.transform.position;
+						cameraRotation = Camera.main.transform.rotation;
 					} 
 					break;
 			case 3: timer = Time.timeSinceLevelLoad - czas;	// helper
@@ -41,10 +43,12 @@ public class blockSmash : MonoBehaviour {
 					if(timer < 0.2f && d > 1) {
 						Camera.main.transform.position = new Vector3(cameraPosition.x + Random.Range(0, d),
 							cameraPosition.y + Random.Range(0, d), cameraPosition.z);
+						Camera.main.transform.rotation = cameraRotation;
 						Camera.main.transform.RotateAround(Camera.main.transform.position, new Vector3(0, 0, 1),
 							Random.Range(-d, d));	
 					}
 					if(timer > downTime){
+						Camera.main.transform.rotation = cameraRotation;
 						czas = Time.timeSinceLevelLoad;
 						step = 4;
 					}

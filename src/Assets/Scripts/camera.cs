@@ -210,6 +210,8 @@ public class camera : MonoBehaviour {
 
 	private void resetCameraZoom () {
 		Camera.main.orthographicSize = PlayerPrefs.GetFloat ("cameraZoom");
+		if (Camera.main.orthographicSize > 30) Camera.main.orthographicSize = 30;
+		if (Camera.main.orthographicSize < 10.2f) Camera.main.orthographicSize = 10.2f;
 
 		horizontalSize = camera.orthographicSize* camera.aspect;
 

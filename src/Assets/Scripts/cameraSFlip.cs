@@ -20,7 +20,7 @@ public class cameraSFlip : MonoBehaviour
 	void OnTriggerStay2D(Collider2D hit) {
 		if (hit.name == "Player") {
 			if (type == 1) {
-				switch (type)
+				switch (step)
 				{
 				case 0:
 					czas = Time.time;

@@ -6,7 +6,7 @@ public class sawDemolition : MonoBehaviour {
 	
 	void Start () {
 		GetComponent<AudioSource>().maxDistance=Camera.main.orthographicSize*3f;
-		GetComponent<AudioSource>().pitch=Random.value/2+0.5f*Time.timeScale;
+		GetComponent<AudioSource>().pitch=(Random.value/2+0.5f)*Time.timeScale;
 		GetComponent<AudioSource>().volume=StaticScript.soundVol;
 		czas=Time.time;
 		

@@ -514,7 +514,7 @@ public partial class _levelManager : MonoBehaviour {
 				Destroy(caleOkno);
 
 				ObscuredPrefs.SetInt("gameStartedGame", 300);	// odpowiada za to gdzie ma muDimer wydluzyc granice 
-				Application.OpenURL("market://details?id=com.RnRVertigo/");
+				Application.OpenURL("market://details?id=com.RnRVertigo");
 				print("otwórz MARKET");
 
 				return true;

@@ -46,7 +46,7 @@ public class laser : MonoBehaviour {
 					}
 					
 					float alpha = (Mathf.Sin(Time.timeSinceLevelLoad*speed+ offset *Mathf.PI) + 1)/2;
-					color.transform.localScale = new Vector3(color.transform.localScale.x, Mathf.Lerp(lewo, prawo, alpha), color.transform.localScale.y);
+					color.transform.localScale = new Vector3(color.transform.localScale.x, Mathf.Lerp(lewo, prawo, alpha), color.transform.localScale.z);
 					
 					if(pionowy == true){
 						if(pionowyWLewo){

@@ -5,6 +5,7 @@ public class ratePtompt : MonoBehaviour {
 	
 	static float timer;
 	static byte step=0;
+	static GameObject vessel;
 	// Use this for initialization
 	void Start () {
 	
@@ -16,16 +17,16 @@ public class ratePtompt : MonoBehaviour {
 	}
 	public static bool rateItPopUp()
 	{
-		GameObject tint=new GameObject();
-		GameObject okno=new GameObject();
-		GameObject tak=new GameObject();
-		GameObject niePrzypominaj=new GameObject();
-		GameObject przypomnijPozniej=new GameObject();
-		GameObject vessel=new GameObject();
-		
 		switch(step)
 		{
 		case 0:
+			GameObject tint=new GameObject();
+			GameObject okno=new GameObject();
+			GameObject tak=new GameObject();
+			GameObject niePrzypominaj=new GameObject();
+			GameObject przypomnijPozniej=new GameObject();
+			vessel=new GameObject();
+			
 			vessel.transform.position = new Vector3(0.5f,0.5f,0);
 			tint.AddComponent<GUITexture>();
 			okno.AddComponent<GUITexture>();

@@ -200,9 +200,9 @@ public partial class _levelManager : MonoBehaviour
 		// FONTSIZE
 				levelTimeLabel.guiText.fontSize = Screen.width/13;
 		// TIME
-				levelTimeLabel.guiText.text = "Limit: <color=yellow>" + (int)recordTime + ":" + (int)((recordTime%1)*100) + "</color>";
+				levelTimeLabel.guiText.text = "Limit: <color=yellow>" + (int)recordTime + ":" + ((int)((recordTime%1)*100)).ToString("00") + "</color>";
 				levelTimeLabel.guiText.enabled = true;
-				levelTimeLabel.GetComponent<guiTextShadow>().updateShadow(3, 0, "Limit: " + (int)recordTime + ":" + (int)((recordTime%1)*100));
+				levelTimeLabel.GetComponent<guiTextShadow>().updateShadow(3, 0, "Limit: " + (int)recordTime + ":" + ((int)((recordTime%1)*100)).ToString("00"));
 			}
 			else
 			{

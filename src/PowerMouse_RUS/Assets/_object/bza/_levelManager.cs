@@ -39,11 +39,11 @@ public partial class _levelManager : MonoBehaviour
                         // Время выполнения уровня-------------------------------------
                         if (lerp > 0.98f)
                         {
-                            levelTimeLabel.guiText.text = "Time Limit: <color=yellow>" + ((int)recordTime).ToString() + ":" + ((int)((recordTime % 1f) * 100)).ToString() + "</color>";
+                            levelTimeLabel.guiText.text = "Time Limit: <color=yellow>" + ((int)recordTime).ToString() + ":" + ((int)((recordTime % 1f) * 100)).ToString("00") + "</color>";
                             levelTimerGUI.guiText.text = "<color=white>Last time: </color>" + ((int)tempTime).ToString() + ":"  + setne.ToString("00");
                             
                             guiTextShadow ts1 = (guiTextShadow)levelTimeLabel.GetComponent<guiTextShadow>();
-                            string s1 = "Time Limit: " + ((int)recordTime).ToString() + ":" + ((int)((recordTime % 1f) * 100)).ToString();
+                            string s1 = "Time Limit: " + ((int)recordTime).ToString() + ":" + ((int)((recordTime % 1f) * 100)).ToString("00");
                             ts1.updateShadow(3, 0f, s1);
 
                             guiTextShadow ts2 = (guiTextShadow)levelTimerGUI.GetComponent<guiTextShadow>();
@@ -61,11 +61,11 @@ public partial class _levelManager : MonoBehaviour
                         // Время выполнения уровня-------------------------------------
                         if (lerp > 0.91f)
                         {
-                            levelTimeLabel.guiText.text = "Time Limi: <color=yellow>" + ((int)recordTime).ToString() + ":" + ((int)((recordTime % 1f) * 100)).ToString() + "</color>";
+                            levelTimeLabel.guiText.text = "Time Limi: <color=yellow>" + ((int)recordTime).ToString() + ":" + ((int)((recordTime % 1f) * 100)).ToString("00") + "</color>";
                             levelTimerGUI.guiText.text = "<color=white>Last tim: </color>" + ((int)tempTime).ToString() + ":" + setne.ToString("00");
                             
                             guiTextShadow ts1 = (guiTextShadow)levelTimeLabel.GetComponent<guiTextShadow>();
-                            string s1 = "Time Limi: " + ((int)recordTime).ToString() + ":" + ((int)((recordTime % 1f) * 100)).ToString();
+                            string s1 = "Time Limi: " + ((int)recordTime).ToString() + ":" + ((int)((recordTime % 1f) * 100)).ToString("00");
                             ts1.updateShadow(3, 0f, s1);
 
                             guiTextShadow ts2 = (guiTextShadow)levelTimerGUI.GetComponent<guiTextShadow>();
@@ -86,11 +86,11 @@ public partial class _levelManager : MonoBehaviour
                         // Время выполнения уровня-------------------------------------
                         if (lerp > 0.84f)
                         {
-                            levelTimeLabel.guiText.text = "Time Lim: <color=yellow>" + ((int)recordTime).ToString() + ":" + ((int)((recordTime % 1f) * 100)).ToString() + "</color>";
+                            levelTimeLabel.guiText.text = "Time Lim: <color=yellow>" + ((int)recordTime).ToString() + ":" + ((int)((recordTime % 1f) * 100)).ToString("00") + "</color>";
                             levelTimerGUI.guiText.text = "<color=white>Last ti: </color>" + ((int)tempTime).ToString() + ":" + setne.ToString("00");
                             
                             guiTextShadow ts1 = (guiTextShadow)levelTimeLabel.GetComponent<guiTextShadow>();
-                            string s1 = "Time Lim: " + ((int)recordTime).ToString() + ":" + ((int)((recordTime % 1f) * 100)).ToString();
+                            string s1 = "Time Lim: " + ((int)recordTime).ToString() + ":" + ((int)((recordTime % 1f) * 100)).ToString("00");
                             ts1.updateShadow(3, 0f, s1);
 
                             guiTextShadow ts2 = (guiTextShadow)levelTimerGUI.GetComponent<guiTextShadow>();
@@ -109,11 +109,11 @@ public partial class _levelManager : MonoBehaviour
                         // Время выполнения уровня-------------------------------------
                         if (lerp > 0.77f)
                         {
-                            levelTimeLabel.guiText.text = "Time Li: <color=yellow>" + ((int)recordTime).ToString() + ":" + ((int)((recordTime % 1f) * 100)).ToString() + "</color>";
+                            levelTimeLabel.guiText.text = "Time Li: <color=yellow>" + ((int)recordTime).ToString() + ":" + ((int)((recordTime % 1f) * 100)).ToString("00") + "</color>";
                             levelTimerGUI.guiText.text = "<color=white>Last t: </color>" + ((int)tempTime).ToString() + ":" + setne.ToString("00");
                             
                             guiTextShadow ts1 = (guiTextShadow)levelTimeLabel.GetComponent<guiTextShadow>();
-                            string s1 = "Time Li: " + ((int)recordTime).ToString() + ":" + ((int)((recordTime % 1f) * 100)).ToString();
+                            string s1 = "Time Li: " + ((int)recordTime).ToString() + ":" + ((int)((recordTime % 1f) * 100)).ToString("00");
                             ts1.updateShadow(3, 0f, s1);
 
                             guiTextShadow ts2 = (guiTextShadow)levelTimerGUI.GetComponent<guiTextShadow>();
@@ -133,11 +133,11 @@ public partial class _levelManager : MonoBehaviour
                         // Время выполнения уровня-------------------------------------
                         if (lerp > 0.7f)
                         {
-                            levelTimeLabel.guiText.text = "Time L: <color=yellow>" + ((int)recordTime).ToString() + ":" + ((int)((recordTime % 1f) * 100)).ToString() + "</color>";
+                            levelTimeLabel.guiText.text = "Time L: <color=yellow>" + ((int)recordTime).ToString() + ":" + ((int)((recordTime % 1f) * 100)).ToString("00") + "</color>";
                             levelTimerGUI.guiText.text = "<color=white>Last : </color>" + ((int)tempTime).ToString() + ":" + setne.ToString("00");
                             
                             guiTextShadow ts1 = (guiTextShadow)levelTimeLabel.GetComponent<guiTextShadow>();
-                            string s1 = "Time L: " + ((int)recordTime).ToString() + ":" + ((int)((recordTime % 1f) * 100)).ToString();
+                            string s1 = "Time L: " + ((int)recordTime).ToString() + ":" + ((int)((recordTime % 1f) * 100)).ToString("00");
                             ts1.updateShadow(3, 0f, s1);
 
                             guiTextShadow ts2 = (guiTextShadow)levelTimerGUI.GetComponent<guiTextShadow>();
@@ -159,11 +159,11 @@ public partial class _levelManager : MonoBehaviour
                         // Время выполнения уровня-------------------------------------
                         if (lerp > 0.63f)
                         {
-                            levelTimeLabel.guiText.text = "Time : <color=yellow>" + ((int)recordTime).ToString() + ":" + ((int)((recordTime % 1f) * 100)).ToString() + "</color>";
+                            levelTimeLabel.guiText.text = "Time : <color=yellow>" + ((int)recordTime).ToString() + ":" + ((int)((recordTime % 1f) * 100)).ToString("00") + "</color>";
                             levelTimerGUI.guiText.text = "<color=white>Last: </color>" + ((int)tempTime).ToString() + ":" + setne.ToString("00");
                             
                             guiTextShadow ts1 = (guiTextShadow)levelTimeLabel.GetComponent<guiTextShadow>();
-                            string s1 = "Time : " + ((int)recordTime).ToString() + ":" + ((int)((recordTime % 1f) * 100)).ToString();
+                            string s1 = "Time : " + ((int)recordTime).ToString() + ":" + ((int)((recordTime % 1f) * 100)).ToString("00");
                             ts1.updateShadow(3, 0f, s1);
 
                             guiTextShadow ts2 = (guiTextShadow)levelTimerGUI.GetComponent<guiTextShadow>();
@@ -184,11 +184,11 @@ public partial class _levelManager : MonoBehaviour
                         // Время выполнения уровня-------------------------------------
                         if (lerp > 0.56f)
                         {
-                            levelTimeLabel.guiText.text = "Tim  : <color=yellow>" + ((int)recordTime).ToString() + ":" + ((int)((recordTime % 1f) * 100)).ToString() + "</color>";
+                            levelTimeLabel.guiText.text = "Tim  : <color=yellow>" + ((int)recordTime).ToString() + ":" + ((int)((recordTime % 1f) * 100)).ToString("00") + "</color>";
                             levelTimerGUI.guiText.text = "<color=white>Las : </color>" + ((int)tempTime).ToString() + ":" + setne.ToString("00");
                             
                             guiTextShadow ts1 = (guiTextShadow)levelTimeLabel.GetComponent<guiTextShadow>();
-                            string s1 = "Tim  : " + ((int)recordTime).ToString() + ":" + ((int)((recordTime % 1f) * 100)).ToString();
+                            string s1 = "Tim  : " + ((int)recordTime).ToString() + ":" + ((int)((recordTime % 1f) * 100)).ToString("00");
                             ts1.updateShadow(3, 0f, s1);
 
                             guiTextShadow ts2 = (guiTextShadow)levelTimerGUI.GetComponent<guiTextShadow>();
@@ -209,11 +209,11 @@ public partial class _levelManager : MonoBehaviour
                         // Время выполнения уровня-------------------------------------
                         if (lerp > 0.49f)
                         {
-                            levelTimeLabel.guiText.text = "Ti   : <color=yellow>" + ((int)recordTime).ToString() + ":" + ((int)((recordTime % 1f) * 100)).ToString() + "</color>";
+                            levelTimeLabel.guiText.text = "Ti   : <color=yellow>" + ((int)recordTime).ToString() + ":" + ((int)((recordTime % 1f) * 100)).ToString("00") + "</color>";
                             levelTimerGUI.guiText.text = "<color=white>La  : </color>" + ((int)tempTime).ToString() + ":" + setne.ToString("00");
 
                             guiTextShadow ts1 = (guiTextShadow)levelTimeLabel.GetComponent<guiTextShadow>();
-                            string s1 = "Ti   : " + ((int)recordTime).ToString() + ":" + ((int)((recordTime % 1f) * 100)).ToString();
+                            string s1 = "Ti   : " + ((int)recordTime).ToString() + ":" + ((int)((recordTime % 1f) * 100)).ToString("00");
                             ts1.updateShadow(3, 0f, s1);
 
                             guiTextShadow ts2 = (guiTextShadow)levelTimerGUI.GetComponent<guiTextShadow>();
@@ -233,11 +233,11 @@ public partial class _levelManager : MonoBehaviour
                         // Время выполнения уровня-------------------------------------
                         if (lerp > 0.42f)
                         {
-                            levelTimeLabel.guiText.text = "T    : <color=yellow>" + ((int)recordTime).ToString() + ":" + ((int)((recordTime % 1f) * 100)).ToString() + "</color>";
+                            levelTimeLabel.guiText.text = "T    : <color=yellow>" + ((int)recordTime).ToString() + ":" + ((int)((recordTime % 1f) * 100)).ToString("00") + "</color>";
                             levelTimerGUI.guiText.text = "<color=white>L   : </color>" + ((int)tempTime).ToString() + ":" + setne.ToString("00");
 
                             guiTextShadow ts1 = (guiTextShadow)levelTimeLabel.GetComponent<guiTextShadow>();
-                            string s1 = "T    : " + ((int)recordTime).ToString() + ":" + ((int)((recordTime % 1f) * 100)).ToString();
+                            string s1 = "T    : " + ((int)recordTime).ToString() + ":" + ((int)((recordTime % 1f) * 100)).ToString("00");
                             ts1.updateShadow(3, 0f, s1);
 
                             guiTextShadow ts2 = (guiTextShadow)levelTimerGUI.GetComponent<guiTextShadow>();
@@ -257,11 +257,11 @@ public partial class _levelManager : MonoBehaviour
                         // Время выполнения уровня-------------------------------------
                         if (lerp > 0.35f)
                         {
-                            levelTimeLabel.guiText.text = "    t: <color=yellow>" + ((int)recordTime).ToString() + ":" + ((int)((recordTime % 1f) * 100)).ToString() + "</color>";
+                            levelTimeLabel.guiText.text = "    t: <color=yellow>" + ((int)recordTime).ToString() + ":" + ((int)((recordTime % 1f) * 100)).ToString("00") + "</color>";
                             levelTimerGUI.guiText.text = "<color=white>    : </color>" + ((int)tempTime).ToString() + ":" + setne.ToString("00");
 
                             guiTextShadow ts1 = (guiTextShadow)levelTimeLabel.GetComponent<guiTextShadow>();
-                            string s1 = "    t: " + ((int)recordTime).ToString() + ":" + ((int)((recordTime % 1f) * 100)).ToString();
+                            string s1 = "    t: " + ((int)recordTime).ToString() + ":" + ((int)((recordTime % 1f) * 100)).ToString("00");
                             ts1.updateShadow(3, 0f, s1);
 
                             guiTextShadow ts2 = (guiTextShadow)levelTimerGUI.GetComponent<guiTextShadow>();
@@ -278,11 +278,11 @@ public partial class _levelManager : MonoBehaviour
                         // Время выполнения уровня-------------------------------------
                         if (lerp > 0.28f)
                         {
-                            levelTimeLabel.guiText.text = "   it: <color=yellow>" + ((int)recordTime).ToString() + ":" + ((int)((recordTime % 1f) * 100)).ToString() + "</color>";
+                            levelTimeLabel.guiText.text = "   it: <color=yellow>" + ((int)recordTime).ToString() + ":" + ((int)((recordTime % 1f) * 100)).ToString("00") + "</color>";
                             levelTimerGUI.guiText.text = "<color=white>   e: </color>" + ((int)tempTime).ToString() + ":" + setne.ToString("00");
 
                             guiTextShadow ts1 = (guiTextShadow)levelTimeLabel.GetComponent<guiTextShadow>();
-                            string s1 = "   it: " + ((int)recordTime).ToString() + ":" + ((int)((recordTime % 1f) * 100)).ToString();
+                            string s1 = "   it: " + ((int)recordTime).ToString() + ":" + ((int)((recordTime % 1f) * 100)).ToString("00");
                             ts1.updateShadow(3, 0f, s1);
 
                             guiTextShadow ts2 = (guiTextShadow)levelTimerGUI.GetComponent<guiTextShadow>();
@@ -299,11 +299,11 @@ public partial class _levelManager : MonoBehaviour
                         // Время выполнения уровня-------------------------------------
                         if (lerp > 0.21f)
                         {
-                            levelTimeLabel.guiText.text = "  mit: <color=yellow>" + ((int)recordTime).ToString() + ":" + ((int)((recordTime % 1f) * 100)).ToString() + "</color>";
+                            levelTimeLabel.guiText.text = "  mit: <color=yellow>" + ((int)recordTime).ToString() + ":" + ((int)((recordTime % 1f) * 100)).ToString("00") + "</color>";
                             levelTimerGUI.guiText.text = "<color=white>  me: </color>" + ((int)tempTime).ToString() + ":" + setne.ToString("00");
 
                             guiTextShadow ts1 = (guiTextShadow)levelTimeLabel.GetComponent<guiTextShadow>();
-                            string s1 = "  mit: " + ((int)recordTime).ToString() + ":" + ((int)((recordTime % 1f) * 100)).ToString();
+                            string s1 = "  mit: " + ((int)recordTime).ToString() + ":" + ((int)((recordTime % 1f) * 100)).ToString("00");
                             ts1.updateShadow(3, 0f, s1);
 
                             guiTextShadow ts2 = (guiTextShadow)levelTimerGUI.GetComponent<guiTextShadow>();
@@ -320,11 +320,11 @@ public partial class _levelManager : MonoBehaviour
                         // Время выполнения уровня-------------------------------------
                         if (lerp > 0.14f)
                         {
-                            levelTimeLabel.guiText.text = " imit: <color=yellow>" + ((int)recordTime).ToString() + ":" + ((int)((recordTime % 1f) * 100)).ToString() + "</color>";
+                            levelTimeLabel.guiText.text = " imit: <color=yellow>" + ((int)recordTime).ToString() + ":" + ((int)((recordTime % 1f) * 100)).ToString("00") + "</color>";
                             levelTimerGUI.guiText.text = "<color=white> ime: </color>" + ((int)tempTime).ToString() + ":" + setne.ToString("00");
 
                             guiTextShadow ts1 = (guiTextShadow)levelTimeLabel.GetComponent<guiTextShadow>();
-                            string s1 = " imit: " + ((int)recordTime).ToString() + ":" + ((int)((recordTime % 1f) * 100)).ToString();
+                            string s1 = " imit: " + ((int)recordTime).ToString() + ":" + ((int)((recordTime % 1f) * 100)).ToString("00");
                             ts1.updateShadow(3, 0f, s1);
 
                             guiTextShadow ts2 = (guiTextShadow)levelTimerGUI.GetComponent<guiTextShadow>();
@@ -341,11 +341,11 @@ public partial class _levelManager : MonoBehaviour
                         // Время выполнения уровня-------------------------------------
                         if (lerp > 0.07f)
                         {
-                            levelTimeLabel.guiText.text = "Limit: <color=yellow>" + ((int)recordTime).ToString() + ":" + ((int)((recordTime % 1f) * 100)).ToString() + "</color>";
+                            levelTimeLabel.guiText.text = "Limit: <color=yellow>" + ((int)recordTime).ToString() + ":" + ((int)((recordTime % 1f) * 100)).ToString("00") + "</color>";
                             levelTimerGUI.guiText.text = "<color=white>Time: </color>" + ((int)tempTime).ToString() + ":" + setne.ToString("00");
 
                             guiTextShadow ts1 = (guiTextShadow)levelTimeLabel.GetComponent<guiTextShadow>();
-                            string s1 = "Limit: " + ((int)recordTime).ToString() + ":" + ((int)((recordTime % 1f) * 100)).ToString();
+                            string s1 = "Limit: " + ((int)recordTime).ToString() + ":" + ((int)((recordTime % 1f) * 100)).ToString("00");
                             ts1.updateShadow(3, 0f, s1);
 
                             guiTextShadow ts2 = (guiTextShadow)levelTimerGUI.GetComponent<guiTextShadow>();
@@ -983,8 +983,8 @@ public partial class _levelManager : MonoBehaviour
 
                     for (int i = 0; i < Input.touchCount; i++)
                     {
-                        //Если было начато движение пальцем ...
-                        if (Input.GetTouch(i).phase == TouchPhase.Began)
+                        //Если палец движется ...
+                        if (Input.GetTouch(i).phase == TouchPhase.Moved)
                         {
                             Touch touch = Input.GetTouch(i);
                             if (touch.position.x < Screen.width * 350 / 800)
@@ -1206,8 +1206,8 @@ public partial class _levelManager : MonoBehaviour
 
                     for (int i = 0; i < Input.touchCount; i++)
                     {
-                        //Если было начато движение пальцем ...
-                        if (Input.GetTouch(i).phase == TouchPhase.Began)
+                        //Если палец движется ...
+                        if (Input.GetTouch(i).phase == TouchPhase.Moved)
                         {
 
                             if (Input.GetTouch(i).position.x < Screen.width * 350 / 800)
@@ -1552,8 +1552,8 @@ public partial class _levelManager : MonoBehaviour
 
                     for (int i = 0; i < Input.touchCount; i++)
                     {
-                        //Если было начато движение пальцем ...
-                        if (Input.GetTouch(i).phase == TouchPhase.Began)
+                        //Если палец движется ...
+                        if (Input.GetTouch(i).phase == TouchPhase.Moved)
                         {
                             Touch touch = Input.GetTouch(i);
                             if (touch.position.x < Screen.width * 350 / 800)

@@ -22,11 +22,11 @@ public class electricShock : MonoBehaviour {
 			timer = Time.timeSinceLevelLoad;
 			start = true;
 		}
-		if(start){if(startOff){if(Time.timeSinceLevelLoad-timer > on && !child.gameObject.activeSelf){
+		if(start){if(startOff){if(Time.timeSinceLevelLoad-timer > off && !child.gameObject.activeSelf){
 			child.gameObject.SetActive(true);
 			timer = Time.timeSinceLevelLoad;
 		}
-		else if(Time.timeSinceLevelLoad-timer > off && child.gameObject.activeSelf){
+		else if(Time.timeSinceLevelLoad-timer > on && child.gameObject.activeSelf){
 			child.gameObject.SetActive(false);
 			timer = Time.timeSinceLevelLoad;}
 		}

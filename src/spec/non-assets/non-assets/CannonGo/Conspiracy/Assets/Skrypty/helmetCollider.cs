@@ -20,7 +20,7 @@ public class helmetCollider : MonoBehaviour {
 			if(Camera.main.WorldToScreenPoint(transform.position).x<Screen.width)
 			if(Camera.main.WorldToScreenPoint(transform.position).y>0)
 			if(Camera.main.WorldToScreenPoint(transform.position).y<Screen.height)
-				mySound.playClip(mySound.helmetBang,transform,StaticScript.soundVol*(hit.relativeVelocity.x*hit.relativeVelocity.y)/600,0.6f,false,"audioClip");
+				mySound.playClip(mySound.helmetBang,transform,StaticScript.soundVol*hit.relativeVelocity.sqrMagnitude/600,0.6f,false,"audioClip");
 			collider2D.enabled = false;
 			autoDestruct = true;
 			aDTimer = Time.time;
