@@ -92,24 +92,18 @@ public class BootTests
 		}
 	}
 
-	// Any other answer goes on to the menu: a code that does not decode, the real address (unreachable here: the
-	// download fails), and a valid code whose picture nobody taps (it goes after 8 s).
+	// Any other answer goes on to the menu: a code that does not decode, a download that fails (no bonus.txt), and a
+	// valid code whose picture nobody taps (it goes after 8 s).
 	[Theory]
 	[InlineData("12345", 0)]
 	[InlineData(null, 0)]
 	[InlineData(validCode, 50)]
 	public void OtherServerAnswersGoOnToTheMenu(string code, int coins)
 	{
-		using (BonusServer server = code == null ? null : new BonusServer(code))
+		using (BonusServer server = new BonusServer(code))
 		{
 			Play.FirstRun();
-			if (server != null) server.HandTheGame();
-			else
-			{
-				Example.Frames(1);
-				BonusServer.WaitFor(StartScript.dataWWW, StartScript.pictureWWW);
-				Assert.NotNull(StartScript.dataWWW.error);
-			}
+			server.HandTheGame();
 			Play.Do("wait 20");
 			Assert.Equal("mainMenu", Play.Scene);
 			Assert.Equal(coins, StaticScript.getCoins());
@@ -180,7 +174,7 @@ public class BootTests
 		Play.Do("JoystickButton0", "wait 2");
 	}
 
-	// Serves bonus.txt (the code) and bonus.png on 127.0.0.1 until disposed.
+	// Serves bonus.txt (the code; none when null) and bonus.png on 127.0.0.1 until disposed.
 	sealed class BonusServer : IDisposable
 	{
 		static readonly byte[] png = Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mNkYPhfDwAChwGA60e6kgAAAABJRU5ErkJggg==");
@@ -190,7 +184,7 @@ public class BootTests
 
 		public BonusServer(string code)
 		{
-			this.code = Encoding.UTF8.GetBytes(code);
+			this.code = code == null ? null : Encoding.UTF8.GetBytes(code);
 			TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
 			probe.Start();
 			url = "http://127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port + "/";
@@ -221,10 +215,10 @@ public class BootTests
 			StartScript.dataWWW = new WWW(url + "bonus.txt");
 			StartScript.pictureWWW = new WWW(url + "bonus.png");
 			WaitFor(StartScript.dataWWW, StartScript.pictureWWW);
-			Assert.Null(StartScript.dataWWW.error);
+			Assert.Equal(code == null, StartScript.dataWWW.error != null);
 		}
 
-		public static void WaitFor(params WWW[] downloads)
+		static void WaitFor(params WWW[] downloads)
 		{
 			Stopwatch clock = Stopwatch.StartNew();
 			while (Array.Exists(downloads, d => !d.isDone) && clock.Elapsed < TimeSpan.FromSeconds(15))

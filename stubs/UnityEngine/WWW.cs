@@ -1,8 +1,9 @@
 // Part of the stand-in of the Unity engine: a background HTTP GET.
 using System;
+using System.IO;
 using System.Net.Http;
 using System.Text;
-using System.Threading.Tasks;
+using System.Threading;
 
 namespace UnityEngine
 {
@@ -15,15 +16,18 @@ namespace UnityEngine
 		byte[] body;
 		Texture2D tex;
 
+		// Each download has its own thread, as the engine's do: a name lookup that hangs holds up no other work.
 		public WWW(string url)
 		{
-			Task.Run(async () =>
+			new Thread(() =>
 			{
 				try
 				{
-					using (HttpResponseMessage response = await client.GetAsync(url).ConfigureAwait(false))
+					using (HttpResponseMessage response = client.Send(new HttpRequestMessage(HttpMethod.Get, url)))
+					using (MemoryStream content = new MemoryStream())
 					{
-						body = await response.Content.ReadAsByteArrayAsync().ConfigureAwait(false);
+						response.Content.ReadAsStream().CopyTo(content);
+						body = content.ToArray();
 						if (!response.IsSuccessStatusCode)
 							failure = (int)response.StatusCode + " " + response.ReasonPhrase;
 					}
@@ -36,7 +40,7 @@ namespace UnityEngine
 				{
 					done = true;
 				}
-			});
+			}) { IsBackground = true }.Start();
 		}
 
 		public bool isDone { get { return done; } }
