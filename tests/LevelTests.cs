@@ -186,7 +186,7 @@ public class LevelTests
 	}
 
 	[Fact]
-	public void SettingsFromThePauseMenuSaveTheMusicVolumeOpenTheJoypadScreenAndGoBackToThePause()
+	public void SettingsFromThePauseMenuSaveTheMusicVolumeAndTheZoomOpenTheJoypadScreenAndGoBackToThePause()
 	{
 		ToMenu();
 		Enter("101");
@@ -201,7 +201,13 @@ public class LevelTests
 		Play.Do("Escape", "wait 1");
 		Assert.DoesNotContain("joyJump", Example.Screen());
 		Assert.Contains("texture label: buttons[7]", Example.Screen());
-		Play.Do("Escape", "wait 0.6");
+		Play.Do("tap 600 210", "wait 0.6", "axis Axis 1 1", "wait 0.5", "axis Axis 1 0", "JoystickButton0", "wait 1");
+		float zoom = PlayerPrefs.GetFloat("cameraZoom");
+		Assert.InRange(zoom, 21f, 30f);
+		Play.Do("tap 600 210", "wait 0.6");
+		Assert.Equal(zoom, Camera.main.orthographicSize);
+		Assert.Contains("text cameraScaleText: Camera Zoom 66%", Example.Screen());
+		Play.Do("Escape", "wait 1", "Escape", "wait 0.6");
 		Assert.DoesNotContain("texture label", Example.Screen());
 		Assert.Contains("texture menuButton: buttons[0]", Example.Screen());
 		Assert.True(Time.timeScale < 0.01f);

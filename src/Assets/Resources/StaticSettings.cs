@@ -249,7 +249,7 @@ public partial class StaticSettings : MonoBehaviour {
 						menuStep = 6;
 						menuTime = Time.realtimeSinceStartup;
 						var cameraZoom = PlayerPrefs.GetFloat("cameraZoom");
-						if (cameraZoom > 20) cameraZoom = 20;
+						if (cameraZoom > 30) cameraZoom = 30;
 						if (cameraZoom < 10.2f) cameraZoom = 10.2f;
 						Camera.main.orthographicSize = cameraZoom;
 						joyX = 0;joyY = 0;
@@ -409,7 +409,7 @@ public partial class StaticSettings : MonoBehaviour {
 									menuStep = 6;
 									menuTime = Time.realtimeSinceStartup;
 									var cameraZoom = PlayerPrefs.GetFloat("cameraZoom");
-									if (cameraZoom > 20) cameraZoom = 20;
+									if (cameraZoom > 30) cameraZoom = 30;
 									if (cameraZoom < 10.2f) cameraZoom = 10.2f;
 									Camera.main.orthographicSize = cameraZoom;
 									menuSwish();
