@@ -39,7 +39,7 @@ public class areaGravityChange : MonoBehaviour {
 			case 5:
 				if(hit.rigidbody2D.velocity.x < 5 && hit.rigidbody2D.velocity.x > -5 && 
 						hit.rigidbody2D.velocity.y < 10 && hit.rigidbody2D.velocity.y > -10)
-				hit.rigidbody2D.AddForce((Vector3)new Vector3(Random.Range(-10000, 10000), 100000, 0));
+				hit.rigidbody2D.AddForce(new Vector3(Random.Range(-10000, 10000), 100000, 0));
 				break;
 			default:
 				break;

@@ -6,7 +6,7 @@ public class rocketExplosion : MonoBehaviour {
 	
 	// Use this for initialization
 	void Start () {		
-		AudioSource asObj = mySound.playClip("explosion", this.transform, 1f, Time.timeScale, false, "audioClip") as AudioSource;	
+		AudioSource asObj = mySound.playClip("explosion", this.transform, 1f, Time.timeScale, false, "audioClip");	
 		asObj.pan=(this.transform.position.x-Camera.main.transform.position.x)/40;
 		czas = Time.time;
 		particleSystem.renderer.sortingLayerName = "shape";

@@ -17,7 +17,7 @@ public class sawFountain : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		if(delay>0){step=10;}
-		temporaryItems = GameObject.Find("temporaryItems") as GameObject;
+		temporaryItems = GameObject.Find("temporaryItems");
 	}
 	
 	// Update is called once per frame

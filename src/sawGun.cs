@@ -22,7 +22,7 @@ public class sawGun : MonoBehaviour {
 	
 	// Use this for initialization
 	void Start () {
-		temporaryItems = GameObject.Find("temporaryItems") as GameObject;
+		temporaryItems = GameObject.Find("temporaryItems");
 	}
 	
 	// Update is called once per frame
