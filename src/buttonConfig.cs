@@ -52,144 +52,144 @@ public class buttonConfig : MonoBehaviour
 		}
 		switch (bTemp)
 		{
-			case (KeyCode)330:
-			case (KeyCode)350:
-			case (KeyCode)370:
-			case (KeyCode)390:
-			case (KeyCode)410: 
+			case KeyCode.JoystickButton0:
+			case KeyCode.Joystick1Button0:
+			case KeyCode.Joystick2Button0:
+			case KeyCode.Joystick3Button0:
+			case KeyCode.Joystick4Button0: 
 				return "Joy 0";
 
-			case (KeyCode)331:
-			case (KeyCode)351:
-			case (KeyCode)371:
-			case (KeyCode)391:
-			case (KeyCode)411: 
+			case KeyCode.JoystickButton1:
+			case KeyCode.Joystick1Button1:
+			case KeyCode.Joystick2Button1:
+			case KeyCode.Joystick3Button1:
+			case KeyCode.Joystick4Button1: 
 				return "Joy 1";
 
-			case (KeyCode)332:
-			case (KeyCode)352:
-			case (KeyCode)372:
-			case (KeyCode)392:
-			case (KeyCode)412: 
+			case KeyCode.JoystickButton2:
+			case KeyCode.Joystick1Button2:
+			case KeyCode.Joystick2Button2:
+			case KeyCode.Joystick3Button2:
+			case KeyCode.Joystick4Button2: 
 				return "Joy 2";
 
-			case (KeyCode)333:
-			case (KeyCode)353:
-			case (KeyCode)373:
-			case (KeyCode)393:
-			case (KeyCode)413: 
+			case KeyCode.JoystickButton3:
+			case KeyCode.Joystick1Button3:
+			case KeyCode.Joystick2Button3:
+			case KeyCode.Joystick3Button3:
+			case KeyCode.Joystick4Button3: 
 				return "Joy 3";
 
-			case (KeyCode)334:
-			case (KeyCode)354:
-			case (KeyCode)374:
-			case (KeyCode)394:
-			case (KeyCode)414: 
+			case KeyCode.JoystickButton4:
+			case KeyCode.Joystick1Button4:
+			case KeyCode.Joystick2Button4:
+			case KeyCode.Joystick3Button4:
+			case KeyCode.Joystick4Button4: 
 				return "Joy 4";
 
-			case (KeyCode)335:
-			case (KeyCode)355:
-			case (KeyCode)375:
-			case (KeyCode)395:
-			case (KeyCode)415: 
+			case KeyCode.JoystickButton5:
+			case KeyCode.Joystick1Button5:
+			case KeyCode.Joystick2Button5:
+			case KeyCode.Joystick3Button5:
+			case KeyCode.Joystick4Button5: 
 				return "Joy 5";
 
-			case (KeyCode)336:
-			case (KeyCode)356:
-			case (KeyCode)376:
-			case (KeyCode)396:
-			case (KeyCode)416: 
+			case KeyCode.JoystickButton6:
+			case KeyCode.Joystick1Button6:
+			case KeyCode.Joystick2Button6:
+			case KeyCode.Joystick3Button6:
+			case KeyCode.Joystick4Button6: 
 				return "Joy 6";
 
-			case (KeyCode)337:
-			case (KeyCode)357:
-			case (KeyCode)377:
-			case (KeyCode)397:
-			case (KeyCode)417: 
+			case KeyCode.JoystickButton7:
+			case KeyCode.Joystick1Button7:
+			case KeyCode.Joystick2Button7:
+			case KeyCode.Joystick3Button7:
+			case KeyCode.Joystick4Button7: 
 				return "Joy 7";
 
-			case (KeyCode)338:
-			case (KeyCode)358:
-			case (KeyCode)378:
-			case (KeyCode)398:
-			case (KeyCode)418: 
+			case KeyCode.JoystickButton8:
+			case KeyCode.Joystick1Button8:
+			case KeyCode.Joystick2Button8:
+			case KeyCode.Joystick3Button8:
+			case KeyCode.Joystick4Button8: 
 				return "Joy 8";
 
-			case (KeyCode)339:
-			case (KeyCode)359:
-			case (KeyCode)379:
-			case (KeyCode)399:
-			case (KeyCode)419: 
+			case KeyCode.JoystickButton9:
+			case KeyCode.Joystick1Button9:
+			case KeyCode.Joystick2Button9:
+			case KeyCode.Joystick3Button9:
+			case KeyCode.Joystick4Button9: 
 				return "Joy 9";
 
-			case (KeyCode)340:
-			case (KeyCode)360:
-			case (KeyCode)380:
-			case (KeyCode)400:
-			case (KeyCode)420: 
+			case KeyCode.JoystickButton10:
+			case KeyCode.Joystick1Button10:
+			case KeyCode.Joystick2Button10:
+			case KeyCode.Joystick3Button10:
+			case KeyCode.Joystick4Button10: 
 				return "Joy 10";
 
-			case (KeyCode)341:
-			case (KeyCode)361:
-			case (KeyCode)381:
-			case (KeyCode)401:
-			case (KeyCode)421: 
+			case KeyCode.JoystickButton11:
+			case KeyCode.Joystick1Button11:
+			case KeyCode.Joystick2Button11:
+			case KeyCode.Joystick3Button11:
+			case KeyCode.Joystick4Button11: 
 				return "Joy 11";
 
-			case (KeyCode)342:
-			case (KeyCode)362:
-			case (KeyCode)382:
-			case (KeyCode)402:
-			case (KeyCode)422: 
+			case KeyCode.JoystickButton12:
+			case KeyCode.Joystick1Button12:
+			case KeyCode.Joystick2Button12:
+			case KeyCode.Joystick3Button12:
+			case KeyCode.Joystick4Button12: 
 				return "Joy 12";
 
-			case (KeyCode)343:
-			case (KeyCode)363:
-			case (KeyCode)383:
-			case (KeyCode)403:
-			case (KeyCode)423: 
+			case KeyCode.JoystickButton13:
+			case KeyCode.Joystick1Button13:
+			case KeyCode.Joystick2Button13:
+			case KeyCode.Joystick3Button13:
+			case KeyCode.Joystick4Button13: 
 				return "Joy 13";
 
-			case (KeyCode)344:
-			case (KeyCode)364:
-			case (KeyCode)384:
-			case (KeyCode)404:
-			case (KeyCode)424: 
+			case KeyCode.JoystickButton14:
+			case KeyCode.Joystick1Button14:
+			case KeyCode.Joystick2Button14:
+			case KeyCode.Joystick3Button14:
+			case KeyCode.Joystick4Button14: 
 				return "Joy 14";
 
-			case (KeyCode)345:
-			case (KeyCode)365:
-			case (KeyCode)385:
-			case (KeyCode)405:
-			case (KeyCode)425: 
+			case KeyCode.JoystickButton15:
+			case KeyCode.Joystick1Button15:
+			case KeyCode.Joystick2Button15:
+			case KeyCode.Joystick3Button15:
+			case KeyCode.Joystick4Button15: 
 				return "Joy 15";
 
-			case (KeyCode)346:
-			case (KeyCode)366:
-			case (KeyCode)386:
-			case (KeyCode)406:
-			case (KeyCode)426: 
+			case KeyCode.JoystickButton16:
+			case KeyCode.Joystick1Button16:
+			case KeyCode.Joystick2Button16:
+			case KeyCode.Joystick3Button16:
+			case KeyCode.Joystick4Button16: 
 				return "Joy 16";
 
-			case (KeyCode)347:
-			case (KeyCode)367:
-			case (KeyCode)387:
-			case (KeyCode)407:
-			case (KeyCode)427: 
+			case KeyCode.JoystickButton17:
+			case KeyCode.Joystick1Button17:
+			case KeyCode.Joystick2Button17:
+			case KeyCode.Joystick3Button17:
+			case KeyCode.Joystick4Button17: 
 				return "Joy 17";
 
-			case (KeyCode)348:
-			case (KeyCode)368:
-			case (KeyCode)388:
-			case (KeyCode)408:
-			case (KeyCode)428: 
+			case KeyCode.JoystickButton18:
+			case KeyCode.Joystick1Button18:
+			case KeyCode.Joystick2Button18:
+			case KeyCode.Joystick3Button18:
+			case KeyCode.Joystick4Button18: 
 				return "Joy 18";
 
-			case (KeyCode)349:
-			case (KeyCode)369:
-			case (KeyCode)389:
-			case (KeyCode)409:
-			case (KeyCode)429: 
+			case KeyCode.JoystickButton19:
+			case KeyCode.Joystick1Button19:
+			case KeyCode.Joystick2Button19:
+			case KeyCode.Joystick3Button19:
+			case KeyCode.Joystick4Button19: 
 				return "Joy 19";
 			default:
 				return "None";
@@ -528,7 +528,7 @@ public class buttonConfig : MonoBehaviour
 		if (Input.GetKeyDown(KeyCode.Joystick4Button19) == true)
 			bTemp = KeyCode.Joystick4Button19;
 		
-		if (bTemp == (KeyCode)0) { return false; }
+		if (bTemp == KeyCode.None) { return false; }
 		switch(name)
 		{
 			case "Action":
