@@ -446,34 +446,34 @@ public class move : MonoBehaviour {
 						GameObject.Find("arm_R").GetComponent<SpriteRenderer>().sprite = smoked[6];
 						GameObject.Find("ass").GetComponent<SpriteRenderer>().sprite = smoked[7];	
 						
-						GameObject legLeftIdle = GameObject.Find("hand l idle");
-						if(legLeftIdle)
-						{	legLeftIdle.GetComponent<SpriteRenderer>().enabled = false;}
-						GameObject legLeftJump = GameObject.Find("hand l jump");
-						if(legLeftJump)
-						{	legLeftJump.GetComponent<SpriteRenderer>().enabled = false;}
-						GameObject legLeftJumpUp = GameObject.Find("hand l jump up");
-						if(legLeftJumpUp)
-						{	legLeftJumpUp.GetComponent<SpriteRenderer>().enabled = false;}
-						GameObject legLeft = GameObject.Find("hand_L");
-						if(legLeft)
-						{	legLeft.GetComponent<SpriteRenderer>().enabled = false;}
+						GameObject handLeftIdle = GameObject.Find("hand l idle");
+						if(handLeftIdle)
+						{	handLeftIdle.GetComponent<SpriteRenderer>().enabled = false;}
+						GameObject handLeftJump = GameObject.Find("hand l jump");
+						if(handLeftJump)
+						{	handLeftJump.GetComponent<SpriteRenderer>().enabled = false;}
+						GameObject handLeftJumpUp = GameObject.Find("hand l jump up");
+						if(handLeftJumpUp)
+						{	handLeftJumpUp.GetComponent<SpriteRenderer>().enabled = false;}
+						GameObject handLeft = GameObject.Find("hand_L");
+						if(handLeft)
+						{	handLeft.GetComponent<SpriteRenderer>().enabled = false;}
 						GameObject wallLeftHand = GameObject.Find("wallHandL");
 						if(wallLeftHand)
 						{	wallLeftHand.GetComponent<SpriteRenderer>().enabled = false;}
 						
-						GameObject legRightIdle = GameObject.Find("hand r idle");
-						if(legRightIdle)
-						{	legRightIdle.GetComponent<SpriteRenderer>().enabled = false;}
-						GameObject legRightJump = GameObject.Find("hand r jump");
-						if(legRightJump)
-						{	legRightJump.GetComponent<SpriteRenderer>().enabled = false;}
-						GameObject legRightJumpUp = GameObject.Find("hand r jump up");
-						if(legRightJumpUp)
-						{	legRightJumpUp.GetComponent<SpriteRenderer>().enabled = false;}
-						GameObject legRight = GameObject.Find("hand_R");
-						if(legRight)
-						{	legRight.GetComponent<SpriteRenderer>().enabled = false;}
+						GameObject handRightIdle = GameObject.Find("hand r idle");
+						if(handRightIdle)
+						{	handRightIdle.GetComponent<SpriteRenderer>().enabled = false;}
+						GameObject handRightJump = GameObject.Find("hand r jump");
+						if(handRightJump)
+						{	handRightJump.GetComponent<SpriteRenderer>().enabled = false;}
+						GameObject handRightJumpUp = GameObject.Find("hand r jump up");
+						if(handRightJumpUp)
+						{	handRightJumpUp.GetComponent<SpriteRenderer>().enabled = false;}
+						GameObject handRight = GameObject.Find("hand_R");
+						if(handRight)
+						{	handRight.GetComponent<SpriteRenderer>().enabled = false;}
 						GameObject wallRightHand = GameObject.Find("wallHandR");
 						if(wallRightHand)
 						{	wallRightHand.GetComponent<SpriteRenderer>().enabled = false;}
@@ -565,46 +565,46 @@ public class move : MonoBehaviour {
 						GameObject.Find("arm_R").GetComponent<SpriteRenderer>().sprite = smoked[6];
 						GameObject.Find("ass").GetComponent<SpriteRenderer>().sprite = smoked[7];	
 						
-						GameObject legLeftIdle = GameObject.Find("hand l dead");
+						GameObject handLeftIdle = GameObject.Find("hand l dead");
 						
-						if(legLeftIdle)
-						{	legLeftIdle.GetComponent<SpriteRenderer>().color = new Color(0.13f, 0.168f,0.243f, 1.0f);}
+						if(handLeftIdle)
+						{	handLeftIdle.GetComponent<SpriteRenderer>().color = new Color(0.13f, 0.168f,0.243f, 1.0f);}
 						
 						
-						legLeftIdle = GameObject.Find("hand l idle");
-						if(legLeftIdle)
-						{	legLeftIdle.GetComponent<SpriteRenderer>().color = new Color(0.13f, 0.168f,0.243f, 1.0f);}
-						GameObject legLeftJump = GameObject.Find("hand l jump");
-						if(legLeftJump)
-						{	legLeftJump.GetComponent<SpriteRenderer>().color = new Color(0.13f, 0.168f,0.243f, 1.0f);}
-						GameObject legLeftJumpUp = GameObject.Find("hand l jump up");
-						if(legLeftJumpUp)
-						{	legLeftJumpUp.GetComponent<SpriteRenderer>().color = new Color(0.13f, 0.168f,0.243f, 1.0f);}
-						GameObject legLeft = GameObject.Find("hand_L");
-						if(legLeft)
-						{	legLeft.GetComponent<SpriteRenderer>().color = new Color(0.13f, 0.168f,0.243f, 1.0f);}
+						handLeftIdle = GameObject.Find("hand l idle");
+						if(handLeftIdle)
+						{	handLeftIdle.GetComponent<SpriteRenderer>().color = new Color(0.13f, 0.168f,0.243f, 1.0f);}
+						GameObject handLeftJump = GameObject.Find("hand l jump");
+						if(handLeftJump)
+						{	handLeftJump.GetComponent<SpriteRenderer>().color = new Color(0.13f, 0.168f,0.243f, 1.0f);}
+						GameObject handLeftJumpUp = GameObject.Find("hand l jump up");
+						if(handLeftJumpUp)
+						{	handLeftJumpUp.GetComponent<SpriteRenderer>().color = new Color(0.13f, 0.168f,0.243f, 1.0f);}
+						GameObject handLeft = GameObject.Find("hand_L");
+						if(handLeft)
+						{	handLeft.GetComponent<SpriteRenderer>().color = new Color(0.13f, 0.168f,0.243f, 1.0f);}
 						GameObject wallLeftHand = GameObject.Find("wallHandL");
 						if(wallLeftHand)
 						{	wallLeftHand.GetComponent<SpriteRenderer>().color = new Color(0.13f, 0.168f,0.243f, 1.0f);}
 						
-						GameObject legRightIdle = GameObject.Find("hand r dead");
+						GameObject handRightIdle = GameObject.Find("hand r dead");
 						
-						if(legRightIdle)
-						{	legRightIdle.GetComponent<SpriteRenderer>().color = new Color(0.13f, 0.168f,0.243f, 1.0f);}
+						if(handRightIdle)
+						{	handRightIdle.GetComponent<SpriteRenderer>().color = new Color(0.13f, 0.168f,0.243f, 1.0f);}
 						
 						
-						legRightIdle = GameObject.Find("hand r idle");
-						if(legRightIdle)
-						{	legRightIdle.GetComponent<SpriteRenderer>().color = new Color(0.13f, 0.168f,0.243f, 1.0f);}
-						GameObject legRightJump = GameObject.Find("hand r jump");
-						if(legRightJump)
-						{	legRightJump.GetComponent<SpriteRenderer>().color = new Color(0.13f, 0.168f,0.243f, 1.0f);}
-						GameObject legRightJumpUp = GameObject.Find("hand r jump up");
-						if(legRightJumpUp)
-						{	legRightJumpUp.GetComponent<SpriteRenderer>().color = new Color(0.13f, 0.168f,0.243f, 1.0f);}
-						GameObject legRight = GameObject.Find("hand_R");
-						if(legRight)
-						{	legRight.GetComponent<SpriteRenderer>().color = new Color(0.13f, 0.168f,0.243f, 1.0f);}
+						handRightIdle = GameObject.Find("hand r idle");
+						if(handRightIdle)
+						{	handRightIdle.GetComponent<SpriteRenderer>().color = new Color(0.13f, 0.168f,0.243f, 1.0f);}
+						GameObject handRightJump = GameObject.Find("hand r jump");
+						if(handRightJump)
+						{	handRightJump.GetComponent<SpriteRenderer>().color = new Color(0.13f, 0.168f,0.243f, 1.0f);}
+						GameObject handRightJumpUp = GameObject.Find("hand r jump up");
+						if(handRightJumpUp)
+						{	handRightJumpUp.GetComponent<SpriteRenderer>().color = new Color(0.13f, 0.168f,0.243f, 1.0f);}
+						GameObject handRight = GameObject.Find("hand_R");
+						if(handRight)
+						{	handRight.GetComponent<SpriteRenderer>().color = new Color(0.13f, 0.168f,0.243f, 1.0f);}
 						GameObject wallRightHand = GameObject.Find("wallHandR");
 						if(wallRightHand)
 						{	wallRightHand.GetComponent<SpriteRenderer>().color = new Color(0.13f, 0.168f,0.243f, 1.0f);}
