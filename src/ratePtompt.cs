@@ -23,49 +23,49 @@ public class ratePtompt : MonoBehaviour {
 			GameObject tint=new GameObject();
 			GameObject okno=new GameObject();
 			GameObject tak=new GameObject();
-			GameObject niePrzypominaj=new GameObject();
 			GameObject przypomnijPozniej=new GameObject();
+			GameObject niePrzypominaj=new GameObject();
 			vessel=new GameObject();
 			
 			vessel.transform.position = new Vector3(0.5f,0.5f,0);
 			tint.AddComponent<GUITexture>();
 			okno.AddComponent<GUITexture>();
 			tak.AddComponent<GUITexture>();
-			niePrzypominaj.AddComponent<GUITexture>();
 			przypomnijPozniej.AddComponent<GUITexture>();
+			niePrzypominaj.AddComponent<GUITexture>();
 			
 			tint.guiTexture.texture = Resources.Load("empty") as Texture;
 			okno.guiTexture.texture = Resources.Load("rateItPromptBG") as Texture;
 			tak.guiTexture.texture = Resources.Load("rateItPromptYes") as Texture;
-			niePrzypominaj.guiTexture.texture = Resources.Load("rateItPromptRemind") as Texture;
-			przypomnijPozniej.guiTexture.texture = Resources.Load("rateItPromptForget") as Texture;
+			przypomnijPozniej.guiTexture.texture = Resources.Load("rateItPromptRemind") as Texture;
+			niePrzypominaj.guiTexture.texture = Resources.Load("rateItPromptForget") as Texture;
 			
 			
 			okno.guiTexture.texture = Resources.Load("rateItPromptBG") as Texture;
 			tak.guiTexture.texture = Resources.Load("rateItPromptYes") as Texture;
-			niePrzypominaj.guiTexture.texture = Resources.Load("rateItPromptRemind") as Texture;
-			przypomnijPozniej.guiTexture.texture = Resources.Load("rateItPromptForget") as Texture;
+			przypomnijPozniej.guiTexture.texture = Resources.Load("rateItPromptRemind") as Texture;
+			niePrzypominaj.guiTexture.texture = Resources.Load("rateItPromptForget") as Texture;
 			
 			tint.transform.position = new Vector3(0.5f,0.5f,9);
 			okno.transform.position = new Vector3(0.5f,0.5f,10);
 			tak.transform.position = new Vector3(0.5f,0.5f,11);
-			niePrzypominaj.transform.position = new Vector3(0.5f,0.5f,11);
 			przypomnijPozniej.transform.position = new Vector3(0.5f,0.5f,11);
+			niePrzypominaj.transform.position = new Vector3(0.5f,0.5f,11);
 			
 			
 			tint.transform.parent = vessel.transform;
 			okno.transform.parent = vessel.transform;
 			tak.transform.parent = vessel.transform;
-			niePrzypominaj.transform.parent = vessel.transform;
 			przypomnijPozniej.transform.parent = vessel.transform;
+			niePrzypominaj.transform.parent = vessel.transform;
 			
 			
 			tint.guiTexture.color = new Color(0,0,0,0);
 			tint.name="popUpTint";
 			okno.name="popUpOkno";
 			tak.name="popUpYes";
-			niePrzypominaj.name="popUpLater";
-			przypomnijPozniej.name="popUpForget";
+			przypomnijPozniej.name="popUpLater";
+			niePrzypominaj.name="popUpForget";
 			
 			vessel.transform.localScale=new Vector3(0,0,1);
 			
