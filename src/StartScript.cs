@@ -6,7 +6,7 @@ public class StartScript : MonoBehaviour
 {
 	public bool isAppFree;
 	public GameObject loading, logo, bonus, chartboost;
-	int i;
+	int instantStart;
 	bool cancelIS, bonusChecked;
 	float timer, timerLimit = 6;
 	public static WWW dataWWW, pictureWWW;
@@ -68,24 +68,24 @@ public class StartScript : MonoBehaviour
 			ObscuredPrefs.SetInt("gameStartedGame", gameStartedGame - 1);
 		
 		loading.guiText.fontSize = Screen.height / 8;
-		i = PlayerPrefs.GetInt("instantStart");
-		if(i == 1)
+		instantStart = PlayerPrefs.GetInt("instantStart");
+		if(instantStart == 1)
 		{
-			string str = ObscuredPrefs.GetString("notPerfect");
-			int l = int.Parse(" " + str[str.Length - 3]);
-			int k = int.Parse(" " + str[str.Length - 2] + str[str.Length - 1]);
-			if(l == 0)
-				l = 10;
-			loading.guiText.text = "Loading level " + l + "-" + k;
+			string levelName = ObscuredPrefs.GetString("notPerfect");
+			int world = int.Parse(" " + levelName[levelName.Length - 3]);
+			int stage = int.Parse(" " + levelName[levelName.Length - 2] + levelName[levelName.Length - 1]);
+			if(world == 0)
+				world = 10;
+			loading.guiText.text = "Loading level " + world + "-" + stage;
 		}
-		else if(i == 2)
+		else if(instantStart == 2)
 		{
-			string str = ObscuredPrefs.GetString("Perfect");
-			int l = int.Parse(" " + str[str.Length - 3]);
-			int k = int.Parse(" " + str[str.Length - 2] + str[str.Length - 1]);
-			if(l == 0)
-				l = 10;
-			loading.guiText.text = "Loading level " + l + "-" + k;
+			string levelName = ObscuredPrefs.GetString("Perfect");
+			int world = int.Parse(" " + levelName[levelName.Length - 3]);
+			int stage = int.Parse(" " + levelName[levelName.Length - 2] + levelName[levelName.Length - 1]);
+			if(world == 0)
+				world = 10;
+			loading.guiText.text = "Loading level " + world + "-" + stage;
 		}
 		else
 			loading.guiText.text = "Loading";
@@ -210,7 +210,7 @@ public class StartScript : MonoBehaviour
 			}
 			break;
 		case 15:
-			if(i == 0)
+			if(instantStart == 0)
 			{
 				Application.LoadLevel("mainMenu");
 				connectGooglePlayServices();
@@ -220,13 +220,13 @@ public class StartScript : MonoBehaviour
 				Application.LoadLevel("mainMenu");
 				PlayerPrefs.SetInt("instantStart", 0);
 			}
-			else if(i == 1)
+			else if(instantStart == 1)
 			{
 				Application.LoadLevel(ObscuredPrefs.GetString("notPerfect"));
 				cancelIS = true;
 				connectGooglePlayServices();
 			}
-			else if(i == 2)
+			else if(instantStart == 2)
 			{
 				Application.LoadLevel(ObscuredPrefs.GetString("Perfect"));
 				cancelIS = true;
@@ -256,7 +256,7 @@ public class StartScript : MonoBehaviour
 					step = 10;
 					break;
 				}
-				if(i == 0)
+				if(instantStart == 0)
 				{
 					Application.LoadLevel("mainMenu");
 					connectGooglePlayServices();
@@ -265,16 +265,16 @@ public class StartScript : MonoBehaviour
 				{
 					loading.guiText.text = "Error! Instant Start skipped";
 					timerLimit = 2;
-					i = 0;
+					instantStart = 0;
 					PlayerPrefs.SetInt("instantStart", 0);
 				}
-				else if(i == 1)
+				else if(instantStart == 1)
 				{
 					Application.LoadLevel(ObscuredPrefs.GetString("notPerfect"));
 					cancelIS = true;
 					connectGooglePlayServices();
 				}
-				else if(i == 2)
+				else if(instantStart == 2)
 				{
 					Application.LoadLevel(ObscuredPrefs.GetString("Perfect"));
 					cancelIS = true;

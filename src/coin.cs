@@ -7,14 +7,14 @@ public class coin : MonoBehaviour {
 	
 	// Use this for initialization
 	void Start () {
-		string getStr =Application.loadedLevelName;
-		int index = int.Parse (" "+getStr[getStr.Length-3]);
-		int levelNumber = int.Parse (" "+getStr[getStr.Length-2]+getStr[getStr.Length-1]);
-		if (index == 0) index = 10;
-		int levelCode = StaticScript.getLevelCode(index,levelNumber);
+		string levelName =Application.loadedLevelName;
+		int world = int.Parse (" "+levelName[levelName.Length-3]);
+		int levelNumber = int.Parse (" "+levelName[levelName.Length-2]+levelName[levelName.Length-1]);
+		if (world == 0) world = 10;
+		int levelCode = StaticScript.getLevelCode(world,levelNumber);
 		
-		if (name == "_coinSilver1" && CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.GetInt(""+(levelCode+1)) == index*123+levelNumber*34+45) Destroy (gameObject);
-		if (name == "_coinSilver2" && CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.GetInt(""+(levelCode+2)) == index*123+levelNumber*34+90) Destroy (gameObject);
+		if (name == "_coinSilver1" && CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.GetInt(""+(levelCode+1)) == world*123+levelNumber*34+45) Destroy (gameObject);
+		if (name == "_coinSilver2" && CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.GetInt(""+(levelCode+2)) == world*123+levelNumber*34+90) Destroy (gameObject);
 	}
 
 	// Update is called once per frame
