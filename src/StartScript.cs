@@ -47,7 +47,7 @@ public class StartScript : MonoBehaviour
 		{
 			DontDestroyOnLoad(chartboost);
 			StaticScript.isAppFree = true;
-			chartBoostScript.caheMyInterstitial();
+			chartBoostScript.cacheMyInterstitial();
 			StaticScript.shopPrices = new int[]{2, 2, 3, 3, 20, 80, 180, 140, 190, 200, 210, 170, 160, 150, 170, 250, 180, 230};
 		}
 		else

@@ -6,7 +6,7 @@ public class chartBoostScript : MonoBehaviour {
 	public static bool interstitialIsActive;
 	public static float adTimer;
 	
-	public static void caheMyInterstitial () {
+	public static void cacheMyInterstitial () {
 		ChartboostSDK.Chartboost.cacheInterstitial( ChartboostSDK.CBLocation.Default );
 	}
 	
