@@ -10,7 +10,7 @@ public class PollfishEventListener : MonoBehaviour {
 		GameObject listener = new GameObject("PollfishEventListener");
 		listener.AddComponent<PollfishEventListener>();
 		DontDestroyOnLoad(listener);
-		StaticScript.poolfishListener = listener;
+		StaticScript.pollfishListener = listener;
 		listener.SetActive(false);
 		
 		Pollfish.SetEventObjectPollfish(listener.name);

@@ -645,6 +645,6 @@ using CodeStage.AntiCheat.ObscuredTypes;
 	public static bool isGooglePlayConnected;
 	public static bool isSurveyAvailable;
 	
-	public static GameObject poolfishListener;
+	public static GameObject pollfishListener;
 	
 }

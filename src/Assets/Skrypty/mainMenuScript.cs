@@ -1176,7 +1176,7 @@ public partial class mainMenuScript : MonoBehaviour {
 		}
 		//polfish surveys
 		if(menuStep==104){
-			StaticScript.poolfishListener.SetActive(true); //activate pollfish listener gameObject
+			StaticScript.pollfishListener.SetActive(true); //activate pollfish listener gameObject
 			Pollfish.ShowPollfish();
 			menuTime = Time.time;
 			menuStep=106; 
@@ -1184,7 +1184,7 @@ public partial class mainMenuScript : MonoBehaviour {
 		//polfish waiting
 		if(menuStep==106){
 			if((Time.time-menuTime)>10){
-				StaticScript.poolfishListener.SetActive(false);
+				StaticScript.pollfishListener.SetActive(false);
 				Pollfish.HidePollfish(); 
 				menuStep=101;
 				if(joyX!=1 || joyY!=2){ //choice color
@@ -1224,7 +1224,7 @@ public partial class mainMenuScript : MonoBehaviour {
 					
 					PollfishEventListener.rewardForSurvey=false;
 				}
-				StaticScript.poolfishListener.SetActive(false);
+				StaticScript.pollfishListener.SetActive(false);
 				Pollfish.HidePollfish(); 
 				menuStep=101; 
 			}
