@@ -37,7 +37,7 @@ public class move : MonoBehaviour {
 	private bool immunityCheat=false;
 	private bool mightierHelmetCheat=false;
 	private float respawnTime=0;
-	private string respawn;
+	private string deathCause;
 	private Animator anim;
 	private GameObject pad;
 	private bool padL=false;
@@ -416,7 +416,7 @@ public class move : MonoBehaviour {
 
 
 			
-			if(respawn != null && immunityCheat==false)
+			if(deathCause != null && immunityCheat==false)
 			{	died=true;
 
 				if(respawnTime == 0)
@@ -431,7 +431,7 @@ public class move : MonoBehaviour {
 				StaticScript.sumJumpsBlocks();
 				}
 				transform.position = new Vector3 (transform.position.x, transform.position.y, -5);
-				switch(respawn)
+				switch(deathCause)
 				{
 					
 					case "explosion":
@@ -547,11 +547,11 @@ public class move : MonoBehaviour {
 						}
 						levelManager.kurtyna(Time.timeSinceLevelLoad+0.9f);
 						
-						if(respawn == "electricShock")
+						if(deathCause == "electricShock")
 						{
 							Instantiate(electricSmoke, transform.position, transform.rotation);
 						}
-						else if (respawn == "laser")
+						else if (deathCause == "laser")
 						{
 							Instantiate(burnSmoke, transform.position, transform.rotation);
 						}
@@ -674,7 +674,7 @@ public class move : MonoBehaviour {
 			}
 			
 			
-			if(respawn != null && immunityCheat==true)
+			if(deathCause != null && immunityCheat==true)
 			{
 				if(respawnTime == 0)
 				{
@@ -682,7 +682,7 @@ public class move : MonoBehaviour {
 				}
 				if(!immunityStarted)
 				{
-					switch(respawn)
+					switch(deathCause)
 					{
 					case "explosion":
 					case "killer":
@@ -737,7 +737,7 @@ public class move : MonoBehaviour {
 				{
 					if(Time.time-respawnTime>4)
 					{
-						respawn=null;
+						deathCause=null;
 						respawnTime=0;
 						immunityStarted=false;
 						if(helmet.activeSelf)
@@ -752,7 +752,7 @@ public class move : MonoBehaviour {
 				}
 				else if(Time.time-respawnTime>2)
 				{
-					respawn=null;
+					deathCause=null;
 					respawnTime=0;
 					immunityStarted=false;
 					if(helmet.activeSelf)
@@ -925,26 +925,26 @@ public class move : MonoBehaviour {
 		
 		if(hit.tag=="electricShock")
 		{
-			respawn="electricShock";
+			deathCause="electricShock";
 		}
 		
 		if(hit.tag=="laserEye")
 		{
 			if(Mathf.Abs(rigidbody2D.velocity.x) > 10 || Mathf.Abs(rigidbody2D.velocity.y) > 10)
 			{
-				respawn="laser";
+				deathCause="laser";
 			}
 		}
 		
 		
 		if(hit.tag=="killer")
 		{
-			respawn="killer";
+			deathCause="killer";
 		}
 		
 		if(hit.tag=="explosion")
 		{
-			respawn="explosion";
+			deathCause="explosion";
 		}
 		}
 	}
@@ -956,18 +956,18 @@ public class move : MonoBehaviour {
 
 		if(hit.tag=="electricShock")
 		{
-			respawn="electricShock";
+			deathCause="electricShock";
 		}
 		if(hit.tag=="laserEye")
 		{
 			if(Mathf.Abs(rigidbody2D.velocity.x) > 10 || Mathf.Abs(rigidbody2D.velocity.y) > 10)
 			{
-				respawn="laser";
+				deathCause="laser";
 			}
 		}
 		if(hit.tag=="killer")
 		{
-			respawn="killer";
+			deathCause="killer";
 		}
 		if(hit.tag=="instantKiller")
 		{
@@ -987,7 +987,7 @@ public class move : MonoBehaviour {
 				immunityCheat=false;			
 			}
 
-			respawn="killer";
+			deathCause="killer";
 		}
 		if(hit.tag=="instantBurn")
 		{
@@ -1006,11 +1006,11 @@ public class move : MonoBehaviour {
 				instance.rigidbody2D.AddForce(new Vector2(transform.localScale.x*60, 400));
 				immunityCheat=false;			
 			}
-			respawn="electricShock";
+			deathCause="electricShock";
 		}
 		if(hit.tag=="explosion")
 		{
-			respawn="explosion";
+			deathCause="explosion";
 		}
 		if(hit.tag=="extraJump")
 		{
@@ -1061,7 +1061,7 @@ public class move : MonoBehaviour {
 	public void addHelmet()
 	{
 		
-		if (respawn == null)
+		if (deathCause == null)
 		{
 			helmet.SetActive(true);
 			immunityCheat=true;
@@ -1077,7 +1077,7 @@ public class move : MonoBehaviour {
 	public void addExtraJump()
 	{
 		
-		if (respawn == null || immunityCheat==true)
+		if (deathCause == null || immunityCheat==true)
 		{
 			jumpLimit =2;
 		}
