@@ -12,7 +12,7 @@ public class move : MonoBehaviour {
 	public GameObject deadHandRight;
 	public Sprite[] smoked;
 	public GameObject smokeAnim;
-	private bool deathTemp=false;
+	private bool deathStarted=false;
 	public Vector2 playerVelocity;
 	private bool keyRed=false;
 	private bool keyBlue=false;
@@ -166,7 +166,7 @@ public class move : MonoBehaviour {
 		anim.SetFloat ("velocityY", rigidbody2D.velocity.y);
 		anim.SetBool ("grounded", grounded);
 		
-		if(!deathTemp)
+		if(!deathStarted)
 		{
 			if(rigidbody2D.velocity.x > 4)
 			{
@@ -249,7 +249,7 @@ public class move : MonoBehaviour {
 				}
 			}
 
-			if(!deathTemp && walled > 0)
+			if(!deathStarted && walled > 0)
 			{
 				if(rigidbody2D.velocity.y < 0 && !naRuchomejTasmie && !inFan)
 				{
@@ -435,7 +435,7 @@ public class move : MonoBehaviour {
 				{
 					
 					case "explosion":
-						if(!deathTemp)
+						if(!deathStarted)
 						{
 						GameObject.Find("head").GetComponent<SpriteRenderer>().sprite = smoked[0];
 						GameObject.Find("lydka_L").GetComponent<SpriteRenderer>().sprite = smoked[1];
@@ -523,14 +523,14 @@ public class move : MonoBehaviour {
 
 						rigidbody2D.velocity=Vector2.zero;
 						rigidbody2D.AddForce(new Vector2(transform.localScale.x*1000, 3000));
-						deathTemp=true;
+						deathStarted=true;
 						levelManager.kurtyna(Time.timeSinceLevelLoad+0.7f);
 						GetComponent<move>().enabled=false;
 					}
 						break;
 					case "electricShock":
 					case "laser":
-						if(!deathTemp)
+						if(!deathStarted)
 						{
                             mySound.playClip(mySound.burn, transform, 1, 1, false, "audioClip");
 							
@@ -628,7 +628,7 @@ public class move : MonoBehaviour {
 						GameObject.Find("boot_R").GetComponent<SpriteRenderer>().sprite = smoked[11];
 						
 						smokeAnim.SetActive(true);
-						deathTemp=true;}
+						deathStarted=true;}
 						
 						if(Time.time - respawnTime > 0.5f)
 						{
@@ -650,7 +650,7 @@ public class move : MonoBehaviour {
 						mySound.playClip(mySound.kill, transform, StaticScript.soundVol, 1, false, "audioClip");
 						
 						Camera.main.SendMessage("cameraFreeze");
-						if(!deathTemp)
+						if(!deathStarted)
 						{
 						GameObject.Find("pupils").GetComponent<SpriteRenderer>().enabled = false;
 						GameObject.Find("eyes").GetComponent<SpriteRenderer>().sprite = smoked[12];
@@ -664,7 +664,7 @@ public class move : MonoBehaviour {
 						
 						rigidbody2D.velocity=Vector2.zero;
 						rigidbody2D.AddForce(new Vector2(transform.localScale.x*500, 2000));
-						deathTemp=true;
+						deathStarted=true;
 						levelManager.kurtyna(Time.timeSinceLevelLoad+0.7f);
 
 						GetComponent<move>().enabled=false;
