@@ -3,7 +3,7 @@ using UnityEngine;
 public class playerStorySceneManager:MonoBehaviour
 {
 	public Animator anim;
-	byte bulletTime = 0;
+	byte step = 0;
 	float timer;
 	float guiTimer;
 
@@ -57,7 +57,7 @@ public class playerStorySceneManager:MonoBehaviour
 
 	public void bulletTime1(){
 		playBoom1();
-		bulletTime = 1;
+		step = 1;
 		timer = Time.time;
 		mySound.playClip(mySound.slowMotion,transform, StaticScript.soundVol, 1, false, "audioClip");
 	}
@@ -65,14 +65,14 @@ public class playerStorySceneManager:MonoBehaviour
 	public void bulletTime2(){
 		Time.timeScale = 5;
 		ambient.pitch = 2;
-		bulletTime = 2;
+		step = 2;
 	}
 	
 	public void bulletTime3(){
 		ambient.pitch = 1;
 		Time.timeScale = 1;
 		playBoom1();
-		bulletTime = 3;
+		step = 3;
 	}
 
 	public void playSwish(){
@@ -135,12 +135,12 @@ public class playerStorySceneManager:MonoBehaviour
 		if(sceneIndex==6){
 			//wyłączamy animację
 			GetComponent<Animator>().enabled = false;
-			bulletTime = 10;
+			step = 10;
 			timer = Time.time;
 		}else if(sceneIndex==7){
 			//wyłączamy animację
 			GetComponent<Animator>().enabled = false;
-			bulletTime = 20;
+			step = 20;
 			timer = Time.time;
 		}
 	}
@@ -178,9 +178,9 @@ public class playerStorySceneManager:MonoBehaviour
 		}
 
 		//szybkie pomijanie sceny
-		if(Input.anyKeyDown && bulletTime<10 && sceneIndex<6){
+		if(Input.anyKeyDown && step<10 && sceneIndex<6){
 			if(skipGui.activeSelf){
-				bulletTime=98;
+				step=98;
 			}else{
 				skipGui.SetActive(true);
 				guiTimer = Time.realtimeSinceStartup;
@@ -192,7 +192,7 @@ public class playerStorySceneManager:MonoBehaviour
 		
 
 		//na czas bullet time
-		switch(bulletTime)
+		switch(step)
 		{
 		case 1:
 			Time.timeScale = Mathf.Lerp(1,0.3f, (Time.time - timer));
@@ -259,7 +259,7 @@ public class playerStorySceneManager:MonoBehaviour
 			podProcentGui.GetComponent<guiTextShadow>().updateShadow(0, 0, null);
 			podProcentGui.guiText.enabled = true;
 			podProcentGui.SetActive(false);
-			bulletTime = 11;
+			step = 11;
 			timer = Time.time;
 			break;
 			
@@ -323,14 +323,14 @@ public class playerStorySceneManager:MonoBehaviour
 			podProcentGui.GetComponent<guiTextShadow>().updateShadow(0, 0, null);
 			podProcentGui.guiText.enabled = true;
 			podProcentGui.SetActive(false);
-			bulletTime = 11;
+			step = 11;
 			timer = Time.time;
 			break;
 
 		case 11:
 			float czasTrwania = Time.time-timer;
 			if(czasTrwania>2f){
-				bulletTime = 12;
+				step = 12;
 				podProcentGui.SetActive(true);
 				procentGui.SetActive(true);
 				mySound.playClip(mySound.menuThud, transform, StaticScript.soundVol, 0.9f, false, "audioClip");
@@ -349,7 +349,7 @@ public class playerStorySceneManager:MonoBehaviour
 		case 12:
 			if(Input.anyKeyDown){
 				timer = Time.time;
-				bulletTime = 13;
+				step = 13;
 			}
 			break;
 
@@ -376,7 +376,7 @@ public class playerStorySceneManager:MonoBehaviour
 			GetComponent<Animator>().enabled = false;
 			timer = Time.time;
 			Time.timeScale = 1;
-			bulletTime = 99;
+			step = 99;
 			skipGui.SetActive(false);
 			break;
 
