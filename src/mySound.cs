@@ -84,10 +84,10 @@ public class mySound : MonoBehaviour {
 	
 	//=======================================================================================
 	
-	public static AudioSource playClip(AudioClip clip, Transform position, float volume = 1, float pitch = 1, bool Loop = false, string customName = "audioClip" ){
+	public static AudioSource playClip(AudioClip clip, Transform parent, float volume = 1, float pitch = 1, bool Loop = false, string customName = "audioClip" ){
 			// create object
 			GameObject audioClip = new GameObject(customName);
-			audioClip.transform.parent = position;
+			audioClip.transform.parent = parent;
 			audioClip.transform.localPosition = new Vector3(0,0,0);
 
 			// create audiosource component
@@ -118,10 +118,10 @@ public class mySound : MonoBehaviour {
 	//=======================================================================================
 	//=======================================================================================
 	
-	public static AudioSource playClip(string resFile, Transform position, float volume = 1, float pitch = 1, bool Loop = false, string customName = "audioClip" ){
+	public static AudioSource playClip(string resFile, Transform parent, float volume = 1, float pitch = 1, bool Loop = false, string customName = "audioClip" ){
 		// create object
 		GameObject audioClip = new GameObject(customName);
-		audioClip.transform.parent = position;
+		audioClip.transform.parent = parent;
 		audioClip.transform.localPosition = new Vector3(0,0,0);
 		
 		// create audiosource component
@@ -152,10 +152,10 @@ public class mySound : MonoBehaviour {
 
 		//=======================================================================================
 	
-	public static AudioSource playClipDelay(string resFile, Transform position, float volume = 1, float pitch = 1, float delay = 1, bool Loop = false, string customName = "audioClip" ){
+	public static AudioSource playClipDelay(string resFile, Transform parent, float volume = 1, float pitch = 1, float delay = 1, bool Loop = false, string customName = "audioClip" ){
 		// create object
 		GameObject audioClip = new GameObject(customName);
-		audioClip.transform.parent = position;
+		audioClip.transform.parent = parent;
 		audioClip.transform.localPosition = new Vector3(0,0,0);
 		
 		// create audiosource component
