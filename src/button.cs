@@ -60,11 +60,11 @@ public class button : MonoBehaviour
 	{
 		switch(type)
 		{
-			case 1: GameObject[] files = GameObject.FindGameObjectsWithTag("chainBlock");
-				foreach(GameObject file in files)
+			case 1: GameObject[] blocks = GameObject.FindGameObjectsWithTag("chainBlock");
+				foreach(GameObject block in blocks)
 				{
-					if(file.name == nazwaObiektu)
-						file.SendMessage("nastawCzas");
+					if(block.name == nazwaObiektu)
+						block.SendMessage("nastawCzas");
 				}
 				break;
 			case 2: sterowanyObiekt[0].SendMessage("zmianaTargetu");
@@ -72,39 +72,39 @@ public class button : MonoBehaviour
 			case 22: sterowanyObiekt[0].SendMessage("zmianaTargetuCustom", customTeleportTarget1);
 				break;
 			case 3:
-			case 33:foreach(GameObject i in sterowanyObiekt)
+			case 33:foreach(GameObject ob in sterowanyObiekt)
 				{
-					if(!i.activeSelf)
-						i.SetActive(true);
-					else if(i.activeSelf)
-						i.SetActive(false);
+					if(!ob.activeSelf)
+						ob.SetActive(true);
+					else if(ob.activeSelf)
+						ob.SetActive(false);
 				}
 				break;
-			case 30: foreach(GameObject i in sterowanyObiekt) {
-					i.SetActive(false);
+			case 30: foreach(GameObject ob in sterowanyObiekt) {
+					ob.SetActive(false);
 				}
 				break;
-			case 35: foreach(GameObject i in sterowanyObiekt) {
-					i.SetActive(false);
+			case 35: foreach(GameObject ob in sterowanyObiekt) {
+					ob.SetActive(false);
 				}
 				break;
-			case 31: foreach(GameObject i in sterowanyObiekt) {
-					i.SetActive(true);
+			case 31: foreach(GameObject ob in sterowanyObiekt) {
+					ob.SetActive(true);
 				}
 				break;
-			case 4: foreach(GameObject i in sterowanyObiekt)
+			case 4: foreach(GameObject ob in sterowanyObiekt)
 				{
 					if(onCzyOff)
-						i.SetActive(true);
+						ob.SetActive(true);
 					else if (!onCzyOff)
-						i.SetActive(false);
+						ob.SetActive(false);
 				}
 				break;
 			case 5: sterowanyObiekt[0].SendMessage("zmianaKierunku");
 				break;
-			case 6: foreach(GameObject i in sterowanyObiekt)
+			case 6: foreach(GameObject ob in sterowanyObiekt)
 				{
-					i.GetComponent<childRotate>().speed *= -1;
+					ob.GetComponent<childRotate>().speed *= -1;
 				}
 				break;
 		}
@@ -117,24 +117,24 @@ public class button : MonoBehaviour
 				break;
 			case 22: sterowanyObiekt[0].SendMessage("zmianaTargetuCustom", customTeleportTarget2);
 				break;
-			case 35: foreach(GameObject i in sterowanyObiekt) {
-					i.SetActive(true);
+			case 35: foreach(GameObject ob in sterowanyObiekt) {
+					ob.SetActive(true);
 				}
 				break;
-			case 33:foreach(GameObject i in sterowanyObiekt)
+			case 33:foreach(GameObject ob in sterowanyObiekt)
 				{
-					if(!i.activeSelf)
-						i.SetActive(true);
-					else if(i.activeSelf)
-						i.SetActive(false);
+					if(!ob.activeSelf)
+						ob.SetActive(true);
+					else if(ob.activeSelf)
+						ob.SetActive(false);
 				}
 				break;
-			case 4: foreach(GameObject i in sterowanyObiekt)
+			case 4: foreach(GameObject ob in sterowanyObiekt)
 				{
 					if(onCzyOff)
-						i.SetActive(false);
+						ob.SetActive(false);
 					else if (!onCzyOff)
-						i.SetActive(true);
+						ob.SetActive(true);
 				}
 				break;
 			case 5: if(onCzyOff)sterowanyObiekt[0].SendMessage("zmianaKierunku");
