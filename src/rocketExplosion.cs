@@ -6,8 +6,8 @@ public class rocketExplosion : MonoBehaviour {
 	
 	// Use this for initialization
 	void Start () {		
-		AudioSource asObj = mySound.playClip("explosion", this.transform, 1f, Time.timeScale, false, "audioClip");	
-		asObj.pan=(this.transform.position.x-Camera.main.transform.position.x)/40;
+		AudioSource explosionSound = mySound.playClip("explosion", this.transform, 1f, Time.timeScale, false, "audioClip");	
+		explosionSound.pan=(this.transform.position.x-Camera.main.transform.position.x)/40;
 		czas = Time.time;
 		particleSystem.renderer.sortingLayerName = "shape";
 		particleSystem.renderer.sortingOrder = -150;

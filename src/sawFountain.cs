@@ -29,17 +29,17 @@ public class sawFountain : MonoBehaviour {
 			case 0:
 				for(byte i=0; i<ile;i++)
 				{
-					GameObject temp = Instantiate(sawRigidBouncy,this.transform.position,this.transform.rotation) as GameObject;
-					temp.transform.localScale=this.transform.localScale;
-					temp.transform.parent = this.transform;
-					temp.rigidbody2D.gravityScale = gravity;
+					GameObject saw = Instantiate(sawRigidBouncy,this.transform.position,this.transform.rotation) as GameObject;
+					saw.transform.localScale=this.transform.localScale;
+					saw.transform.parent = this.transform;
+					saw.rigidbody2D.gravityScale = gravity;
 					if(multiPredkoscV>0)
 					{
-						temp.rigidbody2D.velocity=new Vector2(Random.Range(-speedH,speedH),Random.Range(multiPredkoscV*speedV,speedV));
+						saw.rigidbody2D.velocity=new Vector2(Random.Range(-speedH,speedH),Random.Range(multiPredkoscV*speedV,speedV));
 					}
 					else
 					{
-						temp.rigidbody2D.velocity=new Vector2(Random.Range(-speedH,speedH),Random.Range(speedV,speedV*3f));
+						saw.rigidbody2D.velocity=new Vector2(Random.Range(-speedH,speedH),Random.Range(speedV,speedV*3f));
 					}
 				}
 				czas = Time.timeSinceLevelLoad;
