@@ -134,22 +134,22 @@ public partial class mainMenuScript : MonoBehaviour {
 				chapterLabel.guiText.text = "Chapter "+actualWorld;
 			}
 		
-			int temp1 = 0, temp2 = 0;
+			int gameCoins = 0, gameClocks = 0;
 			for(int i = 1; i <= 14; i++){
-				temp1 += StaticScript.levelsCoins[i];
-				temp2 += StaticScript.levelsClocks[i];
+				gameCoins += StaticScript.levelsCoins[i];
+				gameClocks += StaticScript.levelsClocks[i];
 			}
 			if(chellengeMode) {
-				gameNumbers.guiText.text = "`"+temp1+"/630\n^"+temp2+"/210";
+				gameNumbers.guiText.text = "`"+gameCoins+"/630\n^"+gameClocks+"/210";
 			
-				float procento = (temp1 + temp2)*100/840;
+				float procento = (gameCoins + gameClocks)*100/840;
 				gameProcent.guiText.text = ""+(int)procento+"%";
 			
 				gameLabel.guiText.text = "Game";
 			} else {
-				gameNumbers.guiText.text = "`"+temp1+"/315\n^"+temp2+"/105";
+				gameNumbers.guiText.text = "`"+gameCoins+"/315\n^"+gameClocks+"/105";
 			
-				float procento = (temp1 + temp2)*100/420;
+				float procento = (gameCoins + gameClocks)*100/420;
 				gameProcent.guiText.text = ""+(int)procento+"%";
 			
 				gameLabel.guiText.text = "Game";
