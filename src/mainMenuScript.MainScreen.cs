@@ -22,16 +22,16 @@ public partial class mainMenuScript : MonoBehaviour {
 				buttonTwitter.guiTexture.pixelInset=new Rect(Mathf.Lerp(-buttonTwitter.guiTexture.pixelInset.width, Screen.width*12/80,	timer), Screen.height*403/480, buttonTwitter.guiTexture.pixelInset.width,buttonTwitter.guiTexture.pixelInset.height);
 				buttonFacebook.guiTexture.pixelInset=new Rect(Mathf.Lerp(-buttonFacebook.guiTexture.pixelInset.width*2, Screen.width*15/800, 	timer-0.3f), Screen.height*403/480, buttonFacebook.guiTexture.pixelInset.width,buttonFacebook.guiTexture.pixelInset.height);	
 				buttonMute.guiTexture.pixelInset=new Rect(Mathf.Lerp(Screen.width, Screen.width*660/800, timer-0.3f), Screen.height*380/480, buttonMute.guiTexture.pixelInset.width,buttonMute.guiTexture.pixelInset.height);
-				float newBut1Size=1.7f;
-				float buttonPlayWidth=Mathf.Lerp((Screen.width*45/80)*newBut1Size, (Screen.width*45/80), timer);
-				float buttonPlayHeight=Mathf.Lerp((Screen.height*25/48)*newBut1Size, (Screen.height*25/48), timer);
+				float buttonScale=1.7f;
+				float buttonPlayWidth=Mathf.Lerp((Screen.width*45/80)*buttonScale, (Screen.width*45/80), timer);
+				float buttonPlayHeight=Mathf.Lerp((Screen.height*25/48)*buttonScale, (Screen.height*25/48), timer);
 							buttonPlay.guiTexture.pixelInset=new Rect(-buttonPlayWidth/2, 	//position (x)
 								Mathf.Lerp(-buttonPlayHeight, -Screen.height*7/48, timer), 	//position (y)
 								buttonPlayWidth, buttonPlayHeight); 	//size
 				if(timer>1.5f){
 					if(gameMusic==null){
-						GameObject obj = new GameObject ("_muzyka");
-						gameMusic = obj.AddComponent<AudioSource>();
+						GameObject musicSource = new GameObject ("_muzyka");
+						gameMusic = musicSource.AddComponent<AudioSource>();
 						gameMusic.clip=mySound.gameTheme;
 						gameMusic.loop=true;
 						
@@ -54,9 +54,9 @@ public partial class mainMenuScript : MonoBehaviour {
 				button2.guiTexture.pixelInset=new Rect(Mathf.Lerp(Screen.width, Screen.width-button2.guiTexture.pixelInset.width,timer-0.3f), 0.0f, button2.guiTexture.pixelInset.width,button2.guiTexture.pixelInset.height);
 				buttonMute.guiTexture.pixelInset=new Rect(Mathf.Lerp(Screen.width, Screen.width*660/800, timer-0.3f), Screen.height*380/480, buttonMute.guiTexture.pixelInset.width,buttonMute.guiTexture.pixelInset.height);
 				menuBG.guiTexture.color=Color.Lerp(new Color(0.5f,0.5f,0.5f,0.5f), new Color(0.5f,0.5f,0.5f,0.0f), timer);
-				float newBut1Size=1.7f;
-				float buttonPlayWidth=Mathf.Lerp((Screen.width*45/80)*newBut1Size, (Screen.width*45/80), timer);
-				float buttonPlayHeight=Mathf.Lerp((Screen.height*25/48)*newBut1Size, (Screen.height*25/48), timer);
+				float buttonScale=1.7f;
+				float buttonPlayWidth=Mathf.Lerp((Screen.width*45/80)*buttonScale, (Screen.width*45/80), timer);
+				float buttonPlayHeight=Mathf.Lerp((Screen.height*25/48)*buttonScale, (Screen.height*25/48), timer);
 				buttonPlay.guiTexture.pixelInset=new Rect(-buttonPlayWidth/2,	//position (x)
 							Mathf.Lerp(-buttonPlayHeight, -Screen.height*7/48, timer), 	//position (y)
 							buttonPlayWidth,
@@ -464,9 +464,9 @@ public partial class mainMenuScript : MonoBehaviour {
 				buttonFacebook.guiTexture.pixelInset=new Rect(Mathf.Lerp(Screen.width*15/800, -buttonFacebook.guiTexture.pixelInset.width*2, 	timer), Screen.height*403/480, buttonFacebook.guiTexture.pixelInset.width,buttonFacebook.guiTexture.pixelInset.height);	
 				
 				buttonMute.guiTexture.pixelInset=new Rect(Mathf.Lerp(Screen.width*660/800, Screen.width, timer), Screen.height*380/480, buttonMute.guiTexture.pixelInset.width,buttonMute.guiTexture.pixelInset.height);
-				float newBut1Size=1.7f;
-				float buttonPlayWidth=Mathf.Lerp((Screen.width*45/80), (Screen.width*45/80)*newBut1Size, timer);
-				float buttonPlayHeight=Mathf.Lerp((Screen.height*25/48), (Screen.height*25/48)*newBut1Size, timer);
+				float buttonScale=1.7f;
+				float buttonPlayWidth=Mathf.Lerp((Screen.width*45/80), (Screen.width*45/80)*buttonScale, timer);
+				float buttonPlayHeight=Mathf.Lerp((Screen.height*25/48), (Screen.height*25/48)*buttonScale, timer);
 				buttonPlay.guiTexture.pixelInset=new Rect(-buttonPlayWidth/2, 	//position (x)
 					Mathf.Lerp(-Screen.height*7/48, -buttonPlayHeight, timer), 	//position (y)
 					buttonPlayWidth, buttonPlayHeight); 	//size
@@ -631,9 +631,9 @@ public partial class mainMenuScript : MonoBehaviour {
 				button2.guiTexture.pixelInset=new Rect(Mathf.Lerp(Screen.width-button2.guiTexture.pixelInset.width, Screen.width,timer), 0.0f, button2.guiTexture.pixelInset.width,button2.guiTexture.pixelInset.height);
 				buttonMute.guiTexture.pixelInset=new Rect(Mathf.Lerp(Screen.width*660/800, Screen.width,timer), Screen.height*380/480, buttonMute.guiTexture.pixelInset.width,buttonMute.guiTexture.pixelInset.height);
 				
-				float newBut1Size=1.7f;
-				float buttonPlayWidth=Mathf.Lerp((Screen.width*45/80), (Screen.width*45/80)*newBut1Size, timer);
-				float buttonPlayHeight=Mathf.Lerp((Screen.height*25/48), (Screen.height*25/48)*newBut1Size, timer);
+				float buttonScale=1.7f;
+				float buttonPlayWidth=Mathf.Lerp((Screen.width*45/80), (Screen.width*45/80)*buttonScale, timer);
+				float buttonPlayHeight=Mathf.Lerp((Screen.height*25/48), (Screen.height*25/48)*buttonScale, timer);
 				buttonPlay.guiTexture.pixelInset=new Rect(-buttonPlayWidth/2, 	//position (x)
 					Mathf.Lerp(-Screen.height*7/48, -buttonPlayHeight, timer), 	//position (y)
 					buttonPlayWidth, buttonPlayHeight); 	//size
@@ -668,9 +668,9 @@ public partial class mainMenuScript : MonoBehaviour {
 				
 				buttonMute.guiTexture.pixelInset=new Rect(Mathf.Lerp(Screen.width*660/800, Screen.width, timer), Screen.height*380/480, buttonMute.guiTexture.pixelInset.width,buttonMute.guiTexture.pixelInset.height);
 				
-				float newBut1Size=1.7f;
-				float buttonPlayWidth=Mathf.Lerp((Screen.width*45/80), (Screen.width*45/80)*newBut1Size, timer);
-				float buttonPlayHeight=Mathf.Lerp((Screen.height*25/48), (Screen.height*25/48)*newBut1Size, timer);
+				float buttonScale=1.7f;
+				float buttonPlayWidth=Mathf.Lerp((Screen.width*45/80), (Screen.width*45/80)*buttonScale, timer);
+				float buttonPlayHeight=Mathf.Lerp((Screen.height*25/48), (Screen.height*25/48)*buttonScale, timer);
 				buttonPlay.guiTexture.pixelInset=new Rect(-buttonPlayWidth/2, 	//position (x)
 					Mathf.Lerp(-Screen.height*7/48, -buttonPlayHeight, timer), 	//position (y)
 					buttonPlayWidth, buttonPlayHeight); 	//size
