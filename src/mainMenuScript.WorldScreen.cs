@@ -60,8 +60,8 @@ public partial class mainMenuScript : MonoBehaviour {
 							
 							for(int ii = 1; ii <= worldsUnlocked && ii <= 5; ii++){
 								worldOkienko[ii].guiTexture.enabled = true;
-								float tempTemp = 0.5f +  ((ii - actualWorld)*0.50f);
-								worldOkienko[ii].transform.position = new Vector3(tempTemp, 0.5f, 0);
+								float positionX = 0.5f +  ((ii - actualWorld)*0.50f);
+								worldOkienko[ii].transform.position = new Vector3(positionX, 0.5f, 0);
 								worldOkienko[ii].guiTexture.color = new Color(0.5f, 0.5f, 0.5f, 0f);
 								if(worldOkienko[ii].transform.position.x >= 1 || worldOkienko[ii].transform.position.x <= 0){
 									worldOkienko[ii].guiTexture.pixelInset = new Rect(-Screen.width/4, -Screen.height/4, Screen.width/2, Screen.height/2);
@@ -244,19 +244,19 @@ public partial class mainMenuScript : MonoBehaviour {
 								}else if(joyY == 2){
 
 									if(Mathf.Abs(worldOkienko[0].transform.position.x%0.49f) < 0.08f){
-										int levelunlo = (int) worldsUnlocked;
-										if(levelunlo > 5){
-											levelunlo = 5;
+										int worldsToRight = (int) worldsUnlocked;
+										if(worldsToRight > 5){
+											worldsToRight = 5;
 										}
 										
 										if(actualWorld > 5){
-											levelunlo -= actualWorld+5;
+											worldsToRight -= actualWorld+5;
 										}else{
-											levelunlo -= actualWorld;
+											worldsToRight -= actualWorld;
 										}
 
 										if(!menuJoy && Input.GetAxis(buttonConfig.HAxis) > 0.9){
-											if(worldOkienko[0].transform.position.x > 0.2f - (levelunlo*0.5f)){
+											if(worldOkienko[0].transform.position.x > 0.2f - (worldsToRight*0.5f)){
 												worldOkienko[0].transform.position -= new Vector3(0.31f,0,0);
 												menuJoy = true;
 												menuMove();
@@ -431,20 +431,20 @@ public partial class mainMenuScript : MonoBehaviour {
 								backPosition = Mathf.Round(worldOkienko[0].transform.position.x * 2);
 								worldOkienko[0].transform.position = new Vector3( Mathf.SmoothDamp(worldOkienko[0].transform.position.x, backPosition/2, ref backPositionRef, 0.1f), 0, 0);
 								
-								int worldTemp = (int) ((int) actualWorld - (float) backPosition);
-								if(worldTemp != chapterLabel.guiText.text[8]-48){
+								int shownWorld = (int) ((int) actualWorld - (float) backPosition);
+								if(shownWorld != chapterLabel.guiText.text[8]-48){
 									
 									if(chellengeMode){
-										chapterNumbers.guiText.text = "`"+(StaticScript.levelsCoins[worldTemp]+StaticScript.levelsCoins[worldTemp+5])+"/126\n^"+(StaticScript.levelsClocks[worldTemp]+StaticScript.levelsClocks[worldTemp+5])+"/42";
-										float procentTemp = (StaticScript.levelsCoins[worldTemp]+StaticScript.levelsCoins[worldTemp+5]+(StaticScript.levelsClocks[worldTemp]+StaticScript.levelsClocks[worldTemp+5]))*100/168;
+										chapterNumbers.guiText.text = "`"+(StaticScript.levelsCoins[shownWorld]+StaticScript.levelsCoins[shownWorld+5])+"/126\n^"+(StaticScript.levelsClocks[shownWorld]+StaticScript.levelsClocks[shownWorld+5])+"/42";
+										float procentTemp = (StaticScript.levelsCoins[shownWorld]+StaticScript.levelsCoins[shownWorld+5]+(StaticScript.levelsClocks[shownWorld]+StaticScript.levelsClocks[shownWorld+5]))*100/168;
 										chapterProcent.guiText.text = ""+(int)procentTemp+"%";
-										chapterLabel.guiText.text = "Chapter "+(worldTemp);
+										chapterLabel.guiText.text = "Chapter "+(shownWorld);
 									}else{
 										
-										chapterNumbers.guiText.text = "`"+StaticScript.levelsCoins[worldTemp]+"/63\n^"+StaticScript.levelsClocks[worldTemp]+"/21";
-										float procentTemp = (StaticScript.levelsCoins[worldTemp]+StaticScript.levelsClocks[worldTemp])*100/84;
+										chapterNumbers.guiText.text = "`"+StaticScript.levelsCoins[shownWorld]+"/63\n^"+StaticScript.levelsClocks[shownWorld]+"/21";
+										float procentTemp = (StaticScript.levelsCoins[shownWorld]+StaticScript.levelsClocks[shownWorld])*100/84;
 										chapterProcent.guiText.text = ""+(int)procentTemp+"%";
-										chapterLabel.guiText.text = "Chapter "+(worldTemp);
+										chapterLabel.guiText.text = "Chapter "+(shownWorld);
 									}
 									chapterLabel.GetComponent<guiTextShadow>().updateShadow(0, 0, null);
 									chapterNumbers.GetComponent<guiTextShadow>().updateShadow(0, 0, null);
