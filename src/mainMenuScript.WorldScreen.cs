@@ -403,7 +403,7 @@ public partial class mainMenuScript : MonoBehaviour {
 
 
 							
-							int movingWorldStuff = 0, touchIndex = 0;
+							int touch = 0, touchIndex = 0;
 							
 							if(!infoBox.guiTexture.enabled){
 							while(touchIndex < Input.touchCount && (Input.GetTouch(touchIndex).position.y > (Screen.height*13)/48 && Input.GetTouch(touchIndex).position.y < (Screen.height*39)/48)){
@@ -453,77 +453,77 @@ public partial class mainMenuScript : MonoBehaviour {
 							}
 							}
 							
-							for(;movingWorldStuff < Input.touchCount; movingWorldStuff++){
+							for(;touch < Input.touchCount; touch++){
 								
 								/* Info button touch, when on screen*/
 								if(infoBox.guiTexture.enabled){
-									if(Input.GetTouch(movingWorldStuff).position.x < (Screen.width * 25) / 80){
-										if(Input.GetTouch(movingWorldStuff).position.y > (Screen.height * (15)) / 48){
-											if(Input.GetTouch(movingWorldStuff).position.y < (Screen.height * (20)) / 48){
+									if(Input.GetTouch(touch).position.x < (Screen.width * 25) / 80){
+										if(Input.GetTouch(touch).position.y > (Screen.height * (15)) / 48){
+											if(Input.GetTouch(touch).position.y < (Screen.height * (20)) / 48){
 											     infoBoxAchivs.guiTexture.color = new Color(0.5f, 0.25f, 0.25f, 0.5f);
 											}
 										}
 	
-										if(Input.GetTouch(movingWorldStuff).position.y > (Screen.height * (21)) / 48){
-											if(Input.GetTouch(movingWorldStuff).position.y < (Screen.height * (27)) / 48){
+										if(Input.GetTouch(touch).position.y > (Screen.height * (21)) / 48){
+											if(Input.GetTouch(touch).position.y < (Screen.height * (27)) / 48){
 											     infoBoxShop.guiTexture.color = new Color(0.5f, 0.25f, 0.25f, 0.5f);
 											}
 										} 
 										
-										if(Input.GetTouch(movingWorldStuff).position.y > (Screen.height * (28)) / 48){
-											if(Input.GetTouch(movingWorldStuff).position.y < (Screen.height * (33)) / 48){
+										if(Input.GetTouch(touch).position.y > (Screen.height * (28)) / 48){
+											if(Input.GetTouch(touch).position.y < (Screen.height * (33)) / 48){
 											     infoBoxCredits.guiTexture.color = new Color(0.5f, 0.25f, 0.25f, 0.5f);
 											}
 										}
 	
-										if(Input.GetTouch(movingWorldStuff).position.y > (Screen.height * (33)) / 48){
-											if(Input.GetTouch(movingWorldStuff).position.y < (Screen.height * (40)) / 48){
+										if(Input.GetTouch(touch).position.y > (Screen.height * (33)) / 48){
+											if(Input.GetTouch(touch).position.y < (Screen.height * (40)) / 48){
 											     infoBoxHelp.guiTexture.color = new Color(0.5f, 0.25f, 0.25f, 0.5f);
 											}
 										}
 									}
 								}
 								
-								if(Input.GetTouch(movingWorldStuff).position.x > (Screen.width * (65)) / 80){
-									if(Input.GetTouch(movingWorldStuff).position.y > (Screen.height * (41)) / 48){
+								if(Input.GetTouch(touch).position.x > (Screen.width * (65)) / 80){
+									if(Input.GetTouch(touch).position.y > (Screen.height * (41)) / 48){
 										coinSilver.guiTexture.color = new Color(0.3f, 0.3f, 0.3f, 0.5f);
 									}
 								}
 								
-								if(Input.GetTouch(movingWorldStuff).position.x < button1.guiTexture.pixelInset.x + button1.guiTexture.pixelInset.width){
-									if(Input.GetTouch(movingWorldStuff).position.y < (Screen.height * (13)) / 48){
+								if(Input.GetTouch(touch).position.x < button1.guiTexture.pixelInset.x + button1.guiTexture.pixelInset.width){
+									if(Input.GetTouch(touch).position.y < (Screen.height * (13)) / 48){
 										button1.guiTexture.texture = buttons[3];
 									}
 								}
 								
-								if(Input.GetTouch(movingWorldStuff).position.x > button2.guiTexture.pixelInset.x){
-									if(Input.GetTouch(movingWorldStuff).position.y < (Screen.height * (13)) / 48){
+								if(Input.GetTouch(touch).position.x > button2.guiTexture.pixelInset.x){
+									if(Input.GetTouch(touch).position.y < (Screen.height * (13)) / 48){
 										button2.guiTexture.texture = buttons[7];
 									}
 								}
 
-								if(Input.GetTouch(movingWorldStuff).position.x > buttonFacebook.guiTexture.pixelInset.x){
-									if(Input.GetTouch(movingWorldStuff).position.x < buttonFacebook.guiTexture.pixelInset.x + buttonFacebook.guiTexture.pixelInset.width){
-										if(Input.GetTouch(movingWorldStuff).position.y > (Screen.height * (41)) / 48){
+								if(Input.GetTouch(touch).position.x > buttonFacebook.guiTexture.pixelInset.x){
+									if(Input.GetTouch(touch).position.x < buttonFacebook.guiTexture.pixelInset.x + buttonFacebook.guiTexture.pixelInset.width){
+										if(Input.GetTouch(touch).position.y > (Screen.height * (41)) / 48){
 											buttonFacebook.guiTexture.texture = buttons[13];
 										}
 									}
 								}
 								
-								if(Input.GetTouch(movingWorldStuff).position.x > buttonTwitter.guiTexture.pixelInset.x){
-									if(Input.GetTouch(movingWorldStuff).position.x < buttonTwitter.guiTexture.pixelInset.x + buttonTwitter.guiTexture.pixelInset.width){
-										if(Input.GetTouch(movingWorldStuff).position.y > (Screen.height * (41)) / 48){
+								if(Input.GetTouch(touch).position.x > buttonTwitter.guiTexture.pixelInset.x){
+									if(Input.GetTouch(touch).position.x < buttonTwitter.guiTexture.pixelInset.x + buttonTwitter.guiTexture.pixelInset.width){
+										if(Input.GetTouch(touch).position.y > (Screen.height * (41)) / 48){
 											buttonTwitter.guiTexture.texture = buttons[15];
 										}
 									}
 								}
 								
-								if(Input.GetTouch(movingWorldStuff).phase == TouchPhase.Ended){
-									if(Input.GetTouch(movingWorldStuff).position.y > (Screen.height * (13)) / 48){
-										if(Input.GetTouch(movingWorldStuff).position.y < (Screen.height * (39)) / 48){
-												if(Input.GetTouch(movingWorldStuff).position.x > ((Screen.width*17)/80)){
-													if(Input.GetTouch(movingWorldStuff).position.x < ((Screen.width*63)/80)){
-														if(Input.GetTouch(movingWorldStuff).position.x > infoBox.guiTexture.pixelInset.x + infoBox.guiTexture.pixelInset.width && movingWorldStuff != movingTouchId){
+								if(Input.GetTouch(touch).phase == TouchPhase.Ended){
+									if(Input.GetTouch(touch).position.y > (Screen.height * (13)) / 48){
+										if(Input.GetTouch(touch).position.y < (Screen.height * (39)) / 48){
+												if(Input.GetTouch(touch).position.x > ((Screen.width*17)/80)){
+													if(Input.GetTouch(touch).position.x < ((Screen.width*63)/80)){
+														if(Input.GetTouch(touch).position.x > infoBox.guiTexture.pixelInset.x + infoBox.guiTexture.pixelInset.width && touch != movingTouchId){
 																worldSelected = (int) (actualWorld - Mathf.Round(worldOkienko[0].transform.position.x*2));
 																
 																if(worldOkienko[worldSelected].transform.position.x < 0.52f && worldOkienko[worldSelected].transform.position.x > 0.48f){
@@ -538,33 +538,33 @@ public partial class mainMenuScript : MonoBehaviour {
 									}
 									
 									if(infoBox.guiTexture.enabled){
-										if(Input.GetTouch(movingWorldStuff).position.x < (Screen.width * 25) / 80){
-											if(Input.GetTouch(movingWorldStuff).position.y > (Screen.height * (15)) / 48){
-												if(Input.GetTouch(movingWorldStuff).position.y < (Screen.height * (20)) / 48){
+										if(Input.GetTouch(touch).position.x < (Screen.width * 25) / 80){
+											if(Input.GetTouch(touch).position.y > (Screen.height * (15)) / 48){
+												if(Input.GetTouch(touch).position.y < (Screen.height * (20)) / 48){
 												     menuStep = 40;
 													menuTime = Time.time;
 													menuSwish();
 												}
 											}
 	
-		           							if(Input.GetTouch(movingWorldStuff).position.y > (Screen.height * (21)) / 48){
-												if(Input.GetTouch(movingWorldStuff).position.y < (Screen.height * (27)) / 48){
+		           							if(Input.GetTouch(touch).position.y > (Screen.height * (21)) / 48){
+												if(Input.GetTouch(touch).position.y < (Screen.height * (27)) / 48){
 												     menuStep = 41;
 													menuTime = Time.time;
 													menuSwish();
 												}
 											}
 											
-											if(Input.GetTouch(movingWorldStuff).position.y > (Screen.height * (28)) / 48){
-												if(Input.GetTouch(movingWorldStuff).position.y < (Screen.height * (33)) / 48){
+											if(Input.GetTouch(touch).position.y > (Screen.height * (28)) / 48){
+												if(Input.GetTouch(touch).position.y < (Screen.height * (33)) / 48){
 												     menuStep = 42;
 													menuTime = Time.time;
 													menuSwish();
 												}
 											}
 
-											if(Input.GetTouch(movingWorldStuff).position.y > (Screen.height * (33)) / 48){
-												if(Input.GetTouch(movingWorldStuff).position.y < (Screen.height * (40)) / 48){
+											if(Input.GetTouch(touch).position.y > (Screen.height * (33)) / 48){
+												if(Input.GetTouch(touch).position.y < (Screen.height * (40)) / 48){
 												     menuStep = 43;
 													menuTime = Time.time;
 													menuSwish();
@@ -573,8 +573,8 @@ public partial class mainMenuScript : MonoBehaviour {
 										}
 									}
 									
-									if(Input.GetTouch(movingWorldStuff).position.x > (Screen.width * (65)) / 80){
-										if(Input.GetTouch(movingWorldStuff).position.y > (Screen.height * (41)) / 48){
+									if(Input.GetTouch(touch).position.x > (Screen.width * (65)) / 80){
+										if(Input.GetTouch(touch).position.y > (Screen.height * (41)) / 48){
 											menuStep = 41;
 											menuTime = Time.time;
 											
@@ -583,24 +583,24 @@ public partial class mainMenuScript : MonoBehaviour {
 										}
 									}
 									
-									if(Input.GetTouch(movingWorldStuff).position.x > buttonFacebook.guiTexture.pixelInset.x){
-										if(Input.GetTouch(movingWorldStuff).position.x < buttonFacebook.guiTexture.pixelInset.x + buttonFacebook.guiTexture.pixelInset.width){
-											if(Input.GetTouch(movingWorldStuff).position.y > (Screen.height * (41)) / 48){
+									if(Input.GetTouch(touch).position.x > buttonFacebook.guiTexture.pixelInset.x){
+										if(Input.GetTouch(touch).position.x < buttonFacebook.guiTexture.pixelInset.x + buttonFacebook.guiTexture.pixelInset.width){
+											if(Input.GetTouch(touch).position.y > (Screen.height * (41)) / 48){
 												openFaceBookMain();
 											}
 										}
 									}
 									
-									if(Input.GetTouch(movingWorldStuff).position.x > buttonTwitter.guiTexture.pixelInset.x){
-										if(Input.GetTouch(movingWorldStuff).position.x < buttonTwitter.guiTexture.pixelInset.x + buttonTwitter.guiTexture.pixelInset.width){
-											if(Input.GetTouch(movingWorldStuff).position.y > (Screen.height * (41)) / 48){
+									if(Input.GetTouch(touch).position.x > buttonTwitter.guiTexture.pixelInset.x){
+										if(Input.GetTouch(touch).position.x < buttonTwitter.guiTexture.pixelInset.x + buttonTwitter.guiTexture.pixelInset.width){
+											if(Input.GetTouch(touch).position.y > (Screen.height * (41)) / 48){
 												openTwitterMain();
 											}
 										}
 									}
 
-									if(Input.GetTouch(movingWorldStuff).position.x < button1.guiTexture.pixelInset.x + button1.guiTexture.pixelInset.width){
-										if(Input.GetTouch(movingWorldStuff).position.y < (Screen.height * (13)) / 48){
+									if(Input.GetTouch(touch).position.x < button1.guiTexture.pixelInset.x + button1.guiTexture.pixelInset.width){
+										if(Input.GetTouch(touch).position.y < (Screen.height * (13)) / 48){
 											if(!infoBox.guiTexture.enabled){
 												infoBox.guiTexture.enabled = true;
 												joyY = 0;
@@ -615,8 +615,8 @@ public partial class mainMenuScript : MonoBehaviour {
 										}
 									}
 									
-									if(Input.GetTouch(movingWorldStuff).position.x > button2.guiTexture.pixelInset.x){
-										if(Input.GetTouch(movingWorldStuff).position.y < (Screen.height * (13)) / 48){
+									if(Input.GetTouch(touch).position.x > button2.guiTexture.pixelInset.x){
+										if(Input.GetTouch(touch).position.y < (Screen.height * (13)) / 48){
 											menuTime = Time.time;
 											menuStep = 5;
 											joyX = 0;
