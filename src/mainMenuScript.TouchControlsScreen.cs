@@ -31,13 +31,13 @@ public partial class mainMenuScript : MonoBehaviour {
 			suwakIdle1.guiTexture.pixelInset=new Rect(Mathf.Lerp(Screen.width,Screen.width*124/800,timer-.4f),Screen.height*14/48,suwakIdle1.guiTexture.pixelInset.width,suwakIdle1.guiTexture.pixelInset.height);
 			suwakActive1.guiTexture.pixelInset=new Rect(Mathf.Lerp(Screen.width,Screen.width*124/800,timer-.4f),Screen.height*14/48,suwakActive1.guiTexture.pixelInset.width,suwakActive1.guiTexture.pixelInset.height);
 			nob1.guiTexture.pixelInset=new Rect(Mathf.Lerp(Screen.width,Screen.width*124/800+PlayerPrefs.GetInt("padAlpha")/100f*suwakSize,timer-.4f),Screen.height*139/480,nob1.guiTexture.pixelInset.width,nob1.guiTexture.pixelInset.height);
-			float xTemp=(nob1.guiTexture.pixelInset.x-suwakActive1.guiTexture.pixelInset.x)/suwakSize;
-			suwakActive1.guiTexture.texture=buttons[suwakPosition(xTemp,true)];
-			float tempX=PlayerPrefs.GetFloat("padX");
-			float tempY=PlayerPrefs.GetFloat("padY");
-			float tempW=PlayerPrefs.GetFloat("padW");
-			float tempH=PlayerPrefs.GetFloat("padH");
-			dPad.guiTexture.pixelInset=new Rect(Mathf.Lerp(-tempW,tempX,timer-.8f),tempY,tempW,tempH);
+			float transparency=(nob1.guiTexture.pixelInset.x-suwakActive1.guiTexture.pixelInset.x)/suwakSize;
+			suwakActive1.guiTexture.texture=buttons[suwakPosition(transparency,true)];
+			float padX=PlayerPrefs.GetFloat("padX");
+			float padY=PlayerPrefs.GetFloat("padY");
+			float padW=PlayerPrefs.GetFloat("padW");
+			float padH=PlayerPrefs.GetFloat("padH");
+			dPad.guiTexture.pixelInset=new Rect(Mathf.Lerp(-padW,padX,timer-.8f),padY,padW,padH);
 
 			positionText.transform.position=new Vector3(Mathf.Lerp(-.17f,.33f,timer),.839f,1);
 			scaleText.transform.position=new Vector3(Mathf.Lerp(1.17f,.66f,timer),.839f,1);
@@ -58,18 +58,18 @@ public partial class mainMenuScript : MonoBehaviour {
 			}
 			if (!menuJoy) {
 				if (Input.GetAxis(buttonConfig.HAxis)>.9f || Input.GetAxis(buttonConfig.HAxis)<-.9f) {
-					float xTemp=dPad.guiTexture.color.a*2;
+					float transparency=dPad.guiTexture.color.a*2;
 					if (Input.GetAxis(buttonConfig.HAxis)>.9f)
-						xTemp+=.01f;
+						transparency+=.01f;
 					else
-						xTemp-=.01f;
-					if (xTemp<0)
-						xTemp=0;
-					if (xTemp>1)
-						xTemp=1;
-					nob1.guiTexture.pixelInset=new Rect(suwakActive1.guiTexture.pixelInset.x+suwakSize*xTemp,nob1.guiTexture.pixelInset.y,nob1.guiTexture.pixelInset.width,nob1.guiTexture.pixelInset.height);
-					suwakActive1.guiTexture.texture=buttons[suwakPosition(xTemp,true)];
-					dPad.guiTexture.color=new Color(dPad.guiTexture.color.r,dPad.guiTexture.color.g,dPad.guiTexture.color.b,xTemp*0.5f);
+						transparency-=.01f;
+					if (transparency<0)
+						transparency=0;
+					if (transparency>1)
+						transparency=1;
+					nob1.guiTexture.pixelInset=new Rect(suwakActive1.guiTexture.pixelInset.x+suwakSize*transparency,nob1.guiTexture.pixelInset.y,nob1.guiTexture.pixelInset.width,nob1.guiTexture.pixelInset.height);
+					suwakActive1.guiTexture.texture=buttons[suwakPosition(transparency,true)];
+					dPad.guiTexture.color=new Color(dPad.guiTexture.color.r,dPad.guiTexture.color.g,dPad.guiTexture.color.b,transparency*0.5f);
 				}
 			}
 			if (Input.GetKeyUp(KeyCode.Escape)) {
@@ -151,14 +151,14 @@ public partial class mainMenuScript : MonoBehaviour {
 					if (Input.GetTouch(i).position.x<=suwakIdle1.guiTexture.pixelInset.x+suwakIdle1.guiTexture.pixelInset.width)
 						if (Input.GetTouch(i).position.y>=suwakIdle1.guiTexture.pixelInset.y)
 							if (Input.GetTouch(i).position.y<=suwakIdle1.guiTexture.pixelInset.y+suwakIdle1.guiTexture.pixelInset.height) {
-								float xTemp=(Input.GetTouch(i).position.x-nob1.guiTexture.pixelInset.width/2-suwakActive1.guiTexture.pixelInset.x)/suwakSize;
-								if (xTemp<0)
-									xTemp=0;
-								if (xTemp>1)
-									xTemp=1;
-								nob1.guiTexture.pixelInset=new Rect(suwakActive1.guiTexture.pixelInset.x+suwakSize*xTemp,nob1.guiTexture.pixelInset.y,nob1.guiTexture.pixelInset.width,nob1.guiTexture.pixelInset.height);
-								suwakActive1.guiTexture.texture=buttons[suwakPosition(xTemp,true)];
-								dPad.guiTexture.color=new Color(dPad.guiTexture.color.r,dPad.guiTexture.color.g,dPad.guiTexture.color.b,xTemp*0.5f);
+								float transparency=(Input.GetTouch(i).position.x-nob1.guiTexture.pixelInset.width/2-suwakActive1.guiTexture.pixelInset.x)/suwakSize;
+								if (transparency<0)
+									transparency=0;
+								if (transparency>1)
+									transparency=1;
+								nob1.guiTexture.pixelInset=new Rect(suwakActive1.guiTexture.pixelInset.x+suwakSize*transparency,nob1.guiTexture.pixelInset.y,nob1.guiTexture.pixelInset.width,nob1.guiTexture.pixelInset.height);
+								suwakActive1.guiTexture.texture=buttons[suwakPosition(transparency,true)];
+								dPad.guiTexture.color=new Color(dPad.guiTexture.color.r,dPad.guiTexture.color.g,dPad.guiTexture.color.b,transparency*0.5f);
 							}
 				if (Input.GetTouch(i).position.x>=dPad.guiTexture.pixelInset.x)
 					if (Input.GetTouch(i).position.x<=dPad.guiTexture.pixelInset.x+dPad.guiTexture.pixelInset.width/2)
@@ -213,8 +213,8 @@ public partial class mainMenuScript : MonoBehaviour {
 			suwakActive1.guiTexture.pixelInset=new Rect(Mathf.Lerp(Screen.width*124/800,Screen.width,timer-.4f),Screen.height*14/48,suwakActive1.guiTexture.pixelInset.width,suwakActive1.guiTexture.pixelInset.height);
 			nob1.guiTexture.pixelInset=new Rect(Mathf.Lerp(tempTransparency,Screen.width,timer-.4f),Screen.height*139/480,nob1.guiTexture.pixelInset.width,nob1.guiTexture.pixelInset.height);
 			suwakText.transform.position=new Vector3(Mathf.Lerp(.358f,1.2f,timer-.4f),.422f,2.5f);
-			float xTemp=(nob1.guiTexture.pixelInset.x-suwakActive1.guiTexture.pixelInset.x)/suwakSize;
-			suwakActive1.guiTexture.texture=buttons[suwakPosition(xTemp,true)];
+			float transparency=(nob1.guiTexture.pixelInset.x-suwakActive1.guiTexture.pixelInset.x)/suwakSize;
+			suwakActive1.guiTexture.texture=buttons[suwakPosition(transparency,true)];
 			
 			positionBox.guiTexture.pixelInset=new Rect(Mathf.Lerp(Screen.width*137/800,-Screen.width*26/80,timer-.8f),Screen.height*215/480,Screen.width*26/80,Screen.height*18/48);
 			scaleBox.guiTexture.pixelInset=new Rect(Mathf.Lerp(Screen.width/2,Screen.width,timer-.8f),Screen.height*215/480,Screen.width*26/80,Screen.height*18/48);
