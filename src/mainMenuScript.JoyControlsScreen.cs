@@ -24,16 +24,16 @@ public partial class mainMenuScript : MonoBehaviour
 				joyHelmet.guiText.text = "Helmet - " + buttonConfig.getButtonName("Helmet");
 				joySloMo.guiText.text = "Bullet Time - " + buttonConfig.getButtonName("SloMo");
 
-				int num = Screen.width * 44 / 800;
-				joyCancel.guiText.fontSize = num;
-				joyExtraJump.guiText.fontSize = num;
-				joyHelmet.guiText.fontSize = num;
-				joyJump.guiText.fontSize = num;
-				joyLeft.guiText.fontSize = num;
-				joyMagnet.guiText.fontSize = num;
-				joyRestart.guiText.fontSize = num;
-				joySloMo.guiText.fontSize = num;
-				joyUp.guiText.fontSize = num;
+				int textSize = Screen.width * 44 / 800;
+				joyCancel.guiText.fontSize = textSize;
+				joyExtraJump.guiText.fontSize = textSize;
+				joyHelmet.guiText.fontSize = textSize;
+				joyJump.guiText.fontSize = textSize;
+				joyLeft.guiText.fontSize = textSize;
+				joyMagnet.guiText.fontSize = textSize;
+				joyRestart.guiText.fontSize = textSize;
+				joySloMo.guiText.fontSize = textSize;
+				joyUp.guiText.fontSize = textSize;
 				joyCancel.GetComponent<guiTextShadow>().updateShadow(0, 0f, null);
 				joyExtraJump.GetComponent<guiTextShadow>().updateShadow(0, 0f, null);
 				joyHelmet.GetComponent<guiTextShadow>().updateShadow(0, 0f, null);
