@@ -52,10 +52,10 @@ public partial class mainMenuScript : MonoBehaviour {
 		}
 	
 	
-	public int suwakPosition(float xxx, bool transparency = false){
-		int sumCounter = 28;
+	public int suwakPosition(float sliderValue, bool transparency = false){
+		int firstSliderTexture = 28;
 		suwakText.guiText.color = new Color( 0.211f, 0.266f, 0.302f, 1 );
-		suwakText.guiText.text =  "Transparency " + ( (int)(xxx*100) ) + "%";
+		suwakText.guiText.text =  "Transparency " + ( (int)(sliderValue*100) ) + "%";
 		
 		if(transparency){
 			guiTextShadow secondText = suwakText.GetComponent<guiTextShadow>();
@@ -64,39 +64,39 @@ public partial class mainMenuScript : MonoBehaviour {
 		}
 				
 		
-		if(xxx >= 97.0f/100.0f)
-			return 11 + sumCounter;
-		if(xxx >= 0.0f + 87.744f/100.0f)
-			return 10 + sumCounter;
-		if(xxx >= 0.0f + 78.53200f/100.0f)
-			return 9 + sumCounter;
-		if(xxx >= 0.0f + 68.681f/100.0f)
-			return 8 + sumCounter;
-		if(xxx >= 0.0f + 59.27657f/100.0f){
-				suwakText.guiText.text = "Transparency <color=#d3975bff>" + ( (int)(xxx*100) ) + "%</color>";
-			return 7 + sumCounter;}
-		if(xxx >= 0.0f + 49.897923f/100.0f){
-				suwakText.guiText.text = "Transparen<color=#d3975bff>cy " + ( (int)(xxx*100) ) + "%</color>";
-			return 6 + sumCounter;}
-		if(xxx >= 0.0f + 40.1489f/100.0f){
-				suwakText.guiText.text = "Transpa<color=#d3975bff>rency " + ( (int)(xxx*100) ) + "%</color>";
-			return 5 + sumCounter;}
-		if(xxx >= 0.0f + 30.978714289f/100.0f){
-				suwakText.guiText.text = "Tra<color=#d3975bff>nsparency " + ( (int)(xxx*100) ) + "%</color>";
-			return 4 + sumCounter;}
-		if(xxx >= 0.0f + 21.68080f/100.0f){
-				suwakText.guiText.text = "<color=#d3975bff>Transparency " + ( (int)(xxx*100) ) + "%</color>";
-			return 3 + sumCounter;}
-		if(xxx >= 0.0f + 12.06380f/100.0f){
-				suwakText.guiText.text = "<color=#d3975bff>Transparency " + ( (int)(xxx*100) ) + "%</color>";
-			return 2 + sumCounter;}
-		if(xxx >= 0.0f + 3.12763f/100.0f){
-				suwakText.guiText.text = "<color=#d3975bff>Transparency " + ( (int)(xxx*100) ) + "%</color>";
-			return 1 + sumCounter;}
+		if(sliderValue >= 97.0f/100.0f)
+			return 11 + firstSliderTexture;
+		if(sliderValue >= 0.0f + 87.744f/100.0f)
+			return 10 + firstSliderTexture;
+		if(sliderValue >= 0.0f + 78.53200f/100.0f)
+			return 9 + firstSliderTexture;
+		if(sliderValue >= 0.0f + 68.681f/100.0f)
+			return 8 + firstSliderTexture;
+		if(sliderValue >= 0.0f + 59.27657f/100.0f){
+				suwakText.guiText.text = "Transparency <color=#d3975bff>" + ( (int)(sliderValue*100) ) + "%</color>";
+			return 7 + firstSliderTexture;}
+		if(sliderValue >= 0.0f + 49.897923f/100.0f){
+				suwakText.guiText.text = "Transparen<color=#d3975bff>cy " + ( (int)(sliderValue*100) ) + "%</color>";
+			return 6 + firstSliderTexture;}
+		if(sliderValue >= 0.0f + 40.1489f/100.0f){
+				suwakText.guiText.text = "Transpa<color=#d3975bff>rency " + ( (int)(sliderValue*100) ) + "%</color>";
+			return 5 + firstSliderTexture;}
+		if(sliderValue >= 0.0f + 30.978714289f/100.0f){
+				suwakText.guiText.text = "Tra<color=#d3975bff>nsparency " + ( (int)(sliderValue*100) ) + "%</color>";
+			return 4 + firstSliderTexture;}
+		if(sliderValue >= 0.0f + 21.68080f/100.0f){
+				suwakText.guiText.text = "<color=#d3975bff>Transparency " + ( (int)(sliderValue*100) ) + "%</color>";
+			return 3 + firstSliderTexture;}
+		if(sliderValue >= 0.0f + 12.06380f/100.0f){
+				suwakText.guiText.text = "<color=#d3975bff>Transparency " + ( (int)(sliderValue*100) ) + "%</color>";
+			return 2 + firstSliderTexture;}
+		if(sliderValue >= 0.0f + 3.12763f/100.0f){
+				suwakText.guiText.text = "<color=#d3975bff>Transparency " + ( (int)(sliderValue*100) ) + "%</color>";
+			return 1 + firstSliderTexture;}
 		
 		
-			suwakText.guiText.text = "<color=#d3975bff>Transparency " + ( (int)(xxx*100) ) + "%</color>";
-		return 0 + sumCounter;
+			suwakText.guiText.text = "<color=#d3975bff>Transparency " + ( (int)(sliderValue*100) ) + "%</color>";
+		return 0 + firstSliderTexture;
 		
 	
 	}
