@@ -59,8 +59,7 @@ public partial class mainMenuScript : MonoBehaviour {
 		
 		if(transparency){
 			guiTextShadow secondText = suwakText.GetComponent<guiTextShadow>();
-		var textToApply = suwakText.guiText.text;
-		secondText.updateShadow(3, 0, textToApply);
+		secondText.updateShadow(3, 0, suwakText.guiText.text);
 		}
 				
 		
