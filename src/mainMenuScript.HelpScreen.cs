@@ -298,7 +298,7 @@ public partial class mainMenuScript : MonoBehaviour {
 
 			menuBG.guiTexture.color = new Color (menuBG.guiTexture.color.r, menuBG.guiTexture.color.g, menuBG.guiTexture.color.b, Mathf.Lerp (0.5f, 0.0f, timer-1.0f));
 
-			button2.guiTexture.pixelInset = new Rect (Mathf.Lerp (Screen.width - button2.guiTexture.pixelInset.width, (float)Screen.width, timer), 0, button2.guiTexture.pixelInset.width, button2.guiTexture.pixelInset.height);
+			button2.guiTexture.pixelInset = new Rect (Mathf.Lerp (Screen.width - button2.guiTexture.pixelInset.width, Screen.width, timer), 0, button2.guiTexture.pixelInset.width, button2.guiTexture.pixelInset.height);
 			
 			if (temporary) {
 				temporary.transform.position = new Vector3 (Mathf.Lerp (0.0f, -1.0f, timer), 0.0f, 0.0f);

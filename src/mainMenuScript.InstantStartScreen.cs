@@ -55,9 +55,9 @@ public partial class mainMenuScript : MonoBehaviour {
 			
 			label.guiTexture.color = Color.Lerp(new Color(0.5f,0.5f,0.5f, 0.0f), new Color(0.5f,0.5f,0.5f, 0.5f), timer);
 			
-			instantBox1.guiTexture.pixelInset = new Rect(Mathf.Lerp((float)(-Screen.width*38/80),(float)(Screen.width*2/80),timer),(float)(Screen.height*144/480),(float)(Screen.width*38/80),(float)(Screen.height*24/48));
-			instantBox2.guiTexture.pixelInset = new Rect(Mathf.Lerp((float)(Screen.width),(float)(Screen.width*4/8),timer),(float)(Screen.height*144/480),(float)(Screen.width*38/80),(float)(Screen.height*24/48));
-			instantBoxSmall.guiTexture.pixelInset = new Rect(Mathf.Lerp((float)(-Screen.width*38/80),(float)(Screen.width*21/80),timer-0.4f),(float)(-Screen.height*35/480),(float)(Screen.width*38/80),(float)(Screen.height*24/48));
+			instantBox1.guiTexture.pixelInset = new Rect(Mathf.Lerp(-Screen.width*38/80,Screen.width*2/80,timer),Screen.height*144/480,Screen.width*38/80,Screen.height*24/48);
+			instantBox2.guiTexture.pixelInset = new Rect(Mathf.Lerp(Screen.width,Screen.width*4/8,timer),Screen.height*144/480,Screen.width*38/80,Screen.height*24/48);
+			instantBoxSmall.guiTexture.pixelInset = new Rect(Mathf.Lerp(-Screen.width*38/80,Screen.width*21/80,timer-0.4f),-Screen.height*35/480,Screen.width*38/80,Screen.height*24/48);
 			
 			instantText1.transform.position = new Vector3(Mathf.Lerp(-0.238f, 0.262f, timer),0.74f, 1.0f);
 			instantText2.transform.position = new Vector3(Mathf.Lerp(1.238f, 0.738f, timer),0.74f, 1.0f);
@@ -302,9 +302,9 @@ public partial class mainMenuScript : MonoBehaviour {
 			
 			label.guiTexture.color = Color.Lerp(new Color(0.5f,0.5f,0.5f, 0.5f), new Color(0.5f,0.5f,0.5f, 0.0f), timer);
 			
-			instantBox1.guiTexture.pixelInset = new Rect(Mathf.Lerp((float)(Screen.width*2/80),(float)(-Screen.width*38/80),timer-0.4f),(float)(Screen.height*144/480),(float)(Screen.width*38/80),(float)(Screen.height*24/48));
-			instantBox2.guiTexture.pixelInset = new Rect(Mathf.Lerp((float)(Screen.width*4/8),(float)(Screen.width),timer-0.4f),(float)(Screen.height*144/480),(float)(Screen.width*38/80),(float)(Screen.height*24/48));
-			instantBoxSmall.guiTexture.pixelInset = new Rect(Mathf.Lerp((float)(Screen.width*21/80),(float)(-Screen.width*38/80),timer),(float)(-Screen.height*35/480),(float)(Screen.width*38/80),(float)(Screen.height*24/48));
+			instantBox1.guiTexture.pixelInset = new Rect(Mathf.Lerp(Screen.width*2/80,-Screen.width*38/80,timer-0.4f),Screen.height*144/480,Screen.width*38/80,Screen.height*24/48);
+			instantBox2.guiTexture.pixelInset = new Rect(Mathf.Lerp(Screen.width*4/8,Screen.width,timer-0.4f),Screen.height*144/480,Screen.width*38/80,Screen.height*24/48);
+			instantBoxSmall.guiTexture.pixelInset = new Rect(Mathf.Lerp(Screen.width*21/80,-Screen.width*38/80,timer),-Screen.height*35/480,Screen.width*38/80,Screen.height*24/48);
 			
 			instantText1.transform.position = new Vector3(Mathf.Lerp(0.262f, -0.238f, timer-0.4f),0.74f, 1.0f);
 			instantText2.transform.position = new Vector3(Mathf.Lerp(0.738f, 1.238f, timer-0.4f),0.74f, 1.0f);
