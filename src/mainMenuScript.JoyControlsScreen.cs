@@ -43,7 +43,7 @@ public partial class mainMenuScript : MonoBehaviour
 				joyRestart.GetComponent<guiTextShadow>().updateShadow(0, 0f, null);
 				joySloMo.GetComponent<guiTextShadow>().updateShadow(0, 0f, null);
 				joyUp.GetComponent<guiTextShadow>().updateShadow(0, 0f, null);
-				joyDivider.guiTexture.pixelInset = new Rect(0f, 0f, (float)(Screen.width * 6 / 800), 0f);
+				joyDivider.guiTexture.pixelInset = new Rect(0f, 0f, Screen.width * 6 / 800, 0f);
 				
 				if (joyDividerShadow == null)
 				{
@@ -56,7 +56,7 @@ public partial class mainMenuScript : MonoBehaviour
 			}
 			
 			label.guiTexture.color = Color.Lerp(new Color(0.5f, 0.5f, 0.5f, 0f), new Color(0.5f, 0.5f, 0.5f, 0.5f), timer);
-			joyDivider.guiTexture.pixelInset = new Rect(0f, 0f, joyDivider.guiTexture.pixelInset.width, Mathf.Lerp(0f, (float)(-Screen.height * 244 / 480), timer));
+			joyDivider.guiTexture.pixelInset = new Rect(0f, 0f, joyDivider.guiTexture.pixelInset.width, Mathf.Lerp(0f, -Screen.height * 244 / 480, timer));
 			
 			if (joyDividerShadow != null)
 			{
@@ -276,122 +276,122 @@ public partial class mainMenuScript : MonoBehaviour
 			
 			for (int i = 0; i < Input.touchCount; i++)
 			{
-				if (Input.GetTouch(i).position.x > button2.guiTexture.pixelInset.x && Input.GetTouch(i).position.y < (float)(Screen.height * 130 / 480))
+				if (Input.GetTouch(i).position.x > button2.guiTexture.pixelInset.x && Input.GetTouch(i).position.y < Screen.height * 130 / 480)
 				{
 					button2.guiTexture.texture = buttons[7];
 				}
 				
-				if (Input.GetTouch(i).position.x < (float)(Screen.width / 2) && Input.GetTouch(i).position.y > (float)(Screen.height * 325 / 480) && Input.GetTouch(i).position.y < (float)(Screen.height * 375 / 480))
+				if (Input.GetTouch(i).position.x < Screen.width / 2 && Input.GetTouch(i).position.y > Screen.height * 325 / 480 && Input.GetTouch(i).position.y < Screen.height * 375 / 480)
 				{
 					joyLeft.guiText.color = new Color(0.996f, 0.251f, 0f, 1f);
 				}
 				
-				if (Input.GetTouch(i).position.x < (float)(Screen.width / 2) && Input.GetTouch(i).position.y > (float)(Screen.height * 275 / 480) && Input.GetTouch(i).position.y < (float)(Screen.height * 325 / 480))
+				if (Input.GetTouch(i).position.x < Screen.width / 2 && Input.GetTouch(i).position.y > Screen.height * 275 / 480 && Input.GetTouch(i).position.y < Screen.height * 325 / 480)
 				{
 					joyUp.guiText.color = new Color(0.996f, 0.251f, 0f, 1f);
 				}
 				
-				if (Input.GetTouch(i).position.x < (float)(Screen.width / 2) && Input.GetTouch(i).position.y > (float)(Screen.height * 225 / 480) && Input.GetTouch(i).position.y < (float)(Screen.height * 275 / 480))
+				if (Input.GetTouch(i).position.x < Screen.width / 2 && Input.GetTouch(i).position.y > Screen.height * 225 / 480 && Input.GetTouch(i).position.y < Screen.height * 275 / 480)
 				{
 					joyJump.guiText.color = new Color(0.996f, 0.251f, 0f, 1f);
 				}
 				
-				if (Input.GetTouch(i).position.x < (float)(Screen.width / 2) && Input.GetTouch(i).position.y > (float)(Screen.height * 175 / 480) && Input.GetTouch(i).position.y < (float)(Screen.height * 225 / 480))
+				if (Input.GetTouch(i).position.x < Screen.width / 2 && Input.GetTouch(i).position.y > Screen.height * 175 / 480 && Input.GetTouch(i).position.y < Screen.height * 225 / 480)
 				{
 					joyCancel.guiText.color = new Color(0.996f, 0.251f, 0f, 1f);
 				}
 				
-				if (Input.GetTouch(i).position.x < (float)(Screen.width / 2) && Input.GetTouch(i).position.y > (float)(Screen.height * 125 / 480) && Input.GetTouch(i).position.y < (float)(Screen.height * 175 / 480))
+				if (Input.GetTouch(i).position.x < Screen.width / 2 && Input.GetTouch(i).position.y > Screen.height * 125 / 480 && Input.GetTouch(i).position.y < Screen.height * 175 / 480)
 				{
 					joyRestart.guiText.color = new Color(0.996f, 0.251f, 0f, 1f);
 				}
 				
-				if (Input.GetTouch(i).position.x > (float)(Screen.width / 2) && Input.GetTouch(i).position.y > (float)(Screen.height * 325 / 480) && Input.GetTouch(i).position.y < (float)(Screen.height * 375 / 480))
+				if (Input.GetTouch(i).position.x > Screen.width / 2 && Input.GetTouch(i).position.y > Screen.height * 325 / 480 && Input.GetTouch(i).position.y < Screen.height * 375 / 480)
 				{
 					joyExtraJump.guiText.color = new Color(0.996f, 0.251f, 0f, 1f);
 				}
 				
-				if (Input.GetTouch(i).position.x > (float)(Screen.width / 2) && Input.GetTouch(i).position.y > (float)(Screen.height * 275 / 480) && Input.GetTouch(i).position.y < (float)(Screen.height * 325 / 480))
+				if (Input.GetTouch(i).position.x > Screen.width / 2 && Input.GetTouch(i).position.y > Screen.height * 275 / 480 && Input.GetTouch(i).position.y < Screen.height * 325 / 480)
 				{
 					joyMagnet.guiText.color = new Color(0.996f, 0.251f, 0f, 1f);
 				}
 				
-				if (Input.GetTouch(i).position.x > (float)(Screen.width / 2) && Input.GetTouch(i).position.y > (float)(Screen.height * 225 / 480) && Input.GetTouch(i).position.y < (float)(Screen.height * 275 / 480))
+				if (Input.GetTouch(i).position.x > Screen.width / 2 && Input.GetTouch(i).position.y > Screen.height * 225 / 480 && Input.GetTouch(i).position.y < Screen.height * 275 / 480)
 				{
 					joyHelmet.guiText.color = new Color(0.996f, 0.251f, 0f, 1f);
 				}
 				
-				if (Input.GetTouch(i).position.x > (float)(Screen.width / 2) && Input.GetTouch(i).position.y > (float)(Screen.height * 175 / 480) && Input.GetTouch(i).position.y < (float)(Screen.height * 225 / 480))
+				if (Input.GetTouch(i).position.x > Screen.width / 2 && Input.GetTouch(i).position.y > Screen.height * 175 / 480 && Input.GetTouch(i).position.y < Screen.height * 225 / 480)
 				{
 					joySloMo.guiText.color = new Color(0.996f, 0.251f, 0f, 1f);
 				}
 				
 				if (Input.GetTouch(i).phase == TouchPhase.Ended)
 				{
-					if (Input.GetTouch(i).position.x > button2.guiTexture.pixelInset.x && Input.GetTouch(i).position.y < (float)(Screen.height * 130 / 480))
+					if (Input.GetTouch(i).position.x > button2.guiTexture.pixelInset.x && Input.GetTouch(i).position.y < Screen.height * 130 / 480)
 					{
 						menuStep = 2;
 						menuTime = Time.time;
 						menuSwish();
 					}
 					
-					if (Input.GetTouch(i).position.x < (float)(Screen.width / 2) && Input.GetTouch(i).position.y > (float)(Screen.height * 325 / 480) && Input.GetTouch(i).position.y < (float)(Screen.height * 375 / 480))
+					if (Input.GetTouch(i).position.x < Screen.width / 2 && Input.GetTouch(i).position.y > Screen.height * 325 / 480 && Input.GetTouch(i).position.y < Screen.height * 375 / 480)
 					{
 						menuStep = 101;
 						menuTime = Time.time;
 						menuAction();
 					}
 					
-					if (Input.GetTouch(i).position.x < (float)(Screen.width / 2) && Input.GetTouch(i).position.y > (float)(Screen.height * 275 / 480) && Input.GetTouch(i).position.y < (float)(Screen.height * 325 / 480))
+					if (Input.GetTouch(i).position.x < Screen.width / 2 && Input.GetTouch(i).position.y > Screen.height * 275 / 480 && Input.GetTouch(i).position.y < Screen.height * 325 / 480)
 					{
 						menuStep = 102;
 						menuTime = Time.time;
 						menuAction();
 					}
 					
-					if (Input.GetTouch(i).position.x < (float)(Screen.width / 2) && Input.GetTouch(i).position.y > (float)(Screen.height * 225 / 480) && Input.GetTouch(i).position.y < (float)(Screen.height * 275 / 480))
+					if (Input.GetTouch(i).position.x < Screen.width / 2 && Input.GetTouch(i).position.y > Screen.height * 225 / 480 && Input.GetTouch(i).position.y < Screen.height * 275 / 480)
 					{
 						menuStep = 103;
 						menuTime = Time.time;
 						menuAction();
 					}
 					
-					if (Input.GetTouch(i).position.x < (float)(Screen.width / 2) && Input.GetTouch(i).position.y > (float)(Screen.height * 175 / 480) && Input.GetTouch(i).position.y < (float)(Screen.height * 225 / 480))
+					if (Input.GetTouch(i).position.x < Screen.width / 2 && Input.GetTouch(i).position.y > Screen.height * 175 / 480 && Input.GetTouch(i).position.y < Screen.height * 225 / 480)
 					{
 						menuStep = 104;
 						menuTime = Time.time;
 						menuAction();
 					}
 					
-					if (Input.GetTouch(i).position.x < (float)(Screen.width / 2) && Input.GetTouch(i).position.y > (float)(Screen.height * 125 / 480) && Input.GetTouch(i).position.y < (float)(Screen.height * 175 / 480))
+					if (Input.GetTouch(i).position.x < Screen.width / 2 && Input.GetTouch(i).position.y > Screen.height * 125 / 480 && Input.GetTouch(i).position.y < Screen.height * 175 / 480)
 					{
 						menuStep = 105;
 						menuTime = Time.time;
 						menuAction();
 					}
 					
-					if (Input.GetTouch(i).position.x > (float)(Screen.width / 2) && Input.GetTouch(i).position.y > (float)(Screen.height * 325 / 480) && Input.GetTouch(i).position.y < (float)(Screen.height * 375 / 480))
+					if (Input.GetTouch(i).position.x > Screen.width / 2 && Input.GetTouch(i).position.y > Screen.height * 325 / 480 && Input.GetTouch(i).position.y < Screen.height * 375 / 480)
 					{
 						menuStep = 108;
 						menuTime = Time.time;
 						menuAction();
 					}
 					
-					if (Input.GetTouch(i).position.x > (float)(Screen.width / 2) && Input.GetTouch(i).position.y > (float)(Screen.height * 275 / 480) && Input.GetTouch(i).position.y < (float)(Screen.height * 325 / 480))
+					if (Input.GetTouch(i).position.x > Screen.width / 2 && Input.GetTouch(i).position.y > Screen.height * 275 / 480 && Input.GetTouch(i).position.y < Screen.height * 325 / 480)
 					{
 						menuStep = 109;
 						menuTime = Time.time;
 						menuAction();
 					}
 					
-					if (Input.GetTouch(i).position.x > (float)(Screen.width / 2) && Input.GetTouch(i).position.y > (float)(Screen.height * 225 / 480) && Input.GetTouch(i).position.y < (float)(Screen.height * 275 / 480))
+					if (Input.GetTouch(i).position.x > Screen.width / 2 && Input.GetTouch(i).position.y > Screen.height * 225 / 480 && Input.GetTouch(i).position.y < Screen.height * 275 / 480)
 					{
 						menuStep = 110;
 						menuTime = Time.time;
 						menuAction();
 					}
 					
-					if (Input.GetTouch(i).position.x > (float)(Screen.width / 2) && Input.GetTouch(i).position.y > (float)(Screen.height * 175 / 480) && Input.GetTouch(i).position.y < (float)(Screen.height * 225 / 480))
+					if (Input.GetTouch(i).position.x > Screen.width / 2 && Input.GetTouch(i).position.y > Screen.height * 175 / 480 && Input.GetTouch(i).position.y < Screen.height * 225 / 480)
 					{
 						menuStep = 111;
 						menuTime = Time.time;
@@ -783,7 +783,7 @@ public partial class mainMenuScript : MonoBehaviour
 			timer = (Time.time - menuTime) * 5f;
 			
 			label.guiTexture.color = Color.Lerp(new Color(0.5f, 0.5f, 0.5f, 0.5f), new Color(0.5f, 0.5f, 0.5f, 0f), timer);
-			joyDivider.guiTexture.pixelInset = new Rect(0f, 0f, joyDivider.guiTexture.pixelInset.width, Mathf.Lerp((float)(-Screen.height * 244 / 480), 0f, timer));
+			joyDivider.guiTexture.pixelInset = new Rect(0f, 0f, joyDivider.guiTexture.pixelInset.width, Mathf.Lerp(-Screen.height * 244 / 480, 0f, timer));
 			joyDividerShadow.guiTexture.pixelInset = new Rect(joyDividerShadow.guiTexture.pixelInset.x, joyDividerShadow.guiTexture.pixelInset.y, joyDivider.guiTexture.pixelInset.width, joyDivider.guiTexture.pixelInset.height);
 			joyLeft.transform.position = new Vector3(Mathf.Lerp(0.0795f, -1f, timer * 2f - 1.8f), 0.77f, 0f);
 			joyUp.transform.position = new Vector3(Mathf.Lerp(0.1005f, -1f, timer * 2f - 1.5f), 0.66f, 0f);
