@@ -7,7 +7,7 @@ public partial class mainMenuScript : MonoBehaviour {
 						if(menuStep == 0){ // transition
 							timer = (Time.time - menuTime) * 5;
 							
-							coinTempValue = (int) StaticScript.getCoins();						
+							coinTempValue = StaticScript.getCoins();						
 							coinCounter.guiText.text = "" + coinTempValue;
 							coinCounter.guiText.fontSize = (Screen.width * 68) / 800;
 							coinCounter.transform.position = new Vector3(0, 0, 0.6f);
@@ -15,9 +15,9 @@ public partial class mainMenuScript : MonoBehaviour {
 							
 							StaticScript.readWorlds();
 							
-							levelUnlocked = (int) ObscuredPrefs.GetInt("unlockedLevel");
-							worldsUnlocked = (int) ObscuredPrefs.GetInt("unlockedWorld");
-							actualWorld = (int) ObscuredPrefs.GetInt("actualWorld");
+							levelUnlocked = ObscuredPrefs.GetInt("unlockedLevel");
+							worldsUnlocked = ObscuredPrefs.GetInt("unlockedWorld");
+							actualWorld = ObscuredPrefs.GetInt("actualWorld");
 							if(actualWorld > 5){
 								actualWorld -= 5;
 							}else if(actualWorld == 0){
@@ -244,7 +244,7 @@ public partial class mainMenuScript : MonoBehaviour {
 								}else if(joyY == 2){
 
 									if(Mathf.Abs(worldOkienko[0].transform.position.x%0.49f) < 0.08f){
-										int worldsToRight = (int) worldsUnlocked;
+										int worldsToRight = worldsUnlocked;
 										if(worldsToRight > 5){
 											worldsToRight = 5;
 										}
@@ -431,7 +431,7 @@ public partial class mainMenuScript : MonoBehaviour {
 								backPosition = Mathf.Round(worldOkienko[0].transform.position.x * 2);
 								worldOkienko[0].transform.position = new Vector3( Mathf.SmoothDamp(worldOkienko[0].transform.position.x, backPosition/2, ref backPositionRef, 0.1f), 0, 0);
 								
-								int shownWorld = (int) ((int) actualWorld - (float) backPosition);
+								int shownWorld = (int) (actualWorld - backPosition);
 								if(shownWorld != chapterLabel.guiText.text[8]-48){
 									
 									if(chellengeMode){
