@@ -48,9 +48,9 @@ public partial class mainMenuScript : MonoBehaviour
 				{
 					this.levelOkienkoClock[i].guiTexture.texture = this.buttons[52];
 				}
-				if (this.worldSelected == (int)this.worldsUnlocked)
+				if (this.worldSelected == this.worldsUnlocked)
 				{
-					if (i <= (int)this.levelUnlocked)
+					if (i <= this.levelUnlocked)
 					{
 						this.levelOkienko[i].guiTexture.texture = this.buttons[50];
 					}
@@ -59,7 +59,7 @@ public partial class mainMenuScript : MonoBehaviour
 						this.levelOkienko[i].guiTexture.texture = this.buttons[49];
 					}
 				}
-				else if (this.worldSelected <= (int)this.worldsUnlocked)
+				else if (this.worldSelected <= this.worldsUnlocked)
 				{
 					this.levelOkienko[i].guiTexture.texture = this.buttons[50];
 				}
@@ -83,7 +83,7 @@ public partial class mainMenuScript : MonoBehaviour
 			this.worldStats.transform.position = new Vector3(0f, Mathf.Lerp(-0.4f, 0f, this.timer - 0.8f), 0f);
 			for (int j = 1; j <= 21; j++)
 			{
-				float delay = (float)j * 0.1f;
+				float delay = j * 0.1f;
 				this.levelOkienko[j].guiTexture.color = Color.Lerp(new Color(0.5f, 0.5f, 0.5f, 0f), new Color(0.5f, 0.5f, 0.5f, 0.5f), this.timer - delay);
 				this.levelOkienkoCoin[j].guiTexture.color = Color.Lerp(new Color(0.5f, 0.5f, 0.5f, 0f), new Color(0.5f, 0.5f, 0.5f, 0.5f), this.timer - delay);
 				this.levelOkienkoClock[j].guiTexture.color = Color.Lerp(new Color(0.5f, 0.5f, 0.5f, 0f), new Color(0.5f, 0.5f, 0.5f, 0.5f), this.timer - delay);
@@ -122,7 +122,7 @@ public partial class mainMenuScript : MonoBehaviour
 			}
 			for (int k = 1; k <= 21; k++)
 			{
-				float delay = (float)k * 0.1f;
+				float delay = k * 0.1f;
 				this.levelOkienko[k].guiTexture.color = Color.Lerp(new Color(0.5f, 0.5f, 0.5f, 0f), new Color(0.5f, 0.5f, 0.5f, 0.5f), this.timer - delay);
 				this.levelOkienkoCoin[k].guiTexture.color = Color.Lerp(new Color(0.5f, 0.5f, 0.5f, 0f), new Color(0.5f, 0.5f, 0.5f, 0.5f), this.timer - delay);
 				this.levelOkienkoClock[k].guiTexture.color = Color.Lerp(new Color(0.5f, 0.5f, 0.5f, 0f), new Color(0.5f, 0.5f, 0.5f, 0.5f), this.timer - delay);
@@ -187,15 +187,15 @@ public partial class mainMenuScript : MonoBehaviour
 						}
 					}
 					this.joyY += 1;
-					if (this.joyY == 1 && this.levelOkienko[(int)this.joyX].guiTexture.texture == this.buttons[49])
+					if (this.joyY == 1 && this.levelOkienko[this.joyX].guiTexture.texture == this.buttons[49])
 					{
 						this.joyY += 1;
 					}
-					if (this.joyY == 2 && this.levelOkienko[(int)(this.joyX + 7)].guiTexture.texture == this.buttons[49])
+					if (this.joyY == 2 && this.levelOkienko[this.joyX + 7].guiTexture.texture == this.buttons[49])
 					{
 						this.joyY += 1;
 					}
-					if (this.joyY == 3 && this.levelOkienko[(int)(this.joyX + 14)].guiTexture.texture == this.buttons[49])
+					if (this.joyY == 3 && this.levelOkienko[this.joyX + 14].guiTexture.texture == this.buttons[49])
 					{
 						this.joyY += 1;
 					}
@@ -227,21 +227,21 @@ public partial class mainMenuScript : MonoBehaviour
 						byte column = 7;
 						while (column >= 1)
 						{
-							if (this.levelOkienko[(int)(column + 14)].guiTexture.texture != this.buttons[49])
+							if (this.levelOkienko[column + 14].guiTexture.texture != this.buttons[49])
 							{
 								this.joyY = 3;
 								this.joyX = column;
 								this.menuMove();
 								break;
 							}
-							if (this.levelOkienko[(int)(column + 7)].guiTexture.texture != this.buttons[49])
+							if (this.levelOkienko[column + 7].guiTexture.texture != this.buttons[49])
 							{
 								this.joyY = 2;
 								this.joyX = column;
 								this.menuMove();
 								break;
 							}
-							if (this.levelOkienko[(int)column].guiTexture.texture != this.buttons[49])
+							if (this.levelOkienko[column].guiTexture.texture != this.buttons[49])
 							{
 								this.joyY = 1;
 								this.joyX = column;
@@ -301,7 +301,7 @@ public partial class mainMenuScript : MonoBehaviour
 					}
 					else if (this.joyY == 3)
 					{
-						if (this.levelOkienko[(int)(this.joyX + 1 + 14)].guiTexture.texture != this.buttons[49])
+						if (this.levelOkienko[this.joyX + 1 + 14].guiTexture.texture != this.buttons[49])
 						{
 							this.menuMove();
 							this.joyX += 1;
@@ -309,13 +309,13 @@ public partial class mainMenuScript : MonoBehaviour
 					}
 					else if (this.joyY == 2)
 					{
-						if (this.levelOkienko[(int)(this.joyX + 1 + 7)].guiTexture.texture != this.buttons[49])
+						if (this.levelOkienko[this.joyX + 1 + 7].guiTexture.texture != this.buttons[49])
 						{
 							this.menuMove();
 							this.joyX += 1;
 						}
 					}
-					else if (this.joyY == 1 && this.levelOkienko[(int)(this.joyX + 1)].guiTexture.texture != this.buttons[49])
+					else if (this.joyY == 1 && this.levelOkienko[this.joyX + 1].guiTexture.texture != this.buttons[49])
 					{
 						this.menuMove();
 						this.joyX += 1;
@@ -336,15 +336,15 @@ public partial class mainMenuScript : MonoBehaviour
 				}
 				if (this.joyY == 1 && this.levelOkienko[1].guiTexture.texture != this.buttons[49])
 				{
-					this.levelOkienko[(int)this.joyX].guiTexture.texture = this.buttons[baseTexture + 1];
+					this.levelOkienko[this.joyX].guiTexture.texture = this.buttons[baseTexture + 1];
 				}
 				else if (this.joyY == 2)
 				{
-					this.levelOkienko[(int)(this.joyX + 7)].guiTexture.texture = this.buttons[baseTexture + 1];
+					this.levelOkienko[this.joyX + 7].guiTexture.texture = this.buttons[baseTexture + 1];
 				}
 				else if (this.joyY == 3)
 				{
-					this.levelOkienko[(int)(this.joyX + 14)].guiTexture.texture = this.buttons[baseTexture + 1];
+					this.levelOkienko[this.joyX + 14].guiTexture.texture = this.buttons[baseTexture + 1];
 				}
 				else if (this.joyY == 4)
 				{
@@ -359,19 +359,19 @@ public partial class mainMenuScript : MonoBehaviour
 				}
 				if (Input.GetKeyDown(buttonConfig.bAction))
 				{
-					if (this.joyY == 1 && this.levelOkienko[(int)this.joyX].guiTexture.texture != this.buttons[49])
+					if (this.joyY == 1 && this.levelOkienko[this.joyX].guiTexture.texture != this.buttons[49])
 					{
 						this.levelSelected = this.joyX;
 						this.menuTime = Time.time;
 						this.menuStep = 20;
 					}
-					else if (this.joyY == 2 && this.levelOkienko[(int)(this.joyX + 7)].guiTexture.texture != this.buttons[49])
+					else if (this.joyY == 2 && this.levelOkienko[this.joyX + 7].guiTexture.texture != this.buttons[49])
 					{
 						this.levelSelected = this.joyX + 7;
 						this.menuTime = Time.time;
 						this.menuStep = 20;
 					}
-					else if (this.joyY == 3 && this.levelOkienko[(int)(this.joyX + 14)].guiTexture.texture != this.buttons[49])
+					else if (this.joyY == 3 && this.levelOkienko[this.joyX + 14].guiTexture.texture != this.buttons[49])
 					{
 						this.levelSelected = this.joyX + 14;
 						this.menuTime = Time.time;
@@ -535,39 +535,39 @@ public partial class mainMenuScript : MonoBehaviour
 			{
 				if (this.infoBox.guiTexture.enabled)
 				{
-					if (Input.GetTouch(touch).position.x < (float)(Screen.width * 25 / 80))
+					if (Input.GetTouch(touch).position.x < Screen.width * 25 / 80)
 					{
-						if (Input.GetTouch(touch).position.y > (float)(Screen.height * 15 / 48))
+						if (Input.GetTouch(touch).position.y > Screen.height * 15 / 48)
 						{
-							if (Input.GetTouch(touch).position.y < (float)(Screen.height * 20 / 48))
+							if (Input.GetTouch(touch).position.y < Screen.height * 20 / 48)
 							{
 								this.infoBoxAchivs.guiTexture.color = new Color(0.5f, 0.25f, 0.25f, 0.5f);
 							}
 						}
-						if (Input.GetTouch(touch).position.y > (float)(Screen.height * 21 / 48))
+						if (Input.GetTouch(touch).position.y > Screen.height * 21 / 48)
 						{
-							if (Input.GetTouch(touch).position.y < (float)(Screen.height * 27 / 48))
+							if (Input.GetTouch(touch).position.y < Screen.height * 27 / 48)
 							{
 								this.infoBoxShop.guiTexture.color = new Color(0.5f, 0.25f, 0.25f, 0.5f);
 							}
 						}
-						if (Input.GetTouch(touch).position.y > (float)(Screen.height * 28 / 48))
+						if (Input.GetTouch(touch).position.y > Screen.height * 28 / 48)
 						{
-							if (Input.GetTouch(touch).position.y < (float)(Screen.height * 33 / 48))
+							if (Input.GetTouch(touch).position.y < Screen.height * 33 / 48)
 							{
 								this.infoBoxCredits.guiTexture.color = new Color(0.5f, 0.25f, 0.25f, 0.5f);
 							}
 						}
-						if (Input.GetTouch(touch).position.y > (float)(Screen.height * 33 / 48))
+						if (Input.GetTouch(touch).position.y > Screen.height * 33 / 48)
 						{
-							if (Input.GetTouch(touch).position.y < (float)(Screen.height * 40 / 48))
+							if (Input.GetTouch(touch).position.y < Screen.height * 40 / 48)
 							{
 								this.infoBoxHelp.guiTexture.color = new Color(0.5f, 0.25f, 0.25f, 0.5f);
 							}
 						}
 					}
 				}
-				if (Input.GetTouch(touch).position.x < this.button1.guiTexture.pixelInset.x + this.button1.guiTexture.pixelInset.width && Input.GetTouch(touch).position.y < (float)(Screen.height * 13 / 48))
+				if (Input.GetTouch(touch).position.x < this.button1.guiTexture.pixelInset.x + this.button1.guiTexture.pixelInset.width && Input.GetTouch(touch).position.y < Screen.height * 13 / 48)
 				{
 					if (this.chellengeMode)
 					{
@@ -578,17 +578,17 @@ public partial class mainMenuScript : MonoBehaviour
 						this.button1.guiTexture.texture = this.buttons[3];
 					}
 				}
-				if (Input.GetTouch(touch).position.x > this.button2.guiTexture.pixelInset.x && Input.GetTouch(touch).position.y < (float)(Screen.height * 13 / 48))
+				if (Input.GetTouch(touch).position.x > this.button2.guiTexture.pixelInset.x && Input.GetTouch(touch).position.y < Screen.height * 13 / 48)
 				{
 					this.button2.guiTexture.texture = this.buttons[7];
 				}
 				if (Input.GetTouch(touch).phase == TouchPhase.Ended)
 				{
-					if (Input.GetTouch(touch).position.y > (float)(Screen.height * 15 / 48) && Input.GetTouch(touch).position.y < (float)(Screen.height * 23 / 48) && Input.GetTouch(touch).position.x > this.infoBox.guiTexture.pixelInset.x + this.infoBox.guiTexture.pixelInset.width)
+					if (Input.GetTouch(touch).position.y > Screen.height * 15 / 48 && Input.GetTouch(touch).position.y < Screen.height * 23 / 48 && Input.GetTouch(touch).position.x > this.infoBox.guiTexture.pixelInset.x + this.infoBox.guiTexture.pixelInset.width)
 					{
 						for (int column = 1; column <= 7; column++)
 						{
-							if (Input.GetTouch(touch).position.x > (float)(0 + (column - 1) * (Screen.width / 7)) && Input.GetTouch(touch).position.x < (float)(0 + column * (Screen.width / 7)) && this.levelOkienko[14 + column].guiTexture.texture != this.buttons[49])
+							if (Input.GetTouch(touch).position.x > 0 + (column - 1) * (Screen.width / 7) && Input.GetTouch(touch).position.x < 0 + column * (Screen.width / 7) && this.levelOkienko[14 + column].guiTexture.texture != this.buttons[49])
 							{
 								if (this.chellangeScreen)
 								{
@@ -604,11 +604,11 @@ public partial class mainMenuScript : MonoBehaviour
 							}
 						}
 					}
-					else if (Input.GetTouch(touch).position.y > (float)(Screen.height * 26 / 48) && Input.GetTouch(touch).position.y < (float)(Screen.height * 34 / 48) && Input.GetTouch(touch).position.x > this.infoBox.guiTexture.pixelInset.x + this.infoBox.guiTexture.pixelInset.width)
+					else if (Input.GetTouch(touch).position.y > Screen.height * 26 / 48 && Input.GetTouch(touch).position.y < Screen.height * 34 / 48 && Input.GetTouch(touch).position.x > this.infoBox.guiTexture.pixelInset.x + this.infoBox.guiTexture.pixelInset.width)
 					{
 						for (int column = 1; column <= 7; column++)
 						{
-							if (Input.GetTouch(touch).position.x > (float)(0 + (column - 1) * (Screen.width / 7)) && Input.GetTouch(touch).position.x < (float)(0 + column * (Screen.width / 7)) && this.levelOkienko[7 + column].guiTexture.texture != this.buttons[49])
+							if (Input.GetTouch(touch).position.x > 0 + (column - 1) * (Screen.width / 7) && Input.GetTouch(touch).position.x < 0 + column * (Screen.width / 7) && this.levelOkienko[7 + column].guiTexture.texture != this.buttons[49])
 							{
 								if (this.chellangeScreen)
 								{
@@ -624,11 +624,11 @@ public partial class mainMenuScript : MonoBehaviour
 							}
 						}
 					}
-					else if (Input.GetTouch(touch).position.y > (float)(Screen.height * 37 / 48) && Input.GetTouch(touch).position.y < (float)(Screen.height * 45 / 48) && Input.GetTouch(touch).position.x > this.infoBox.guiTexture.pixelInset.x + this.infoBox.guiTexture.pixelInset.width)
+					else if (Input.GetTouch(touch).position.y > Screen.height * 37 / 48 && Input.GetTouch(touch).position.y < Screen.height * 45 / 48 && Input.GetTouch(touch).position.x > this.infoBox.guiTexture.pixelInset.x + this.infoBox.guiTexture.pixelInset.width)
 					{
 						for (int column = 1; column <= 7; column++)
 						{
-							if (Input.GetTouch(touch).position.x > (float)(0 + (column - 1) * (Screen.width / 7)) && Input.GetTouch(touch).position.x < (float)(0 + column * (Screen.width / 7)) && this.levelOkienko[column].guiTexture.texture != this.buttons[49])
+							if (Input.GetTouch(touch).position.x > 0 + (column - 1) * (Screen.width / 7) && Input.GetTouch(touch).position.x < 0 + column * (Screen.width / 7) && this.levelOkienko[column].guiTexture.texture != this.buttons[49])
 							{
 								if (this.chellangeScreen)
 								{
@@ -644,7 +644,7 @@ public partial class mainMenuScript : MonoBehaviour
 							}
 						}
 					}
-					if (Input.GetTouch(touch).position.x < this.button1.guiTexture.pixelInset.x + this.button1.guiTexture.pixelInset.width && Input.GetTouch(touch).position.y < (float)(Screen.height * 13 / 48))
+					if (Input.GetTouch(touch).position.x < this.button1.guiTexture.pixelInset.x + this.button1.guiTexture.pixelInset.width && Input.GetTouch(touch).position.y < Screen.height * 13 / 48)
 					{
 						this.joyY = 0;
 						this.joyX = 1;
@@ -679,7 +679,7 @@ public partial class mainMenuScript : MonoBehaviour
 							this.menuSwish();
 						}
 					}
-					if (Input.GetTouch(touch).position.x > this.button2.guiTexture.pixelInset.x && Input.GetTouch(touch).position.y < (float)(Screen.height * 13 / 48))
+					if (Input.GetTouch(touch).position.x > this.button2.guiTexture.pixelInset.x && Input.GetTouch(touch).position.y < Screen.height * 13 / 48)
 					{
 						this.menuTime = Time.time;
 						this.menuStep = 10;
@@ -691,13 +691,13 @@ public partial class mainMenuScript : MonoBehaviour
 					}
 					if (this.infoBox.guiTexture.enabled)
 					{
-						if (Input.GetTouch(touch).position.x < (float)(Screen.width * 25 / 80))
+						if (Input.GetTouch(touch).position.x < Screen.width * 25 / 80)
 						{
 							this.joyY = 0;
 							this.joyX = 1;
-							if (Input.GetTouch(touch).position.y > (float)(Screen.height * 15 / 48))
+							if (Input.GetTouch(touch).position.y > Screen.height * 15 / 48)
 							{
-								if (Input.GetTouch(touch).position.y < (float)(Screen.height * 20 / 48))
+								if (Input.GetTouch(touch).position.y < Screen.height * 20 / 48)
 								{
 									this.menuStep = 40;
 									this.menuTime = Time.time;
@@ -706,9 +706,9 @@ public partial class mainMenuScript : MonoBehaviour
 									this.menuSwish();
 								}
 							}
-							if (Input.GetTouch(touch).position.y > (float)(Screen.height * 21 / 48))
+							if (Input.GetTouch(touch).position.y > Screen.height * 21 / 48)
 							{
-								if (Input.GetTouch(touch).position.y < (float)(Screen.height * 27 / 48))
+								if (Input.GetTouch(touch).position.y < Screen.height * 27 / 48)
 								{
 									this.menuStep = 41;
 									this.menuTime = Time.time;
@@ -717,9 +717,9 @@ public partial class mainMenuScript : MonoBehaviour
 									this.menuSwish();
 								}
 							}
-							if (Input.GetTouch(touch).position.y > (float)(Screen.height * 28 / 48))
+							if (Input.GetTouch(touch).position.y > Screen.height * 28 / 48)
 							{
-								if (Input.GetTouch(touch).position.y < (float)(Screen.height * 33 / 48))
+								if (Input.GetTouch(touch).position.y < Screen.height * 33 / 48)
 								{
 									this.menuStep = 42;
 									this.menuTime = Time.time;
@@ -728,7 +728,7 @@ public partial class mainMenuScript : MonoBehaviour
 									this.menuSwish();
 								}
 							}
-							if (Input.GetTouch(touch).position.y > (float)(Screen.height * 33 / 48) && Input.GetTouch(touch).position.y < (float)(Screen.height * 40 / 48))
+							if (Input.GetTouch(touch).position.y > Screen.height * 33 / 48 && Input.GetTouch(touch).position.y < Screen.height * 40 / 48)
 							{
 								this.menuStep = 43;
 								this.menuTime = Time.time;
@@ -744,7 +744,7 @@ public partial class mainMenuScript : MonoBehaviour
 		if (this.menuStep == 3)
 		{
 			this.timer = (Time.time - this.menuTime) * 5f;
-			this.infoBox.guiTexture.pixelInset = new Rect(Mathf.Lerp((float)(-Screen.height * 35 / 48), (float)(-Screen.width * 6 / 80), this.timer), (float)(Screen.height * 95 / 480), this.infoBox.guiTexture.pixelInset.width, this.infoBox.guiTexture.pixelInset.height);
+			this.infoBox.guiTexture.pixelInset = new Rect(Mathf.Lerp(-Screen.height * 35 / 48, -Screen.width * 6 / 80, this.timer), Screen.height * 95 / 480, this.infoBox.guiTexture.pixelInset.width, this.infoBox.guiTexture.pixelInset.height);
 			this.infoBoxShop.guiTexture.pixelInset = this.infoBox.guiTexture.pixelInset;
 			this.infoBoxHelp.guiTexture.pixelInset = this.infoBox.guiTexture.pixelInset;
 			this.infoBoxCredits.guiTexture.pixelInset = this.infoBox.guiTexture.pixelInset;
@@ -757,7 +757,7 @@ public partial class mainMenuScript : MonoBehaviour
 		if (this.menuStep == 4)
 		{
 			this.timer = (Time.time - this.menuTime) * 5f;
-			this.infoBox.guiTexture.pixelInset = new Rect(Mathf.Lerp((float)(-Screen.width * 6 / 80), (float)(-Screen.height * 35 / 48), this.timer), (float)(Screen.height * 95 / 480), this.infoBox.guiTexture.pixelInset.width, this.infoBox.guiTexture.pixelInset.height);
+			this.infoBox.guiTexture.pixelInset = new Rect(Mathf.Lerp(-Screen.width * 6 / 80, -Screen.height * 35 / 48, this.timer), Screen.height * 95 / 480, this.infoBox.guiTexture.pixelInset.width, this.infoBox.guiTexture.pixelInset.height);
 			this.infoBoxShop.guiTexture.pixelInset = this.infoBox.guiTexture.pixelInset;
 			this.infoBoxHelp.guiTexture.pixelInset = this.infoBox.guiTexture.pixelInset;
 			this.infoBoxCredits.guiTexture.pixelInset = this.infoBox.guiTexture.pixelInset;
@@ -775,7 +775,7 @@ public partial class mainMenuScript : MonoBehaviour
 			{
 				if (this.levelOkienko[level].transform.position.z == 0f)
 				{
-					float fadeOutDelay = (float)level * 0.1f;
+					float fadeOutDelay = level * 0.1f;
 					this.levelOkienko[level].guiTexture.color = Color.Lerp(new Color(0.5f, 0.5f, 0.5f, 0.5f), new Color(0.5f, 0.5f, 0.5f, 0f), this.timer - fadeOutDelay);
 					this.levelOkienkoCoin[level].guiTexture.color = Color.Lerp(new Color(0.5f, 0.5f, 0.5f, 0.5f), new Color(0.5f, 0.5f, 0.5f, 0f), this.timer - fadeOutDelay);
 					this.levelOkienkoClock[level].guiTexture.color = Color.Lerp(new Color(0.5f, 0.5f, 0.5f, 0.5f), new Color(0.5f, 0.5f, 0.5f, 0f), this.timer - fadeOutDelay);
@@ -825,9 +825,9 @@ public partial class mainMenuScript : MonoBehaviour
 					{
 						this.levelOkienkoClock[level].guiTexture.texture = this.buttons[52];
 					}
-					if (this.worldSelected + 5 == (int)this.worldsUnlocked)
+					if (this.worldSelected + 5 == this.worldsUnlocked)
 					{
-						if (level <= (int)this.levelUnlocked)
+						if (level <= this.levelUnlocked)
 						{
 							this.levelOkienko[level].guiTexture.texture = this.buttons[59];
 						}
@@ -836,7 +836,7 @@ public partial class mainMenuScript : MonoBehaviour
 							this.levelOkienko[level].guiTexture.texture = this.buttons[49];
 						}
 					}
-					else if (this.worldSelected + 5 <= (int)this.worldsUnlocked)
+					else if (this.worldSelected + 5 <= this.worldsUnlocked)
 					{
 						this.levelOkienko[level].guiTexture.texture = this.buttons[59];
 					}
@@ -848,7 +848,7 @@ public partial class mainMenuScript : MonoBehaviour
 				}
 				if (this.levelOkienko[level].transform.position.z == 0.02f)
 				{
-					float fadeInDelay = 1f + (float)level * 0.1f;
+					float fadeInDelay = 1f + level * 0.1f;
 					this.levelOkienko[level].guiTexture.color = Color.Lerp(new Color(0.5f, 0.5f, 0.5f, 0f), new Color(0.5f, 0.5f, 0.5f, 0.5f), this.timer - fadeInDelay);
 					this.levelOkienkoCoin[level].guiTexture.color = Color.Lerp(new Color(0.5f, 0.5f, 0.5f, 0f), new Color(0.5f, 0.5f, 0.5f, 0.5f), this.timer - fadeInDelay);
 					this.levelOkienkoClock[level].guiTexture.color = Color.Lerp(new Color(0.5f, 0.5f, 0.5f, 0f), new Color(0.5f, 0.5f, 0.5f, 0.5f), this.timer - fadeInDelay);
@@ -895,7 +895,7 @@ public partial class mainMenuScript : MonoBehaviour
 			{
 				if (this.levelOkienko[level].transform.position.z == 0f)
 				{
-					float fadeOutDelay = (float)level * 0.1f;
+					float fadeOutDelay = level * 0.1f;
 					this.levelOkienko[level].guiTexture.color = Color.Lerp(new Color(0.5f, 0.5f, 0.5f, 0.5f), new Color(0.5f, 0.5f, 0.5f, 0f), this.timer - fadeOutDelay);
 					this.levelOkienkoCoin[level].guiTexture.color = Color.Lerp(new Color(0.5f, 0.5f, 0.5f, 0.5f), new Color(0.5f, 0.5f, 0.5f, 0f), this.timer - fadeOutDelay);
 					this.levelOkienkoClock[level].guiTexture.color = Color.Lerp(new Color(0.5f, 0.5f, 0.5f, 0.5f), new Color(0.5f, 0.5f, 0.5f, 0f), this.timer - fadeOutDelay);
@@ -945,9 +945,9 @@ public partial class mainMenuScript : MonoBehaviour
 					{
 						this.levelOkienkoClock[level].guiTexture.texture = this.buttons[52];
 					}
-					if (this.worldSelected == (int)this.worldsUnlocked)
+					if (this.worldSelected == this.worldsUnlocked)
 					{
-						if (level <= (int)this.levelUnlocked)
+						if (level <= this.levelUnlocked)
 						{
 							this.levelOkienko[level].guiTexture.texture = this.buttons[50];
 						}
@@ -956,7 +956,7 @@ public partial class mainMenuScript : MonoBehaviour
 							this.levelOkienko[level].guiTexture.texture = this.buttons[49];
 						}
 					}
-					else if (this.worldSelected <= (int)this.worldsUnlocked)
+					else if (this.worldSelected <= this.worldsUnlocked)
 					{
 						this.levelOkienko[level].guiTexture.texture = this.buttons[50];
 					}
@@ -968,7 +968,7 @@ public partial class mainMenuScript : MonoBehaviour
 				}
 				if (this.levelOkienko[level].transform.position.z == 0.02f)
 				{
-					float fadeInDelay = 1f + (float)level * 0.1f;
+					float fadeInDelay = 1f + level * 0.1f;
 					this.levelOkienko[level].guiTexture.color = Color.Lerp(new Color(0.5f, 0.5f, 0.5f, 0f), new Color(0.5f, 0.5f, 0.5f, 0.5f), this.timer - fadeInDelay);
 					this.levelOkienkoCoin[level].guiTexture.color = Color.Lerp(new Color(0.5f, 0.5f, 0.5f, 0f), new Color(0.5f, 0.5f, 0.5f, 0.5f), this.timer - fadeInDelay);
 					this.levelOkienkoClock[level].guiTexture.color = Color.Lerp(new Color(0.5f, 0.5f, 0.5f, 0f), new Color(0.5f, 0.5f, 0.5f, 0.5f), this.timer - fadeInDelay);
@@ -1035,7 +1035,7 @@ public partial class mainMenuScript : MonoBehaviour
 			}
 			for (int level = 1; level <= 21; level++)
 			{
-				float delay = (float)level * 0.1f;
+				float delay = level * 0.1f;
 				this.levelOkienko[level].guiTexture.color = Color.Lerp(new Color(0.5f, 0.5f, 0.5f, 0.5f), new Color(0.5f, 0.5f, 0.5f, 0f), this.timer - delay);
 				this.levelOkienkoCoin[level].guiTexture.color = Color.Lerp(new Color(0.5f, 0.5f, 0.5f, 0.5f), new Color(0.5f, 0.5f, 0.5f, 0f), this.timer - delay);
 				this.levelOkienkoClock[level].guiTexture.color = Color.Lerp(new Color(0.5f, 0.5f, 0.5f, 0.5f), new Color(0.5f, 0.5f, 0.5f, 0f), this.timer - delay);
@@ -1043,7 +1043,7 @@ public partial class mainMenuScript : MonoBehaviour
 			}
 			if (this.infoBox.guiTexture.enabled)
 			{
-				this.infoBox.guiTexture.pixelInset = new Rect(Mathf.Lerp((float)(-Screen.width * 6 / 80), (float)(-Screen.height * 35 / 48), this.timer), (float)(Screen.height * 95 / 480), this.infoBox.guiTexture.pixelInset.width, this.infoBox.guiTexture.pixelInset.height);
+				this.infoBox.guiTexture.pixelInset = new Rect(Mathf.Lerp(-Screen.width * 6 / 80, -Screen.height * 35 / 48, this.timer), Screen.height * 95 / 480, this.infoBox.guiTexture.pixelInset.width, this.infoBox.guiTexture.pixelInset.height);
 				this.infoBoxShop.guiTexture.pixelInset = this.infoBox.guiTexture.pixelInset;
 				this.infoBoxHelp.guiTexture.pixelInset = this.infoBox.guiTexture.pixelInset;
 				this.infoBoxCredits.guiTexture.pixelInset = this.infoBox.guiTexture.pixelInset;
@@ -1298,7 +1298,7 @@ public partial class mainMenuScript : MonoBehaviour
 			this.worldStats.transform.position = new Vector3(0f, Mathf.Lerp(0f, -0.4f, this.timer), 0f);
 			for (int i = 1; i <= 21; i++)
 			{
-				float delay = (float)i * 0.05f;
+				float delay = i * 0.05f;
 				this.levelOkienko[i].guiTexture.color = Color.Lerp(new Color(0.5f, 0.5f, 0.5f, 0.5f), new Color(0.5f, 0.5f, 0.5f, 0f), this.timer - delay);
 				this.levelOkienkoCoin[i].guiTexture.color = Color.Lerp(new Color(0.5f, 0.5f, 0.5f, 0.5f), new Color(0.5f, 0.5f, 0.5f, 0f), this.timer - delay);
 				this.levelOkienkoClock[i].guiTexture.color = Color.Lerp(new Color(0.5f, 0.5f, 0.5f, 0.5f), new Color(0.5f, 0.5f, 0.5f, 0f), this.timer - delay);
@@ -1306,7 +1306,7 @@ public partial class mainMenuScript : MonoBehaviour
 			}
 			if (this.infoBox.guiTexture.enabled)
 			{
-				this.infoBox.guiTexture.pixelInset = new Rect(Mathf.Lerp((float)(-Screen.width * 6 / 80), (float)(-Screen.height * 35 / 48), this.timer), (float)(Screen.height * 95 / 480), this.infoBox.guiTexture.pixelInset.width, this.infoBox.guiTexture.pixelInset.height);
+				this.infoBox.guiTexture.pixelInset = new Rect(Mathf.Lerp(-Screen.width * 6 / 80, -Screen.height * 35 / 48, this.timer), Screen.height * 95 / 480, this.infoBox.guiTexture.pixelInset.width, this.infoBox.guiTexture.pixelInset.height);
 				this.infoBoxShop.guiTexture.pixelInset = this.infoBox.guiTexture.pixelInset;
 				this.infoBoxHelp.guiTexture.pixelInset = this.infoBox.guiTexture.pixelInset;
 				this.infoBoxCredits.guiTexture.pixelInset = this.infoBox.guiTexture.pixelInset;
@@ -1314,7 +1314,7 @@ public partial class mainMenuScript : MonoBehaviour
 			}
 			if (this.label.guiTexture.color.a == 0f)
 			{
-				this.label.guiTexture.pixelInset = new Rect(0f, (float)(Screen.height * 38 / 48), (float)Screen.width, (float)(Screen.height * 10 / 48));
+				this.label.guiTexture.pixelInset = new Rect(0f, Screen.height * 38 / 48, Screen.width, Screen.height * 10 / 48);
 				this.label.guiTexture.texture = this.buttons[25];
 			}
 			if (this.timer > 2.2f)
