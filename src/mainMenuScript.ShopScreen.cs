@@ -17,7 +17,7 @@ public partial class mainMenuScript : MonoBehaviour {
 			timer = (Time.time-menuTime)*5;			
 			//back menu button appear
 			label.guiTexture.texture = buttons[26];
-			label.guiTexture.pixelInset = new Rect((float)(-Screen.width/10), (float)(Screen.height*38/48), (float)Screen.width, (float)(Screen.height*10/48));
+			label.guiTexture.pixelInset = new Rect(-Screen.width/10, Screen.height*38/48, Screen.width, Screen.height*10/48);
 		
 			//back menu button appear
 			button2.guiTexture.texture =(Texture2D) buttons[6];
@@ -45,7 +45,7 @@ public partial class mainMenuScript : MonoBehaviour {
 				}else{	
 					temp.guiTexture.texture = buttons[65]; //zwyk przyciski
 				}
-				temp.guiTexture.pixelInset = new Rect((float)(-Screen.width*76/800), (float)(-Screen.height*49/480), (float)(Screen.width*16/80), (float)(Screen.height*12/48));
+				temp.guiTexture.pixelInset = new Rect(-Screen.width*76/800, -Screen.height*49/480, Screen.width*16/80, Screen.height*12/48);
 			
 		
 				temp.transform.parent=shopButtonsGroup.transform;
@@ -209,13 +209,13 @@ public partial class mainMenuScript : MonoBehaviour {
 			
 			
 			if(menuStep==1){
-				button2.guiTexture.pixelInset = new Rect(Mathf.Lerp((float)Screen.width,((float)(Screen.width-button2.guiTexture.pixelInset.width)),timer-1), 0, button2.guiTexture.pixelInset.width, button2.guiTexture.pixelInset.height);
+				button2.guiTexture.pixelInset = new Rect(Mathf.Lerp(Screen.width,Screen.width-button2.guiTexture.pixelInset.width,timer-1), 0, button2.guiTexture.pixelInset.width, button2.guiTexture.pixelInset.height);
 			
-				coinSilver.guiTexture.pixelInset = new Rect(Mathf.Lerp((float)Screen.width,(float)Screen.width/1.14F,timer),(float)(((float)(Screen.height*377/480))), (float)(((float)(Screen.height*14/48))), (float)(((float)(Screen.height*14/48))));
-				coinCounterIn((int)coinTempValue,1);
+				coinSilver.guiTexture.pixelInset = new Rect(Mathf.Lerp(Screen.width,Screen.width/1.14F,timer),Screen.height*377/480, Screen.height*14/48, Screen.height*14/48);
+				coinCounterIn(coinTempValue,1);
 			}else if(menuStep==61){
-				coinSilver.guiTexture.pixelInset = new Rect(Mathf.Lerp((float)Screen.width,(float)Screen.width/1.14F,timer),(float)(((float)(Screen.height*377/480))), (float)(((float)(Screen.height*14/48))), (float)(((float)(Screen.height*14/48))));
-				coinCounterIn((int)coinTempValue,1);
+				coinSilver.guiTexture.pixelInset = new Rect(Mathf.Lerp(Screen.width,Screen.width/1.14F,timer),Screen.height*377/480, Screen.height*14/48, Screen.height*14/48);
+				coinCounterIn(coinTempValue,1);
 			}
 			
 			
@@ -521,11 +521,11 @@ public partial class mainMenuScript : MonoBehaviour {
 			menuBGoverlay.guiTexture.color = new Color(menuBGoverlay.guiTexture.color.r,menuBGoverlay.guiTexture.color.g,menuBGoverlay.guiTexture.color.b, Mathf.Lerp(0.5f, 0, (timer)*2-1.5f));
 			menuBG.guiTexture.color = new Color(menuBG.guiTexture.color.r,menuBG.guiTexture.color.g,menuBG.guiTexture.color.b, Mathf.Lerp(0.5f, 0, timer-1));
 			
-			coinSilver.guiTexture.pixelInset = new Rect(Mathf.Lerp((float)(float)Screen.width/1.14F,(float)Screen.width,timer-1),(float)(((float)(Screen.height*377/480))), (float)(((float)(Screen.height*14/48))), (float)(((float)(Screen.height*14/48))));
+			coinSilver.guiTexture.pixelInset = new Rect(Mathf.Lerp(Screen.width/1.14F,Screen.width,timer-1),Screen.height*377/480, Screen.height*14/48, Screen.height*14/48);
 			coinCounter.guiText.fontSize = Screen.width*68/800; 
 			coinCounterOut(0);
 			
-			button2.guiTexture.pixelInset = new Rect(Mathf.Lerp((float)Screen.width-button2.guiTexture.pixelInset.width,(float)Screen.width,timer-1), 0, button2.guiTexture.pixelInset.width, button2.guiTexture.pixelInset.height);
+			button2.guiTexture.pixelInset = new Rect(Mathf.Lerp(Screen.width-button2.guiTexture.pixelInset.width,Screen.width,timer-1), 0, button2.guiTexture.pixelInset.width, button2.guiTexture.pixelInset.height);
 			
 			if(timer>2){
 				foreach (Transform child in achievementsGroup.transform) {
@@ -534,7 +534,7 @@ public partial class mainMenuScript : MonoBehaviour {
 				foreach (Transform child in shopButtonsGroup.transform) {
 					Destroy(child.gameObject);
 				}
-				label.guiTexture.pixelInset = new Rect(0f, (float)(Screen.height*38/48), (float)Screen.width, (float)(Screen.height*10/48));
+				label.guiTexture.pixelInset = new Rect(0f, Screen.height*38/48, Screen.width, Screen.height*10/48);
 				button2.guiTexture.texture =(Texture2D) buttons[8];
 				menuType = "main";
 				menuStep = 11;
@@ -874,11 +874,11 @@ public partial class mainMenuScript : MonoBehaviour {
 					//back menu button appear
 					label.guiTexture.color = Color.Lerp(new Color(0.5f,0.5f,0.5f,0), new Color(0.5f,0.5f,0.5f,0.5f),timer);
 				
-					button2.guiTexture.pixelInset = new Rect(Mathf.Lerp((float)Screen.width,((float)(Screen.width-button2.guiTexture.pixelInset.width)),timer-1), 0, button2.guiTexture.pixelInset.width, button2.guiTexture.pixelInset.height);
+					button2.guiTexture.pixelInset = new Rect(Mathf.Lerp(Screen.width,Screen.width-button2.guiTexture.pixelInset.width,timer-1), 0, button2.guiTexture.pixelInset.width, button2.guiTexture.pixelInset.height);
 					
 					
-					coinSilver.guiTexture.pixelInset = new Rect(Mathf.Lerp((float)Screen.width,(float)Screen.width/1.14F,timer),(float)(((float)(Screen.height*377/480))), (float)(((float)(Screen.height*14/48))), (float)(((float)(Screen.height*14/48))));
-					coinCounterIn((int)coinTempValue,1);
+					coinSilver.guiTexture.pixelInset = new Rect(Mathf.Lerp(Screen.width,Screen.width/1.14F,timer),Screen.height*377/480, Screen.height*14/48, Screen.height*14/48);
+					coinCounterIn(coinTempValue,1);
 					
 					if(temporary){
 						temporary.transform.position = new Vector3(Mathf.Lerp(-1, 0, timer-1),0,0);
