@@ -1203,11 +1203,11 @@ public partial class mainMenuScript : MonoBehaviour {
 				temporary2.guiText.text = "Complete survey for extra `"+StaticScript.surveyReward;
 				temporary2.GetComponent<guiTextShadow>().updateShadow(0, 0, null);
 			}else{
-				string text3 = null;
+				string dots = null;
 				for (k=0;k<(int)((Time.time-menuTime)*8);k++){
-					text3 = text3+".";
+					dots = dots+".";
 				}
-				temporary2.guiText.text = "Complete survey for extra `"+StaticScript.surveyReward+"\n<size="+Screen.width*3/80+">checking"+text3+"</size>";
+				temporary2.guiText.text = "Complete survey for extra `"+StaticScript.surveyReward+"\n<size="+Screen.width*3/80+">checking"+dots+"</size>";
 				temporary2.GetComponent<guiTextShadow>().updateShadow(0, 0, null);
 			}
 		}
