@@ -7,7 +7,7 @@ public partial class mainMenuScript : MonoBehaviour {
 						if(menuStep == 0){ // transition
 							timer = (Time.time - menuTime) * 5;
 							
-							coinTempValue = (int) StaticScript.getCoins();						
+							coinTempValue = StaticScript.getCoins();						
 							coinCounter.guiText.text = "" + coinTempValue;
 							coinCounter.guiText.fontSize = (Screen.width * 68) / 800;
 							coinCounter.transform.position = new Vector3(0, 0, 0.6f);
@@ -15,9 +15,9 @@ public partial class mainMenuScript : MonoBehaviour {
 							
 							StaticScript.readWorlds();
 							
-							levelUnlocked = (int) ObscuredPrefs.GetInt("unlockedLevel");
-							worldsUnlocked = (int) ObscuredPrefs.GetInt("unlockedWorld");
-							actualWorld = (int) ObscuredPrefs.GetInt("actualWorld");
+							levelUnlocked = ObscuredPrefs.GetInt("unlockedLevel");
+							worldsUnlocked = ObscuredPrefs.GetInt("unlockedWorld");
+							actualWorld = ObscuredPrefs.GetInt("actualWorld");
 							if(actualWorld > 5){
 								actualWorld -= 5;
 							}else if(actualWorld == 0){
@@ -60,8 +60,8 @@ public partial class mainMenuScript : MonoBehaviour {
 							
 							for(int ii = 1; ii <= worldsUnlocked && ii <= 5; ii++){
 								worldOkienko[ii].guiTexture.enabled = true;
-								float tempTemp = 0.5f +  ((ii - actualWorld)*0.50f);
-								worldOkienko[ii].transform.position = new Vector3(tempTemp, 0.5f, 0);
+								float positionX = 0.5f +  ((ii - actualWorld)*0.50f);
+								worldOkienko[ii].transform.position = new Vector3(positionX, 0.5f, 0);
 								worldOkienko[ii].guiTexture.color = new Color(0.5f, 0.5f, 0.5f, 0f);
 								if(worldOkienko[ii].transform.position.x >= 1 || worldOkienko[ii].transform.position.x <= 0){
 									worldOkienko[ii].guiTexture.pixelInset = new Rect(-Screen.width/4, -Screen.height/4, Screen.width/2, Screen.height/2);
@@ -244,19 +244,19 @@ public partial class mainMenuScript : MonoBehaviour {
 								}else if(joyY == 2){
 
 									if(Mathf.Abs(worldOkienko[0].transform.position.x%0.49f) < 0.08f){
-										int levelunlo = (int) worldsUnlocked;
-										if(levelunlo > 5){
-											levelunlo = 5;
+										int worldsToRight = worldsUnlocked;
+										if(worldsToRight > 5){
+											worldsToRight = 5;
 										}
 										
 										if(actualWorld > 5){
-											levelunlo -= actualWorld+5;
+											worldsToRight -= actualWorld+5;
 										}else{
-											levelunlo -= actualWorld;
+											worldsToRight -= actualWorld;
 										}
 
 										if(!menuJoy && Input.GetAxis(buttonConfig.HAxis) > 0.9){
-											if(worldOkienko[0].transform.position.x > 0.2f - (levelunlo*0.5f)){
+											if(worldOkienko[0].transform.position.x > 0.2f - (worldsToRight*0.5f)){
 												worldOkienko[0].transform.position -= new Vector3(0.31f,0,0);
 												menuJoy = true;
 												menuMove();
@@ -403,7 +403,7 @@ public partial class mainMenuScript : MonoBehaviour {
 
 
 							
-							int movingWorldStuff = 0, touchIndex = 0;
+							int touch = 0, touchIndex = 0;
 							
 							if(!infoBox.guiTexture.enabled){
 							while(touchIndex < Input.touchCount && (Input.GetTouch(touchIndex).position.y > (Screen.height*13)/48 && Input.GetTouch(touchIndex).position.y < (Screen.height*39)/48)){
@@ -431,20 +431,20 @@ public partial class mainMenuScript : MonoBehaviour {
 								backPosition = Mathf.Round(worldOkienko[0].transform.position.x * 2);
 								worldOkienko[0].transform.position = new Vector3( Mathf.SmoothDamp(worldOkienko[0].transform.position.x, backPosition/2, ref backPositionRef, 0.1f), 0, 0);
 								
-								int worldTemp = (int) ((int) actualWorld - (float) backPosition);
-								if(worldTemp != chapterLabel.guiText.text[8]-48){
+								int shownWorld = (int) (actualWorld - backPosition);
+								if(shownWorld != chapterLabel.guiText.text[8]-48){
 									
 									if(chellengeMode){
-										chapterNumbers.guiText.text = "`"+(StaticScript.levelsCoins[worldTemp]+StaticScript.levelsCoins[worldTemp+5])+"/126\n^"+(StaticScript.levelsClocks[worldTemp]+StaticScript.levelsClocks[worldTemp+5])+"/42";
-										float procentTemp = (StaticScript.levelsCoins[worldTemp]+StaticScript.levelsCoins[worldTemp+5]+(StaticScript.levelsClocks[worldTemp]+StaticScript.levelsClocks[worldTemp+5]))*100/168;
+										chapterNumbers.guiText.text = "`"+(StaticScript.levelsCoins[shownWorld]+StaticScript.levelsCoins[shownWorld+5])+"/126\n^"+(StaticScript.levelsClocks[shownWorld]+StaticScript.levelsClocks[shownWorld+5])+"/42";
+										float procentTemp = (StaticScript.levelsCoins[shownWorld]+StaticScript.levelsCoins[shownWorld+5]+(StaticScript.levelsClocks[shownWorld]+StaticScript.levelsClocks[shownWorld+5]))*100/168;
 										chapterProcent.guiText.text = ""+(int)procentTemp+"%";
-										chapterLabel.guiText.text = "Chapter "+(worldTemp);
+										chapterLabel.guiText.text = "Chapter "+(shownWorld);
 									}else{
 										
-										chapterNumbers.guiText.text = "`"+StaticScript.levelsCoins[worldTemp]+"/63\n^"+StaticScript.levelsClocks[worldTemp]+"/21";
-										float procentTemp = (StaticScript.levelsCoins[worldTemp]+StaticScript.levelsClocks[worldTemp])*100/84;
+										chapterNumbers.guiText.text = "`"+StaticScript.levelsCoins[shownWorld]+"/63\n^"+StaticScript.levelsClocks[shownWorld]+"/21";
+										float procentTemp = (StaticScript.levelsCoins[shownWorld]+StaticScript.levelsClocks[shownWorld])*100/84;
 										chapterProcent.guiText.text = ""+(int)procentTemp+"%";
-										chapterLabel.guiText.text = "Chapter "+(worldTemp);
+										chapterLabel.guiText.text = "Chapter "+(shownWorld);
 									}
 									chapterLabel.GetComponent<guiTextShadow>().updateShadow(0, 0, null);
 									chapterNumbers.GetComponent<guiTextShadow>().updateShadow(0, 0, null);
@@ -453,77 +453,77 @@ public partial class mainMenuScript : MonoBehaviour {
 							}
 							}
 							
-							for(;movingWorldStuff < Input.touchCount; movingWorldStuff++){
+							for(;touch < Input.touchCount; touch++){
 								
 								/* Info button touch, when on screen*/
 								if(infoBox.guiTexture.enabled){
-									if(Input.GetTouch(movingWorldStuff).position.x < (Screen.width * 25) / 80){
-										if(Input.GetTouch(movingWorldStuff).position.y > (Screen.height * (15)) / 48){
-											if(Input.GetTouch(movingWorldStuff).position.y < (Screen.height * (20)) / 48){
+									if(Input.GetTouch(touch).position.x < (Screen.width * 25) / 80){
+										if(Input.GetTouch(touch).position.y > (Screen.height * (15)) / 48){
+											if(Input.GetTouch(touch).position.y < (Screen.height * (20)) / 48){
 											     infoBoxAchivs.guiTexture.color = new Color(0.5f, 0.25f, 0.25f, 0.5f);
 											}
 										}
 	
-										if(Input.GetTouch(movingWorldStuff).position.y > (Screen.height * (21)) / 48){
-											if(Input.GetTouch(movingWorldStuff).position.y < (Screen.height * (27)) / 48){
+										if(Input.GetTouch(touch).position.y > (Screen.height * (21)) / 48){
+											if(Input.GetTouch(touch).position.y < (Screen.height * (27)) / 48){
 											     infoBoxShop.guiTexture.color = new Color(0.5f, 0.25f, 0.25f, 0.5f);
 											}
 										} 
 										
-										if(Input.GetTouch(movingWorldStuff).position.y > (Screen.height * (28)) / 48){
-											if(Input.GetTouch(movingWorldStuff).position.y < (Screen.height * (33)) / 48){
+										if(Input.GetTouch(touch).position.y > (Screen.height * (28)) / 48){
+											if(Input.GetTouch(touch).position.y < (Screen.height * (33)) / 48){
 											     infoBoxCredits.guiTexture.color = new Color(0.5f, 0.25f, 0.25f, 0.5f);
 											}
 										}
 	
-										if(Input.GetTouch(movingWorldStuff).position.y > (Screen.height * (33)) / 48){
-											if(Input.GetTouch(movingWorldStuff).position.y < (Screen.height * (40)) / 48){
+										if(Input.GetTouch(touch).position.y > (Screen.height * (33)) / 48){
+											if(Input.GetTouch(touch).position.y < (Screen.height * (40)) / 48){
 											     infoBoxHelp.guiTexture.color = new Color(0.5f, 0.25f, 0.25f, 0.5f);
 											}
 										}
 									}
 								}
 								
-								if(Input.GetTouch(movingWorldStuff).position.x > (Screen.width * (65)) / 80){
-									if(Input.GetTouch(movingWorldStuff).position.y > (Screen.height * (41)) / 48){
+								if(Input.GetTouch(touch).position.x > (Screen.width * (65)) / 80){
+									if(Input.GetTouch(touch).position.y > (Screen.height * (41)) / 48){
 										coinSilver.guiTexture.color = new Color(0.3f, 0.3f, 0.3f, 0.5f);
 									}
 								}
 								
-								if(Input.GetTouch(movingWorldStuff).position.x < button1.guiTexture.pixelInset.x + button1.guiTexture.pixelInset.width){
-									if(Input.GetTouch(movingWorldStuff).position.y < (Screen.height * (13)) / 48){
+								if(Input.GetTouch(touch).position.x < button1.guiTexture.pixelInset.x + button1.guiTexture.pixelInset.width){
+									if(Input.GetTouch(touch).position.y < (Screen.height * (13)) / 48){
 										button1.guiTexture.texture = buttons[3];
 									}
 								}
 								
-								if(Input.GetTouch(movingWorldStuff).position.x > button2.guiTexture.pixelInset.x){
-									if(Input.GetTouch(movingWorldStuff).position.y < (Screen.height * (13)) / 48){
+								if(Input.GetTouch(touch).position.x > button2.guiTexture.pixelInset.x){
+									if(Input.GetTouch(touch).position.y < (Screen.height * (13)) / 48){
 										button2.guiTexture.texture = buttons[7];
 									}
 								}
 
-								if(Input.GetTouch(movingWorldStuff).position.x > buttonFacebook.guiTexture.pixelInset.x){
-									if(Input.GetTouch(movingWorldStuff).position.x < buttonFacebook.guiTexture.pixelInset.x + buttonFacebook.guiTexture.pixelInset.width){
-										if(Input.GetTouch(movingWorldStuff).position.y > (Screen.height * (41)) / 48){
+								if(Input.GetTouch(touch).position.x > buttonFacebook.guiTexture.pixelInset.x){
+									if(Input.GetTouch(touch).position.x < buttonFacebook.guiTexture.pixelInset.x + buttonFacebook.guiTexture.pixelInset.width){
+										if(Input.GetTouch(touch).position.y > (Screen.height * (41)) / 48){
 											buttonFacebook.guiTexture.texture = buttons[13];
 										}
 									}
 								}
 								
-								if(Input.GetTouch(movingWorldStuff).position.x > buttonTwitter.guiTexture.pixelInset.x){
-									if(Input.GetTouch(movingWorldStuff).position.x < buttonTwitter.guiTexture.pixelInset.x + buttonTwitter.guiTexture.pixelInset.width){
-										if(Input.GetTouch(movingWorldStuff).position.y > (Screen.height * (41)) / 48){
+								if(Input.GetTouch(touch).position.x > buttonTwitter.guiTexture.pixelInset.x){
+									if(Input.GetTouch(touch).position.x < buttonTwitter.guiTexture.pixelInset.x + buttonTwitter.guiTexture.pixelInset.width){
+										if(Input.GetTouch(touch).position.y > (Screen.height * (41)) / 48){
 											buttonTwitter.guiTexture.texture = buttons[15];
 										}
 									}
 								}
 								
-								if(Input.GetTouch(movingWorldStuff).phase == TouchPhase.Ended){
-									if(Input.GetTouch(movingWorldStuff).position.y > (Screen.height * (13)) / 48){
-										if(Input.GetTouch(movingWorldStuff).position.y < (Screen.height * (39)) / 48){
-												if(Input.GetTouch(movingWorldStuff).position.x > ((Screen.width*17)/80)){
-													if(Input.GetTouch(movingWorldStuff).position.x < ((Screen.width*63)/80)){
-														if(Input.GetTouch(movingWorldStuff).position.x > infoBox.guiTexture.pixelInset.x + infoBox.guiTexture.pixelInset.width && movingWorldStuff != movingTouchId){
+								if(Input.GetTouch(touch).phase == TouchPhase.Ended){
+									if(Input.GetTouch(touch).position.y > (Screen.height * (13)) / 48){
+										if(Input.GetTouch(touch).position.y < (Screen.height * (39)) / 48){
+												if(Input.GetTouch(touch).position.x > ((Screen.width*17)/80)){
+													if(Input.GetTouch(touch).position.x < ((Screen.width*63)/80)){
+														if(Input.GetTouch(touch).position.x > infoBox.guiTexture.pixelInset.x + infoBox.guiTexture.pixelInset.width && touch != movingTouchId){
 																worldSelected = (int) (actualWorld - Mathf.Round(worldOkienko[0].transform.position.x*2));
 																
 																if(worldOkienko[worldSelected].transform.position.x < 0.52f && worldOkienko[worldSelected].transform.position.x > 0.48f){
@@ -538,33 +538,33 @@ public partial class mainMenuScript : MonoBehaviour {
 									}
 									
 									if(infoBox.guiTexture.enabled){
-										if(Input.GetTouch(movingWorldStuff).position.x < (Screen.width * 25) / 80){
-											if(Input.GetTouch(movingWorldStuff).position.y > (Screen.height * (15)) / 48){
-												if(Input.GetTouch(movingWorldStuff).position.y < (Screen.height * (20)) / 48){
+										if(Input.GetTouch(touch).position.x < (Screen.width * 25) / 80){
+											if(Input.GetTouch(touch).position.y > (Screen.height * (15)) / 48){
+												if(Input.GetTouch(touch).position.y < (Screen.height * (20)) / 48){
 												     menuStep = 40;
 													menuTime = Time.time;
 													menuSwish();
 												}
 											}
 	
-		           							if(Input.GetTouch(movingWorldStuff).position.y > (Screen.height * (21)) / 48){
-												if(Input.GetTouch(movingWorldStuff).position.y < (Screen.height * (27)) / 48){
+		           							if(Input.GetTouch(touch).position.y > (Screen.height * (21)) / 48){
+												if(Input.GetTouch(touch).position.y < (Screen.height * (27)) / 48){
 												     menuStep = 41;
 													menuTime = Time.time;
 													menuSwish();
 												}
 											}
 											
-											if(Input.GetTouch(movingWorldStuff).position.y > (Screen.height * (28)) / 48){
-												if(Input.GetTouch(movingWorldStuff).position.y < (Screen.height * (33)) / 48){
+											if(Input.GetTouch(touch).position.y > (Screen.height * (28)) / 48){
+												if(Input.GetTouch(touch).position.y < (Screen.height * (33)) / 48){
 												     menuStep = 42;
 													menuTime = Time.time;
 													menuSwish();
 												}
 											}
 
-											if(Input.GetTouch(movingWorldStuff).position.y > (Screen.height * (33)) / 48){
-												if(Input.GetTouch(movingWorldStuff).position.y < (Screen.height * (40)) / 48){
+											if(Input.GetTouch(touch).position.y > (Screen.height * (33)) / 48){
+												if(Input.GetTouch(touch).position.y < (Screen.height * (40)) / 48){
 												     menuStep = 43;
 													menuTime = Time.time;
 													menuSwish();
@@ -573,8 +573,8 @@ public partial class mainMenuScript : MonoBehaviour {
 										}
 									}
 									
-									if(Input.GetTouch(movingWorldStuff).position.x > (Screen.width * (65)) / 80){
-										if(Input.GetTouch(movingWorldStuff).position.y > (Screen.height * (41)) / 48){
+									if(Input.GetTouch(touch).position.x > (Screen.width * (65)) / 80){
+										if(Input.GetTouch(touch).position.y > (Screen.height * (41)) / 48){
 											menuStep = 41;
 											menuTime = Time.time;
 											
@@ -583,24 +583,24 @@ public partial class mainMenuScript : MonoBehaviour {
 										}
 									}
 									
-									if(Input.GetTouch(movingWorldStuff).position.x > buttonFacebook.guiTexture.pixelInset.x){
-										if(Input.GetTouch(movingWorldStuff).position.x < buttonFacebook.guiTexture.pixelInset.x + buttonFacebook.guiTexture.pixelInset.width){
-											if(Input.GetTouch(movingWorldStuff).position.y > (Screen.height * (41)) / 48){
+									if(Input.GetTouch(touch).position.x > buttonFacebook.guiTexture.pixelInset.x){
+										if(Input.GetTouch(touch).position.x < buttonFacebook.guiTexture.pixelInset.x + buttonFacebook.guiTexture.pixelInset.width){
+											if(Input.GetTouch(touch).position.y > (Screen.height * (41)) / 48){
 												openFaceBookMain();
 											}
 										}
 									}
 									
-									if(Input.GetTouch(movingWorldStuff).position.x > buttonTwitter.guiTexture.pixelInset.x){
-										if(Input.GetTouch(movingWorldStuff).position.x < buttonTwitter.guiTexture.pixelInset.x + buttonTwitter.guiTexture.pixelInset.width){
-											if(Input.GetTouch(movingWorldStuff).position.y > (Screen.height * (41)) / 48){
+									if(Input.GetTouch(touch).position.x > buttonTwitter.guiTexture.pixelInset.x){
+										if(Input.GetTouch(touch).position.x < buttonTwitter.guiTexture.pixelInset.x + buttonTwitter.guiTexture.pixelInset.width){
+											if(Input.GetTouch(touch).position.y > (Screen.height * (41)) / 48){
 												openTwitterMain();
 											}
 										}
 									}
 
-									if(Input.GetTouch(movingWorldStuff).position.x < button1.guiTexture.pixelInset.x + button1.guiTexture.pixelInset.width){
-										if(Input.GetTouch(movingWorldStuff).position.y < (Screen.height * (13)) / 48){
+									if(Input.GetTouch(touch).position.x < button1.guiTexture.pixelInset.x + button1.guiTexture.pixelInset.width){
+										if(Input.GetTouch(touch).position.y < (Screen.height * (13)) / 48){
 											if(!infoBox.guiTexture.enabled){
 												infoBox.guiTexture.enabled = true;
 												joyY = 0;
@@ -615,8 +615,8 @@ public partial class mainMenuScript : MonoBehaviour {
 										}
 									}
 									
-									if(Input.GetTouch(movingWorldStuff).position.x > button2.guiTexture.pixelInset.x){
-										if(Input.GetTouch(movingWorldStuff).position.y < (Screen.height * (13)) / 48){
+									if(Input.GetTouch(touch).position.x > button2.guiTexture.pixelInset.x){
+										if(Input.GetTouch(touch).position.y < (Screen.height * (13)) / 48){
 											menuTime = Time.time;
 											menuStep = 5;
 											joyX = 0;
