@@ -1409,22 +1409,22 @@ public partial class StaticSettings : MonoBehaviour {
 						menuTime = Time.realtimeSinceStartup;
 						tipAlpha = cameraScaleTip.guiText.color.a;
 					}
-					var soundMod = Camera.main.orthographicSize;
-					soundMod += 0.1f;
-					if (soundMod > 30) soundMod = 30;
-					if (soundMod < 10.2f) soundMod = 10.2f;
-					Camera.main.orthographicSize = soundMod;
+					var cameraZoom = Camera.main.orthographicSize;
+					cameraZoom += 0.1f;
+					if (cameraZoom > 30) cameraZoom = 30;
+					if (cameraZoom < 10.2f) cameraZoom = 10.2f;
+					Camera.main.orthographicSize = cameraZoom;
 				}else if (Input.GetAxis(buttonConfig.HAxis) < -0.9f){
 					if (tipShow){
 						tipShow = false;
 						menuTime = Time.realtimeSinceStartup;
 						tipAlpha = cameraScaleTip.guiText.color.a;
 					}
-					var soundMod = Camera.main.orthographicSize;
-					soundMod-=0.1f;
-					if (soundMod > 30) soundMod = 30;
-					if (soundMod < 10.2f) soundMod = 10.2f;
-					Camera.main.orthographicSize = soundMod;
+					var cameraZoom = Camera.main.orthographicSize;
+					cameraZoom-=0.1f;
+					if (cameraZoom > 30) cameraZoom = 30;
+					if (cameraZoom < 10.2f) cameraZoom = 10.2f;
+					Camera.main.orthographicSize = cameraZoom;
 				}
 				
 				
@@ -1449,11 +1449,11 @@ public partial class StaticSettings : MonoBehaviour {
 						if (Input.GetTouch(i).position.y > Screen.height*13/48){
 							if (Input.GetTouch(i).position.y < Screen.height*39/48){
 								
-								var soundMod = Camera.main.orthographicSize;
-								soundMod+=Input.GetTouch(i).deltaPosition.x/10f;
-								if (soundMod > 30) soundMod = 30;
-								if (soundMod < 10.2f) soundMod = 10.2f;
-								Camera.main.orthographicSize = soundMod;
+								var cameraZoom = Camera.main.orthographicSize;
+								cameraZoom+=Input.GetTouch(i).deltaPosition.x/10f;
+								if (cameraZoom > 30) cameraZoom = 30;
+								if (cameraZoom < 10.2f) cameraZoom = 10.2f;
+								Camera.main.orthographicSize = cameraZoom;
 							}
 						}
 					}
