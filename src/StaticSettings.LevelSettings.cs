@@ -719,9 +719,8 @@ public partial class StaticSettings : MonoBehaviour {
 				nob1.guiTexture.pixelInset = new Rect(Mathf.Lerp(Screen.width, Screen.width*124/800 + PlayerPrefs.GetInt("padAlpha")/100f*suwakSize, (timer - 0.4f)), (Screen.height*139/480), nob1.guiTexture.pixelInset.width, nob1.guiTexture.pixelInset.height);
 				var curPos = nob1.guiTexture.pixelInset.x;
 				var minPos = suwakActive1.guiTexture.pixelInset.x;
-				var soundMax = suwakSize;
-				var curSound = (curPos-minPos)/soundMax;
-				suwakActive1.guiTexture.texture = buttons[suwakPosition(curSound,true)];
+				var transparency = (curPos-minPos)/suwakSize;
+				suwakActive1.guiTexture.texture = buttons[suwakPosition(transparency,true)];
 				
 				var tempX = PlayerPrefs.GetFloat("padX");
 				var tempY = PlayerPrefs.GetFloat("padY");
@@ -753,18 +752,18 @@ public partial class StaticSettings : MonoBehaviour {
 				
 				if (menuJoy == false){
 					if (Input.GetAxis(buttonConfig.HAxis) > 0.9f || Input.GetAxis(buttonConfig.HAxis) < -0.9f){
-						var soundMod = dPad.guiTexture.color.a*2;
+						var transparency = dPad.guiTexture.color.a*2;
 						if (Input.GetAxis(buttonConfig.HAxis) > 0.9f){
-							soundMod+= 0.01f;
+							transparency+= 0.01f;
 						}else{
-							soundMod-=0.01f;
+							transparency-=0.01f;
 						}
-						if (soundMod < 0) soundMod = 0;
-						if (soundMod > 1) soundMod = 1;
+						if (transparency < 0) transparency = 0;
+						if (transparency > 1) transparency = 1;
 						
-						nob1.guiTexture.pixelInset = new Rect(suwakActive1.guiTexture.pixelInset.x + suwakSize*soundMod, nob1.guiTexture.pixelInset.y, nob1.guiTexture.pixelInset.width, nob1.guiTexture.pixelInset.height);
-						suwakActive1.guiTexture.texture = buttons[suwakPosition(soundMod,true)];
-						dPad.guiTexture.color = new Color(dPad.guiTexture.color.r, dPad.guiTexture.color.g, dPad.guiTexture.color.b, soundMod*0.5f);
+						nob1.guiTexture.pixelInset = new Rect(suwakActive1.guiTexture.pixelInset.x + suwakSize*transparency, nob1.guiTexture.pixelInset.y, nob1.guiTexture.pixelInset.width, nob1.guiTexture.pixelInset.height);
+						suwakActive1.guiTexture.texture = buttons[suwakPosition(transparency,true)];
+						dPad.guiTexture.color = new Color(dPad.guiTexture.color.r, dPad.guiTexture.color.g, dPad.guiTexture.color.b, transparency*0.5f);
 					}
 				}
 				
@@ -880,13 +879,12 @@ public partial class StaticSettings : MonoBehaviour {
 						if (Input.GetTouch(i).position.y >= suwakIdle1.guiTexture.pixelInset.y && Input.GetTouch(i).position.y <= suwakIdle1.guiTexture.pixelInset.y + suwakIdle1.guiTexture.pixelInset.height){
 							var curPos = Input.GetTouch(i).position.x - nob1.guiTexture.pixelInset.width/2;
 							var minPos = suwakActive1.guiTexture.pixelInset.x;
-							var soundMax = suwakSize;
-							var curSound = (curPos-minPos)/soundMax;
-							if (curSound < 0) curSound = 0;
-							if (curSound > 1) curSound = 1;
-							nob1.guiTexture.pixelInset = new Rect(suwakActive1.guiTexture.pixelInset.x + suwakSize*curSound, nob1.guiTexture.pixelInset.y, nob1.guiTexture.pixelInset.width, nob1.guiTexture.pixelInset.height);
-							suwakActive1.guiTexture.texture = buttons[suwakPosition(curSound,true)];
-							dPad.guiTexture.color = new Color(dPad.guiTexture.color.r, dPad.guiTexture.color.g, dPad.guiTexture.color.b, curSound*0.5f);
+							var transparency = (curPos-minPos)/suwakSize;
+							if (transparency < 0) transparency = 0;
+							if (transparency > 1) transparency = 1;
+							nob1.guiTexture.pixelInset = new Rect(suwakActive1.guiTexture.pixelInset.x + suwakSize*transparency, nob1.guiTexture.pixelInset.y, nob1.guiTexture.pixelInset.width, nob1.guiTexture.pixelInset.height);
+							suwakActive1.guiTexture.texture = buttons[suwakPosition(transparency,true)];
+							dPad.guiTexture.color = new Color(dPad.guiTexture.color.r, dPad.guiTexture.color.g, dPad.guiTexture.color.b, transparency*0.5f);
 						}
 					}
 					if (Input.GetTouch(i).position.x >= dPad.guiTexture.pixelInset.x){
@@ -962,9 +960,8 @@ public partial class StaticSettings : MonoBehaviour {
 				suwakText.transform.position = new Vector3(Mathf.Lerp(0.358f,1.2f,(timer - 0.4f)),0.422f,4.5f);
 				var curPos = nob1.guiTexture.pixelInset.x;
 				var minPos = suwakActive1.guiTexture.pixelInset.x;
-				var soundMax = suwakSize;
-				var curSound = (curPos-minPos)/soundMax;
-				suwakActive1.guiTexture.texture = buttons[suwakPosition(curSound,true)];
+				var transparency = (curPos-minPos)/suwakSize;
+				suwakActive1.guiTexture.texture = buttons[suwakPosition(transparency,true)];
 				
 				
 				positionBox.guiTexture.pixelInset = new Rect(Mathf.Lerp(Screen.width*137/800, -Screen.width*26/80, (timer - 0.8f)), (Screen.height*215/480), Screen.width*26/80, Screen.height*18/48);
