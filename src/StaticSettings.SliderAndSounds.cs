@@ -2,45 +2,45 @@ using UnityEngine;
 
 public partial class StaticSettings : MonoBehaviour
 {
-    public int suwakPosition(float xxx, bool transparency=false)
+    public int suwakPosition(float value, bool transparency=false)
     {
         int borderCrossings = 9;
         suwakText.guiText.color = new Color(0.211f, 0.266f, 0.302f, 1f);
-        suwakText.guiText.text="Transparency " + (int)(xxx*100) + "%";
+        suwakText.guiText.text="Transparency " + (int)(value*100) + "%";
         if (transparency) {
             suwakText.GetComponent<guiTextShadow>().updateShadow(3,0,suwakText.guiText.text);
         }
-        if (xxx >= 0.97) {
+        if (value >= 0.97) {
             return 11+borderCrossings;
-        } else if (xxx >= 0.87744) {
+        } else if (value >= 0.87744) {
             return 10+borderCrossings;
-        } else if (xxx >= 0.78532) {
+        } else if (value >= 0.78532) {
             return 9+borderCrossings;
-        } else if (xxx >= 0.68681) {
+        } else if (value >= 0.68681) {
             return 8+borderCrossings;
-        } else if (xxx >= 0.59277) {
-            suwakText.guiText.text="Transparency <color=#d3975bff>" + (int)(xxx*100) + "%</color>";
+        } else if (value >= 0.59277) {
+            suwakText.guiText.text="Transparency <color=#d3975bff>" + (int)(value*100) + "%</color>";
             return 7+borderCrossings;
-        } else if (xxx >= 0.498979) {
-            suwakText.guiText.text="Transparen<color=#d3975bff>cy " + (int)(xxx*100) + "%</color>";
+        } else if (value >= 0.498979) {
+            suwakText.guiText.text="Transparen<color=#d3975bff>cy " + (int)(value*100) + "%</color>";
             return 6+borderCrossings;
-        } else if (xxx >= 0.401489) {
-            suwakText.guiText.text="Transpa<color=#d3975bff>rency " + (int)(xxx*100) + "%</color>";
+        } else if (value >= 0.401489) {
+            suwakText.guiText.text="Transpa<color=#d3975bff>rency " + (int)(value*100) + "%</color>";
             return 5+borderCrossings;
-        } else if (xxx >= 0.309787) {
-            suwakText.guiText.text="Tra<color=#d3975bff>nsparency " + (int)(xxx*100) + "%</color>";
+        } else if (value >= 0.309787) {
+            suwakText.guiText.text="Tra<color=#d3975bff>nsparency " + (int)(value*100) + "%</color>";
             return 4+borderCrossings;
-        } else if (xxx >= 0.216808) {
-            suwakText.guiText.text="<color=#d3975bff>Transparency " + (int)(xxx*100) + "%</color>";
+        } else if (value >= 0.216808) {
+            suwakText.guiText.text="<color=#d3975bff>Transparency " + (int)(value*100) + "%</color>";
             return 3+borderCrossings;
-        } else if (xxx >= 0.120638) {
-            suwakText.guiText.text="<color=#d3975bff>Transparency " + (int)(xxx*100) + "%</color>";
+        } else if (value >= 0.120638) {
+            suwakText.guiText.text="<color=#d3975bff>Transparency " + (int)(value*100) + "%</color>";
             return 2+borderCrossings;
-        } else if (xxx >= 0.031276) {
-            suwakText.guiText.text="<color=#d3975bff>Transparency " + (int)(xxx*100) + "%</color>";
+        } else if (value >= 0.031276) {
+            suwakText.guiText.text="<color=#d3975bff>Transparency " + (int)(value*100) + "%</color>";
             return 1+borderCrossings;
         }
-        suwakText.guiText.text="<color=#d3975bff>Transparency " + (int)(xxx*100) + "%</color>";
+        suwakText.guiText.text="<color=#d3975bff>Transparency " + (int)(value*100) + "%</color>";
         return 0+borderCrossings;
     }
 
