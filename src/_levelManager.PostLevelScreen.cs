@@ -359,45 +359,45 @@ public partial class _levelManager : MonoBehaviour
                 }
 
 
-                float VhorizontalPosition_1 = Mathf.Lerp(0.57f, 0.6f, lerp);
-                float VhorizontalPosition_2 = Mathf.Lerp(0.7f, 0.72f, lerp);
+                float coinRowY = Mathf.Lerp(0.57f, 0.6f, lerp);
+                float coinRowX = Mathf.Lerp(0.7f, 0.72f, lerp);
 
                 iconScale = Mathf.Lerp((float)Screen.width / 8.87f, (float)(Screen.width / 10), lerp);
 
                 switch (tempCoin)
                 {
                     case 0:
-                        coin3GUI.guiTexture.pixelInset = new Rect(Screen.width * VhorizontalPosition_2 - iconScale * 0.5f, Screen.height * VhorizontalPosition_1, iconScale, iconScale);
+                        coin3GUI.guiTexture.pixelInset = new Rect(Screen.width * coinRowX - iconScale * 0.5f, Screen.height * coinRowY, iconScale, iconScale);
                         break;
 
                     case 1:
-                        coin1GUI.guiTexture.pixelInset = new Rect(Screen.width * VhorizontalPosition_2 - iconScale * 1.2f, Screen.height * VhorizontalPosition_1, iconScale, iconScale);
-                        coin2GUI.guiTexture.pixelInset = new Rect(Screen.width * VhorizontalPosition_2 - iconScale * 1.2f, Screen.height * VhorizontalPosition_1, iconScale, iconScale);
-                        coin3GUI.guiTexture.pixelInset = new Rect(Screen.width * VhorizontalPosition_2 + iconScale * 0.2f, Screen.height * VhorizontalPosition_1, iconScale, iconScale);
+                        coin1GUI.guiTexture.pixelInset = new Rect(Screen.width * coinRowX - iconScale * 1.2f, Screen.height * coinRowY, iconScale, iconScale);
+                        coin2GUI.guiTexture.pixelInset = new Rect(Screen.width * coinRowX - iconScale * 1.2f, Screen.height * coinRowY, iconScale, iconScale);
+                        coin3GUI.guiTexture.pixelInset = new Rect(Screen.width * coinRowX + iconScale * 0.2f, Screen.height * coinRowY, iconScale, iconScale);
                         break;
 
                     case 2:
-                        coin1GUI.guiTexture.pixelInset = new Rect(Screen.width * VhorizontalPosition_2 - iconScale * 1.7f, Screen.height * VhorizontalPosition_1, iconScale, iconScale);
-                        coin2GUI.guiTexture.pixelInset = new Rect(Screen.width * VhorizontalPosition_2 - iconScale * 0.5f, Screen.height * VhorizontalPosition_1, iconScale, iconScale);
-                        coin3GUI.guiTexture.pixelInset = new Rect(Screen.width * VhorizontalPosition_2 + iconScale * 0.7f, Screen.height * VhorizontalPosition_1, iconScale, iconScale);
+                        coin1GUI.guiTexture.pixelInset = new Rect(Screen.width * coinRowX - iconScale * 1.7f, Screen.height * coinRowY, iconScale, iconScale);
+                        coin2GUI.guiTexture.pixelInset = new Rect(Screen.width * coinRowX - iconScale * 0.5f, Screen.height * coinRowY, iconScale, iconScale);
+                        coin3GUI.guiTexture.pixelInset = new Rect(Screen.width * coinRowX + iconScale * 0.7f, Screen.height * coinRowY, iconScale, iconScale);
                         break;
 
                     case 10:
-                        coin3GUI.guiTexture.pixelInset = new Rect(Screen.width * VhorizontalPosition_2 - iconScale * 1.2f, Screen.height * VhorizontalPosition_1, iconScale, iconScale);
-                        coin4GUI.guiTexture.pixelInset = new Rect(Screen.width * VhorizontalPosition_2 + iconScale * 0.2f, Screen.height * VhorizontalPosition_1, iconScale, iconScale);
+                        coin3GUI.guiTexture.pixelInset = new Rect(Screen.width * coinRowX - iconScale * 1.2f, Screen.height * coinRowY, iconScale, iconScale);
+                        coin4GUI.guiTexture.pixelInset = new Rect(Screen.width * coinRowX + iconScale * 0.2f, Screen.height * coinRowY, iconScale, iconScale);
                         break;
                     case 11:
-                        coin1GUI.guiTexture.pixelInset = new Rect(Screen.width * VhorizontalPosition_2 - iconScale * 1.7f, Screen.height * VhorizontalPosition_1, iconScale, iconScale);
-                        coin2GUI.guiTexture.pixelInset = new Rect(Screen.width * VhorizontalPosition_2 - iconScale * 1.7f, Screen.height * VhorizontalPosition_1, iconScale, iconScale);
-                        coin3GUI.guiTexture.pixelInset = new Rect(Screen.width * VhorizontalPosition_2 - iconScale * 0.5f, Screen.height * VhorizontalPosition_1, iconScale, iconScale);
-                        coin4GUI.guiTexture.pixelInset = new Rect(Screen.width * VhorizontalPosition_2 + iconScale * 0.7f, Screen.height * VhorizontalPosition_1, iconScale, iconScale);
+                        coin1GUI.guiTexture.pixelInset = new Rect(Screen.width * coinRowX - iconScale * 1.7f, Screen.height * coinRowY, iconScale, iconScale);
+                        coin2GUI.guiTexture.pixelInset = new Rect(Screen.width * coinRowX - iconScale * 1.7f, Screen.height * coinRowY, iconScale, iconScale);
+                        coin3GUI.guiTexture.pixelInset = new Rect(Screen.width * coinRowX - iconScale * 0.5f, Screen.height * coinRowY, iconScale, iconScale);
+                        coin4GUI.guiTexture.pixelInset = new Rect(Screen.width * coinRowX + iconScale * 0.7f, Screen.height * coinRowY, iconScale, iconScale);
                         break;
 
                     case 12:
-                        coin1GUI.guiTexture.pixelInset = new Rect(Screen.width * VhorizontalPosition_2 - iconScale * 2.3f, Screen.height * VhorizontalPosition_1, iconScale, iconScale);
-                        coin2GUI.guiTexture.pixelInset = new Rect(Screen.width * VhorizontalPosition_2 - iconScale * 1.1f, Screen.height * VhorizontalPosition_1, iconScale, iconScale);
-                        coin3GUI.guiTexture.pixelInset = new Rect(Screen.width * VhorizontalPosition_2 + iconScale * 0.1f, Screen.height * VhorizontalPosition_1, iconScale, iconScale);
-                        coin4GUI.guiTexture.pixelInset = new Rect(Screen.width * VhorizontalPosition_2 + iconScale * 1.3f, Screen.height * VhorizontalPosition_1, iconScale, iconScale);
+                        coin1GUI.guiTexture.pixelInset = new Rect(Screen.width * coinRowX - iconScale * 2.3f, Screen.height * coinRowY, iconScale, iconScale);
+                        coin2GUI.guiTexture.pixelInset = new Rect(Screen.width * coinRowX - iconScale * 1.1f, Screen.height * coinRowY, iconScale, iconScale);
+                        coin3GUI.guiTexture.pixelInset = new Rect(Screen.width * coinRowX + iconScale * 0.1f, Screen.height * coinRowY, iconScale, iconScale);
+                        coin4GUI.guiTexture.pixelInset = new Rect(Screen.width * coinRowX + iconScale * 1.3f, Screen.height * coinRowY, iconScale, iconScale);
                         break;
 
                 }
