@@ -517,8 +517,7 @@ public partial class _levelManager : MonoBehaviour
             }
             else if (finishSceneStep == 3)
             {
-                float VhorizontalTempPosition_x = coinInTheCorner.guiTexture.pixelInset.x;
-                Vector2 VcornerCoinPosition = new Vector2(VhorizontalTempPosition_x, coinInTheCorner.guiTexture.pixelInset.y);
+                Vector2 VcornerCoinPosition = new Vector2(coinInTheCorner.guiTexture.pixelInset.x, coinInTheCorner.guiTexture.pixelInset.y);
                 float lerp = (Time.timeSinceLevelLoad - finishSceneTimer) * 4.0f;
 
                 if (coin1GUI.guiTexture.color.a == 0.5f && coinToCorner == 0)
