@@ -1894,10 +1894,10 @@ public partial class _levelManager : MonoBehaviour
                 {
                     if (levelWorld > 5)
                     {
-						float vTempDuration = gameMusic.time;
+						float musicTime = gameMusic.time;
             			gameMusic.clip = mySound.gameTheme;
 						gameMusic.Play();
-						gameMusic.time = vTempDuration;
+						gameMusic.time = musicTime;
                     }					
 					Application.LoadLevel("mainMenu");
                 }
@@ -1916,10 +1916,10 @@ public partial class _levelManager : MonoBehaviour
                 {
                     if (levelWorld > 5)
                     {
-                        float vTempDuration = gameMusic.time;
+                        float musicTime = gameMusic.time;
                     	gameMusic.clip = mySound.gameTheme;
                         gameMusic.Play();
-                        gameMusic.time = vTempDuration;
+                        gameMusic.time = musicTime;
                     }
 
                     Application.LoadLevel("mainMenu");
