@@ -42,11 +42,11 @@ public partial class _levelManager : MonoBehaviour
                             levelTimeLabel.guiText.text = "Time Limit: <color=yellow>" + ((int)recordTime).ToString() + ":" + ((int)((recordTime % 1f) * 100)).ToString("00") + "</color>";
                             levelTimerGUI.guiText.text = "<color=white>Last time: </color>" + ((int)tempTime).ToString() + ":"  + setne.ToString("00");
                             
-                            guiTextShadow ts1 = (guiTextShadow)levelTimeLabel.GetComponent<guiTextShadow>();
+                            guiTextShadow ts1 = levelTimeLabel.GetComponent<guiTextShadow>();
                             string s1 = "Time Limit: " + ((int)recordTime).ToString() + ":" + ((int)((recordTime % 1f) * 100)).ToString("00");
                             ts1.updateShadow(3, 0f, s1);
 
-                            guiTextShadow ts2 = (guiTextShadow)levelTimerGUI.GetComponent<guiTextShadow>();
+                            guiTextShadow ts2 = levelTimerGUI.GetComponent<guiTextShadow>();
                             string s2 = "Last time: " + ((int)tempTime).ToString() + ":" + setne.ToString("00");
                             ts2.updateShadow(3, 0f, s2);
 
@@ -64,11 +64,11 @@ public partial class _levelManager : MonoBehaviour
                             levelTimeLabel.guiText.text = "Time Limi: <color=yellow>" + ((int)recordTime).ToString() + ":" + ((int)((recordTime % 1f) * 100)).ToString("00") + "</color>";
                             levelTimerGUI.guiText.text = "<color=white>Last tim: </color>" + ((int)tempTime).ToString() + ":" + setne.ToString("00");
                             
-                            guiTextShadow ts1 = (guiTextShadow)levelTimeLabel.GetComponent<guiTextShadow>();
+                            guiTextShadow ts1 = levelTimeLabel.GetComponent<guiTextShadow>();
                             string s1 = "Time Limi: " + ((int)recordTime).ToString() + ":" + ((int)((recordTime % 1f) * 100)).ToString("00");
                             ts1.updateShadow(3, 0f, s1);
 
-                            guiTextShadow ts2 = (guiTextShadow)levelTimerGUI.GetComponent<guiTextShadow>();
+                            guiTextShadow ts2 = levelTimerGUI.GetComponent<guiTextShadow>();
                             string s2 = "Last tim: " + ((int)tempTime).ToString() + ":" + setne.ToString("00");
                             ts2.updateShadow(3, 0f, s2);
 
@@ -89,11 +89,11 @@ public partial class _levelManager : MonoBehaviour
                             levelTimeLabel.guiText.text = "Time Lim: <color=yellow>" + ((int)recordTime).ToString() + ":" + ((int)((recordTime % 1f) * 100)).ToString("00") + "</color>";
                             levelTimerGUI.guiText.text = "<color=white>Last ti: </color>" + ((int)tempTime).ToString() + ":" + setne.ToString("00");
                             
-                            guiTextShadow ts1 = (guiTextShadow)levelTimeLabel.GetComponent<guiTextShadow>();
+                            guiTextShadow ts1 = levelTimeLabel.GetComponent<guiTextShadow>();
                             string s1 = "Time Lim: " + ((int)recordTime).ToString() + ":" + ((int)((recordTime % 1f) * 100)).ToString("00");
                             ts1.updateShadow(3, 0f, s1);
 
-                            guiTextShadow ts2 = (guiTextShadow)levelTimerGUI.GetComponent<guiTextShadow>();
+                            guiTextShadow ts2 = levelTimerGUI.GetComponent<guiTextShadow>();
                             string s2 = "Last ti: " + ((int)tempTime).ToString() + ":" + setne.ToString("00");
                             ts2.updateShadow(3, 0f, s2);
 
@@ -112,11 +112,11 @@ public partial class _levelManager : MonoBehaviour
                             levelTimeLabel.guiText.text = "Time Li: <color=yellow>" + ((int)recordTime).ToString() + ":" + ((int)((recordTime % 1f) * 100)).ToString("00") + "</color>";
                             levelTimerGUI.guiText.text = "<color=white>Last t: </color>" + ((int)tempTime).ToString() + ":" + setne.ToString("00");
                             
-                            guiTextShadow ts1 = (guiTextShadow)levelTimeLabel.GetComponent<guiTextShadow>();
+                            guiTextShadow ts1 = levelTimeLabel.GetComponent<guiTextShadow>();
                             string s1 = "Time Li: " + ((int)recordTime).ToString() + ":" + ((int)((recordTime % 1f) * 100)).ToString("00");
                             ts1.updateShadow(3, 0f, s1);
 
-                            guiTextShadow ts2 = (guiTextShadow)levelTimerGUI.GetComponent<guiTextShadow>();
+                            guiTextShadow ts2 = levelTimerGUI.GetComponent<guiTextShadow>();
                             string s2 = "Last t: " + ((int)tempTime).ToString() + ":" + setne.ToString("00");
                             ts2.updateShadow(3, 0f, s2);
 
@@ -136,11 +136,11 @@ public partial class _levelManager : MonoBehaviour
                             levelTimeLabel.guiText.text = "Time L: <color=yellow>" + ((int)recordTime).ToString() + ":" + ((int)((recordTime % 1f) * 100)).ToString("00") + "</color>";
                             levelTimerGUI.guiText.text = "<color=white>Last : </color>" + ((int)tempTime).ToString() + ":" + setne.ToString("00");
                             
-                            guiTextShadow ts1 = (guiTextShadow)levelTimeLabel.GetComponent<guiTextShadow>();
+                            guiTextShadow ts1 = levelTimeLabel.GetComponent<guiTextShadow>();
                             string s1 = "Time L: " + ((int)recordTime).ToString() + ":" + ((int)((recordTime % 1f) * 100)).ToString("00");
                             ts1.updateShadow(3, 0f, s1);
 
-                            guiTextShadow ts2 = (guiTextShadow)levelTimerGUI.GetComponent<guiTextShadow>();
+                            guiTextShadow ts2 = levelTimerGUI.GetComponent<guiTextShadow>();
                             string s2 = "Last : " + ((int)tempTime).ToString() + ":" + setne.ToString("00");
                             ts2.updateShadow(3, 0f, s2);
 
@@ -162,11 +162,11 @@ public partial class _levelManager : MonoBehaviour
                             levelTimeLabel.guiText.text = "Time : <color=yellow>" + ((int)recordTime).ToString() + ":" + ((int)((recordTime % 1f) * 100)).ToString("00") + "</color>";
                             levelTimerGUI.guiText.text = "<color=white>Last: </color>" + ((int)tempTime).ToString() + ":" + setne.ToString("00");
                             
-                            guiTextShadow ts1 = (guiTextShadow)levelTimeLabel.GetComponent<guiTextShadow>();
+                            guiTextShadow ts1 = levelTimeLabel.GetComponent<guiTextShadow>();
                             string s1 = "Time : " + ((int)recordTime).ToString() + ":" + ((int)((recordTime % 1f) * 100)).ToString("00");
                             ts1.updateShadow(3, 0f, s1);
 
-                            guiTextShadow ts2 = (guiTextShadow)levelTimerGUI.GetComponent<guiTextShadow>();
+                            guiTextShadow ts2 = levelTimerGUI.GetComponent<guiTextShadow>();
                             string s2 = "Last: " + ((int)tempTime).ToString() + ":" + setne.ToString("00");
                             ts2.updateShadow(3, 0f, s2);
 
@@ -187,11 +187,11 @@ public partial class _levelManager : MonoBehaviour
                             levelTimeLabel.guiText.text = "Tim  : <color=yellow>" + ((int)recordTime).ToString() + ":" + ((int)((recordTime % 1f) * 100)).ToString("00") + "</color>";
                             levelTimerGUI.guiText.text = "<color=white>Las : </color>" + ((int)tempTime).ToString() + ":" + setne.ToString("00");
                             
-                            guiTextShadow ts1 = (guiTextShadow)levelTimeLabel.GetComponent<guiTextShadow>();
+                            guiTextShadow ts1 = levelTimeLabel.GetComponent<guiTextShadow>();
                             string s1 = "Tim  : " + ((int)recordTime).ToString() + ":" + ((int)((recordTime % 1f) * 100)).ToString("00");
                             ts1.updateShadow(3, 0f, s1);
 
-                            guiTextShadow ts2 = (guiTextShadow)levelTimerGUI.GetComponent<guiTextShadow>();
+                            guiTextShadow ts2 = levelTimerGUI.GetComponent<guiTextShadow>();
                             string s2 = "Las : " + ((int)tempTime).ToString() + ":" + setne.ToString("00");
                             ts2.updateShadow(3, 0f, s2);
 
@@ -212,11 +212,11 @@ public partial class _levelManager : MonoBehaviour
                             levelTimeLabel.guiText.text = "Ti   : <color=yellow>" + ((int)recordTime).ToString() + ":" + ((int)((recordTime % 1f) * 100)).ToString("00") + "</color>";
                             levelTimerGUI.guiText.text = "<color=white>La  : </color>" + ((int)tempTime).ToString() + ":" + setne.ToString("00");
 
-                            guiTextShadow ts1 = (guiTextShadow)levelTimeLabel.GetComponent<guiTextShadow>();
+                            guiTextShadow ts1 = levelTimeLabel.GetComponent<guiTextShadow>();
                             string s1 = "Ti   : " + ((int)recordTime).ToString() + ":" + ((int)((recordTime % 1f) * 100)).ToString("00");
                             ts1.updateShadow(3, 0f, s1);
 
-                            guiTextShadow ts2 = (guiTextShadow)levelTimerGUI.GetComponent<guiTextShadow>();
+                            guiTextShadow ts2 = levelTimerGUI.GetComponent<guiTextShadow>();
                             string s2 = "La  : " + ((int)tempTime).ToString() + ":" + setne.ToString("00");
                             ts2.updateShadow(3, 0f, s2);
 
@@ -236,11 +236,11 @@ public partial class _levelManager : MonoBehaviour
                             levelTimeLabel.guiText.text = "T    : <color=yellow>" + ((int)recordTime).ToString() + ":" + ((int)((recordTime % 1f) * 100)).ToString("00") + "</color>";
                             levelTimerGUI.guiText.text = "<color=white>L   : </color>" + ((int)tempTime).ToString() + ":" + setne.ToString("00");
 
-                            guiTextShadow ts1 = (guiTextShadow)levelTimeLabel.GetComponent<guiTextShadow>();
+                            guiTextShadow ts1 = levelTimeLabel.GetComponent<guiTextShadow>();
                             string s1 = "T    : " + ((int)recordTime).ToString() + ":" + ((int)((recordTime % 1f) * 100)).ToString("00");
                             ts1.updateShadow(3, 0f, s1);
 
-                            guiTextShadow ts2 = (guiTextShadow)levelTimerGUI.GetComponent<guiTextShadow>();
+                            guiTextShadow ts2 = levelTimerGUI.GetComponent<guiTextShadow>();
                             string s2 = "L   : " + ((int)tempTime).ToString() + ":" + setne.ToString("00");
                             ts2.updateShadow(3, 0f, s2);
 
@@ -260,11 +260,11 @@ public partial class _levelManager : MonoBehaviour
                             levelTimeLabel.guiText.text = "    t: <color=yellow>" + ((int)recordTime).ToString() + ":" + ((int)((recordTime % 1f) * 100)).ToString("00") + "</color>";
                             levelTimerGUI.guiText.text = "<color=white>    : </color>" + ((int)tempTime).ToString() + ":" + setne.ToString("00");
 
-                            guiTextShadow ts1 = (guiTextShadow)levelTimeLabel.GetComponent<guiTextShadow>();
+                            guiTextShadow ts1 = levelTimeLabel.GetComponent<guiTextShadow>();
                             string s1 = "    t: " + ((int)recordTime).ToString() + ":" + ((int)((recordTime % 1f) * 100)).ToString("00");
                             ts1.updateShadow(3, 0f, s1);
 
-                            guiTextShadow ts2 = (guiTextShadow)levelTimerGUI.GetComponent<guiTextShadow>();
+                            guiTextShadow ts2 = levelTimerGUI.GetComponent<guiTextShadow>();
                             string s2 = "    : " + ((int)tempTime).ToString() + ":" + setne.ToString("00");
                             ts2.updateShadow(3, 0f, s2);
 
@@ -281,11 +281,11 @@ public partial class _levelManager : MonoBehaviour
                             levelTimeLabel.guiText.text = "   it: <color=yellow>" + ((int)recordTime).ToString() + ":" + ((int)((recordTime % 1f) * 100)).ToString("00") + "</color>";
                             levelTimerGUI.guiText.text = "<color=white>   e: </color>" + ((int)tempTime).ToString() + ":" + setne.ToString("00");
 
-                            guiTextShadow ts1 = (guiTextShadow)levelTimeLabel.GetComponent<guiTextShadow>();
+                            guiTextShadow ts1 = levelTimeLabel.GetComponent<guiTextShadow>();
                             string s1 = "   it: " + ((int)recordTime).ToString() + ":" + ((int)((recordTime % 1f) * 100)).ToString("00");
                             ts1.updateShadow(3, 0f, s1);
 
-                            guiTextShadow ts2 = (guiTextShadow)levelTimerGUI.GetComponent<guiTextShadow>();
+                            guiTextShadow ts2 = levelTimerGUI.GetComponent<guiTextShadow>();
                             string s2 = "   e: " + ((int)tempTime).ToString() + ":" + setne.ToString("00");
                             ts2.updateShadow(3, 0f, s2);
 
@@ -302,11 +302,11 @@ public partial class _levelManager : MonoBehaviour
                             levelTimeLabel.guiText.text = "  mit: <color=yellow>" + ((int)recordTime).ToString() + ":" + ((int)((recordTime % 1f) * 100)).ToString("00") + "</color>";
                             levelTimerGUI.guiText.text = "<color=white>  me: </color>" + ((int)tempTime).ToString() + ":" + setne.ToString("00");
 
-                            guiTextShadow ts1 = (guiTextShadow)levelTimeLabel.GetComponent<guiTextShadow>();
+                            guiTextShadow ts1 = levelTimeLabel.GetComponent<guiTextShadow>();
                             string s1 = "  mit: " + ((int)recordTime).ToString() + ":" + ((int)((recordTime % 1f) * 100)).ToString("00");
                             ts1.updateShadow(3, 0f, s1);
 
-                            guiTextShadow ts2 = (guiTextShadow)levelTimerGUI.GetComponent<guiTextShadow>();
+                            guiTextShadow ts2 = levelTimerGUI.GetComponent<guiTextShadow>();
                             string s2 = "  me: " + ((int)tempTime).ToString() + ":" + setne.ToString("00");
                             ts2.updateShadow(3, 0f, s2);
 
@@ -323,11 +323,11 @@ public partial class _levelManager : MonoBehaviour
                             levelTimeLabel.guiText.text = " imit: <color=yellow>" + ((int)recordTime).ToString() + ":" + ((int)((recordTime % 1f) * 100)).ToString("00") + "</color>";
                             levelTimerGUI.guiText.text = "<color=white> ime: </color>" + ((int)tempTime).ToString() + ":" + setne.ToString("00");
 
-                            guiTextShadow ts1 = (guiTextShadow)levelTimeLabel.GetComponent<guiTextShadow>();
+                            guiTextShadow ts1 = levelTimeLabel.GetComponent<guiTextShadow>();
                             string s1 = " imit: " + ((int)recordTime).ToString() + ":" + ((int)((recordTime % 1f) * 100)).ToString("00");
                             ts1.updateShadow(3, 0f, s1);
 
-                            guiTextShadow ts2 = (guiTextShadow)levelTimerGUI.GetComponent<guiTextShadow>();
+                            guiTextShadow ts2 = levelTimerGUI.GetComponent<guiTextShadow>();
                             string s2 = " ime: " + ((int)tempTime).ToString() + ":" + setne.ToString("00");
                             ts2.updateShadow(3, 0f, s2);
 
@@ -344,11 +344,11 @@ public partial class _levelManager : MonoBehaviour
                             levelTimeLabel.guiText.text = "Limit: <color=yellow>" + ((int)recordTime).ToString() + ":" + ((int)((recordTime % 1f) * 100)).ToString("00") + "</color>";
                             levelTimerGUI.guiText.text = "<color=white>Time: </color>" + ((int)tempTime).ToString() + ":" + setne.ToString("00");
 
-                            guiTextShadow ts1 = (guiTextShadow)levelTimeLabel.GetComponent<guiTextShadow>();
+                            guiTextShadow ts1 = levelTimeLabel.GetComponent<guiTextShadow>();
                             string s1 = "Limit: " + ((int)recordTime).ToString() + ":" + ((int)((recordTime % 1f) * 100)).ToString("00");
                             ts1.updateShadow(3, 0f, s1);
 
-                            guiTextShadow ts2 = (guiTextShadow)levelTimerGUI.GetComponent<guiTextShadow>();
+                            guiTextShadow ts2 = levelTimerGUI.GetComponent<guiTextShadow>();
                             string s2 = "Time: " + ((int)tempTime).ToString() + ":" + setne.ToString("00");
                             ts2.updateShadow(3, 0f, s2);
 
