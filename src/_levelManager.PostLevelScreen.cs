@@ -362,7 +362,7 @@ public partial class _levelManager : MonoBehaviour
                 float coinRowY = Mathf.Lerp(0.57f, 0.6f, lerp);
                 float coinRowX = Mathf.Lerp(0.7f, 0.72f, lerp);
 
-                iconScale = Mathf.Lerp((float)Screen.width / 8.87f, (float)(Screen.width / 10), lerp);
+                iconScale = Mathf.Lerp(Screen.width / 8.87f, Screen.width / 10, lerp);
 
                 switch (tempCoin)
                 {
@@ -402,38 +402,38 @@ public partial class _levelManager : MonoBehaviour
 
                 }
 
-                coinInTheCorner.guiTexture.pixelInset = new Rect(Mathf.Lerp(Screen.width, (float)Screen.width / 1.14f, lerp), Screen.height * 377 / 480, Screen.height * 14 / 48, Screen.height * 14 / 48);
+                coinInTheCorner.guiTexture.pixelInset = new Rect(Mathf.Lerp(Screen.width, Screen.width / 1.14f, lerp), Screen.height * 377 / 480, Screen.height * 14 / 48, Screen.height * 14 / 48);
                 if ((int)coinTempValue >= 1000)
                 {
                     coinCounter.transform.position = new Vector3(Mathf.Lerp(1.1f, 0.807f, lerp), 1, 0.6f);
-                    cornerCoinNumber.guiTexture.pixelInset = new Rect(Mathf.Lerp(Screen.width, (float)Screen.width / 1.48f, lerp), (float)Screen.height / 1.26f, (float)Screen.width / 3.075f, (float)Screen.width / 8);
+                    cornerCoinNumber.guiTexture.pixelInset = new Rect(Mathf.Lerp(Screen.width, Screen.width / 1.48f, lerp), Screen.height / 1.26f, Screen.width / 3.075f, (float)Screen.width / 8);
                     levelTitle.transform.position = new Vector3(0.581f, Mathf.Lerp(1.16f, 0.96f, lerp), 1f);
 
                 }
                 else if ((int)coinTempValue >= 100)
                 {
                     coinCounter.transform.position = new Vector3(Mathf.Lerp(1.1f, 0.825f, lerp), 1, 0.6f);
-                    cornerCoinNumber.guiTexture.pixelInset = new Rect(Mathf.Lerp(Screen.width, (float)Screen.width / 1.398f, lerp), (float)Screen.height / 1.26f, (float)Screen.width / 3.075f, (float)Screen.width / 8);
+                    cornerCoinNumber.guiTexture.pixelInset = new Rect(Mathf.Lerp(Screen.width, Screen.width / 1.398f, lerp), Screen.height / 1.26f, Screen.width / 3.075f, (float)Screen.width / 8);
                     levelTitle.transform.position = new Vector3(0.6f, Mathf.Lerp(1.16f, 0.96f, lerp), 1f);
 
                 }
                 else if ((int)coinTempValue >= 10)
                 {
                     coinCounter.transform.position = new Vector3(Mathf.Lerp(1.1f, 0.846f, lerp), 1, 0.6f);
-                    cornerCoinNumber.guiTexture.pixelInset = new Rect(Mathf.Lerp(Screen.width, (float)Screen.width / 1.324f, lerp), (float)Screen.height / 1.26f, (float)Screen.width / 3.075f, (float)Screen.height / 4.8f);
+                    cornerCoinNumber.guiTexture.pixelInset = new Rect(Mathf.Lerp(Screen.width, Screen.width / 1.324f, lerp), Screen.height / 1.26f, Screen.width / 3.075f, Screen.height / 4.8f);
                     levelTitle.transform.position = new Vector3(0.62f, Mathf.Lerp(1.16f, 0.96f, lerp), 1f);
                 }
                 else
                 {
                     coinCounter.transform.position = new Vector3(Mathf.Lerp(1.1f, 0.862f, lerp), 1, 0.6f);
-                    cornerCoinNumber.guiTexture.pixelInset = new Rect(Mathf.Lerp(Screen.width, (float)Screen.width / 1.261f, lerp), (float)Screen.height / 1.26f, (float)Screen.width / 3.075f, (float)Screen.width / 8);
+                    cornerCoinNumber.guiTexture.pixelInset = new Rect(Mathf.Lerp(Screen.width, Screen.width / 1.261f, lerp), Screen.height / 1.26f, Screen.width / 3.075f, (float)Screen.width / 8);
                     levelTitle.transform.position = new Vector3(0.64f, Mathf.Lerp(1.16f, 0.96f, lerp), 1f);
                 }
 
-                missionField.guiTexture.pixelInset = new Rect(Mathf.Lerp((float)-Screen.width / 2, 0, lerp), 0, (float)(Screen.width / 2), (float)(Screen.height));
+                missionField.guiTexture.pixelInset = new Rect(Mathf.Lerp((float)-Screen.width / 2, 0, lerp), 0, Screen.width / 2, Screen.height);
                 if (lerp > 1f)
                 {
-                    postScreenOverlay.guiTexture.pixelInset = new Rect(0, 0, (float)(Screen.width), (float)(Screen.height));
+                    postScreenOverlay.guiTexture.pixelInset = new Rect(0, 0, Screen.width, Screen.height);
                     postScreenOverlay.guiTexture.color = new Color(0.5f, 0.5f, 0.5f, 0.5f);
                     postScreenOverlay.guiTexture.enabled = true;
 
@@ -547,7 +547,7 @@ public partial class _levelManager : MonoBehaviour
 
                 if (coinToCorner == 1)
                 {
-                    iconScale = Mathf.Lerp((float)(Screen.width / 10), (float)Screen.width / 5.714f, lerp);
+                    iconScale = Mathf.Lerp(Screen.width / 10, Screen.width / 5.714f, lerp);
                     silverCoinInstance.guiTexture.pixelInset = new Rect(Mathf.Lerp(coin1GUI.guiTexture.pixelInset.x, VcornerCoinPosition.x, lerp), Mathf.Lerp(coin1GUI.guiTexture.pixelInset.y, VcornerCoinPosition.y, lerp), iconScale, iconScale);
 
                     if (lerp > 1f)
@@ -568,7 +568,7 @@ public partial class _levelManager : MonoBehaviour
                 }
                 else if (coinToCorner == 2)
                 {
-                    iconScale = Mathf.Lerp((float)(Screen.width / 10), (float)Screen.width / 5.714f, lerp);
+                    iconScale = Mathf.Lerp(Screen.width / 10, Screen.width / 5.714f, lerp);
                     silverCoinInstance.guiTexture.pixelInset = new Rect(Mathf.Lerp(coin2GUI.guiTexture.pixelInset.x, VcornerCoinPosition.x, lerp), Mathf.Lerp(coin2GUI.guiTexture.pixelInset.y, VcornerCoinPosition.y, lerp), iconScale, iconScale);
 
                     if (lerp > 1f)
@@ -590,7 +590,7 @@ public partial class _levelManager : MonoBehaviour
 
                 else if (coinToCorner == 3)
                 {
-                    iconScale = Mathf.Lerp((float)(Screen.width / 10), (float)Screen.width / 5.714f, lerp);
+                    iconScale = Mathf.Lerp(Screen.width / 10, Screen.width / 5.714f, lerp);
                     goldCoinInstance.guiTexture.pixelInset = new Rect(Mathf.Lerp(coin3GUI.guiTexture.pixelInset.x, VcornerCoinPosition.x, lerp), Mathf.Lerp(coin3GUI.guiTexture.pixelInset.y, VcornerCoinPosition.y, lerp), iconScale, iconScale);
 
                     if (lerp > 1f)
@@ -612,7 +612,7 @@ public partial class _levelManager : MonoBehaviour
 
                 else if (coinToCorner == 4)
                 {
-                    iconScale = Mathf.Lerp((float)(Screen.width / 10), (float)Screen.width / 5.714f, lerp);
+                    iconScale = Mathf.Lerp(Screen.width / 10, Screen.width / 5.714f, lerp);
                     goldCoinInstance.guiTexture.pixelInset = new Rect(Mathf.Lerp(coin4GUI.guiTexture.pixelInset.x, VcornerCoinPosition.x, lerp), Mathf.Lerp(coin4GUI.guiTexture.pixelInset.y, VcornerCoinPosition.y, lerp), iconScale, iconScale);
 
                     if (lerp > 1f)
@@ -696,7 +696,7 @@ public partial class _levelManager : MonoBehaviour
                 {
                     nextButton.guiTexture.enabled = true;
                     nextButton.guiTexture.color = new Color(0.5f, 0.5f, 0.5f, 0.5f);
-                    nextButton.guiTexture.pixelInset = new Rect(Mathf.Lerp((float)Screen.width, Screen.width * 660 / 800, lerp - 1f), Screen.height * 0.005f, Screen.width * 130 / 800, Screen.height * 100 / 480);
+                    nextButton.guiTexture.pixelInset = new Rect(Mathf.Lerp(Screen.width, Screen.width * 660 / 800, lerp - 1f), Screen.height * 0.005f, Screen.width * 130 / 800, Screen.height * 100 / 480);
                 }
                 else if (levelStage == 21 && levelWorld == 10 && finishedRage)
                 {
@@ -706,8 +706,8 @@ public partial class _levelManager : MonoBehaviour
 																   Mathf.Lerp(Screen.height, 
 																   			  Screen.height - buyExtraCoins.guiTexture.pixelInset.height,
 																              (lerp - 1.5f) * 2),
-															 		    	   (float)buyExtraCoins.guiTexture.pixelInset.width,
-																  			   (float)buyExtraCoins.guiTexture.pixelInset.height);
+															 		    	   buyExtraCoins.guiTexture.pixelInset.width,
+																  			   buyExtraCoins.guiTexture.pixelInset.height);
 					}	        
 					
 
@@ -715,7 +715,7 @@ public partial class _levelManager : MonoBehaviour
 					// Показываем
 					menuButton.guiTexture.enabled = true;
 					menuButton.guiTexture.color = new Color(0.5f, 0.5f, 0.5f, 0.5f);
-					menuButton.guiTexture.pixelInset = new Rect(Mathf.Lerp((float)Screen.width, Screen.width * 445 / 800, lerp),
+					menuButton.guiTexture.pixelInset = new Rect(Mathf.Lerp(Screen.width, Screen.width * 445 / 800, lerp),
 					                                            Screen.height * 0.005f,
                         	                                    Screen.width * 130 / 800,
                         	                                    Screen.height * 100 / 480);
@@ -724,7 +724,7 @@ public partial class _levelManager : MonoBehaviour
 					// Показываем
 					reloadButton.guiTexture.enabled = true;
 					reloadButton.guiTexture.color = new Color(0.5f, 0.5f, 0.5f, 0.5f);
-					reloadButton.guiTexture.pixelInset = new Rect(Mathf.Lerp((float)Screen.width, Screen.width * 590 / 800, lerp - 0.5f),
+					reloadButton.guiTexture.pixelInset = new Rect(Mathf.Lerp(Screen.width, Screen.width * 590 / 800, lerp - 0.5f),
 					                                              Screen.height * 0.005f, 
 					                                              Screen.width * 130 / 800, 
 					                                              Screen.height * 100 / 480);
@@ -735,7 +735,7 @@ public partial class _levelManager : MonoBehaviour
 					buttonFaceBook.guiTexture.pixelInset = new Rect(Mathf.Lerp(0 - Screen.width / 8 ,
 					                                                               Screen.width * 60 / 800 ,
 					                                                               lerp - 1.0f),
-					                                                -(float)Screen.height / 4.8f / 5.0f, 
+					                                                -Screen.height / 4.8f / 5.0f, 
 					                                                (float)Screen.width / 8, 
 					                                                (float)Screen.height * 100 / 480);
 
@@ -745,7 +745,7 @@ public partial class _levelManager : MonoBehaviour
 					buttonTwitter.guiTexture.pixelInset = new Rect(Mathf.Lerp(0 - Screen.width / 8 ,
 					                                                               Screen.width * 180 / 800 ,
 					                                                               lerp),
-					                                               -(float)Screen.height / 4.8f / 5.0f, 
+					                                               -Screen.height / 4.8f / 5.0f, 
 					                                               (float)Screen.width / 8, 
 					                                               (float)Screen.height * 100 / 480);
                 }
@@ -758,8 +758,8 @@ public partial class _levelManager : MonoBehaviour
 																   Mathf.Lerp(Screen.height, 
 																   			  Screen.height - buyExtraCoins.guiTexture.pixelInset.height,
 																              (lerp - 1.5f) * 2),
-															 		    	   (float)buyExtraCoins.guiTexture.pixelInset.width,
-																  			   (float)buyExtraCoins.guiTexture.pixelInset.height);
+															 		    	   buyExtraCoins.guiTexture.pixelInset.width,
+																  			   buyExtraCoins.guiTexture.pixelInset.height);
 					}
 					
 
@@ -767,7 +767,7 @@ public partial class _levelManager : MonoBehaviour
 					// Показываем
 					menuButton.guiTexture.enabled = true;
 					menuButton.guiTexture.color = new Color(0.5f, 0.5f, 0.5f, 0.5f);
-					menuButton.guiTexture.pixelInset = new Rect(Mathf.Lerp((float)Screen.width, Screen.width * 390 / 800, lerp),
+					menuButton.guiTexture.pixelInset = new Rect(Mathf.Lerp(Screen.width, Screen.width * 390 / 800, lerp),
 					                                            Screen.height * 0.005f,
                         	                                    Screen.width * 130 / 800,
                         	                                    Screen.height * 100 / 480);
@@ -776,13 +776,13 @@ public partial class _levelManager : MonoBehaviour
 					// Показываем
 					reloadButton.guiTexture.enabled = true;
 					reloadButton.guiTexture.color = new Color(0.5f, 0.5f, 0.5f, 0.5f);
-					reloadButton.guiTexture.pixelInset = new Rect(Mathf.Lerp((float)Screen.width, Screen.width * 525 / 800, lerp - 0.5f), Screen.height * 0.005f, Screen.width * 130 / 800, Screen.height * 100 / 480);
+					reloadButton.guiTexture.pixelInset = new Rect(Mathf.Lerp(Screen.width, Screen.width * 525 / 800, lerp - 0.5f), Screen.height * 0.005f, Screen.width * 130 / 800, Screen.height * 100 / 480);
 
 					// Показать следующий уровень
 					// Показываем
 					nextButton.guiTexture.enabled = true;
 					nextButton.guiTexture.color = new Color(0.5f, 0.5f, 0.5f, 0.5f);
-					nextButton.guiTexture.pixelInset = new Rect(Mathf.Lerp((float)Screen.width, Screen.width * 660 / 800, lerp - 1f), Screen.height * 0.005f, Screen.width * 130 / 800, Screen.height * 100 / 480);
+					nextButton.guiTexture.pixelInset = new Rect(Mathf.Lerp(Screen.width, Screen.width * 660 / 800, lerp - 1f), Screen.height * 0.005f, Screen.width * 130 / 800, Screen.height * 100 / 480);
 
 					// Кнопка ФейсБука
 					// Показываем
@@ -790,7 +790,7 @@ public partial class _levelManager : MonoBehaviour
 					buttonFaceBook.guiTexture.pixelInset = new Rect(Mathf.Lerp(0 - Screen.width / 8 ,
 					                                                               Screen.width * 60 / 800 ,
 					                                                               lerp - 1.0f),
-					                                                -(float)Screen.height / 4.8f / 5.0f, 
+					                                                -Screen.height / 4.8f / 5.0f, 
 					                                                (float)Screen.width / 8, 
 					                                                (float)Screen.height * 100 / 480);
 
@@ -800,7 +800,7 @@ public partial class _levelManager : MonoBehaviour
 					buttonTwitter.guiTexture.pixelInset = new Rect(Mathf.Lerp(0 - Screen.width / 8 ,
 					                                                               Screen.width * 180 / 800 ,
 					                                                               lerp),
-					                                               -(float)Screen.height / 4.8f / 5.0f, 
+					                                               -Screen.height / 4.8f / 5.0f, 
 					                                               (float)Screen.width / 8, 
 					                                               (float)Screen.height * 100 / 480);
                 }
