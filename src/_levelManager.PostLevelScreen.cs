@@ -403,21 +403,21 @@ public partial class _levelManager : MonoBehaviour
                 }
 
                 coinInTheCorner.guiTexture.pixelInset = new Rect(Mathf.Lerp(Screen.width, Screen.width / 1.14f, lerp), Screen.height * 377 / 480, Screen.height * 14 / 48, Screen.height * 14 / 48);
-                if ((int)coinTempValue >= 1000)
+                if (coinTempValue >= 1000)
                 {
                     coinCounter.transform.position = new Vector3(Mathf.Lerp(1.1f, 0.807f, lerp), 1, 0.6f);
                     cornerCoinNumber.guiTexture.pixelInset = new Rect(Mathf.Lerp(Screen.width, Screen.width / 1.48f, lerp), Screen.height / 1.26f, Screen.width / 3.075f, (float)Screen.width / 8);
                     levelTitle.transform.position = new Vector3(0.581f, Mathf.Lerp(1.16f, 0.96f, lerp), 1f);
 
                 }
-                else if ((int)coinTempValue >= 100)
+                else if (coinTempValue >= 100)
                 {
                     coinCounter.transform.position = new Vector3(Mathf.Lerp(1.1f, 0.825f, lerp), 1, 0.6f);
                     cornerCoinNumber.guiTexture.pixelInset = new Rect(Mathf.Lerp(Screen.width, Screen.width / 1.398f, lerp), Screen.height / 1.26f, Screen.width / 3.075f, (float)Screen.width / 8);
                     levelTitle.transform.position = new Vector3(0.6f, Mathf.Lerp(1.16f, 0.96f, lerp), 1f);
 
                 }
-                else if ((int)coinTempValue >= 10)
+                else if (coinTempValue >= 10)
                 {
                     coinCounter.transform.position = new Vector3(Mathf.Lerp(1.1f, 0.846f, lerp), 1, 0.6f);
                     cornerCoinNumber.guiTexture.pixelInset = new Rect(Mathf.Lerp(Screen.width, Screen.width / 1.324f, lerp), Screen.height / 1.26f, Screen.width / 3.075f, Screen.height / 4.8f);
