@@ -27,53 +27,53 @@ public partial class _levelManager : MonoBehaviour
 
         if (missionCheckState == 99)
         {
-            int cCM = 0;
+            int newCoins = 0;
             if (coinX[0])
-                cCM += 1;
+                newCoins += 1;
             if (coinX[1])
-                cCM += 1;
+                newCoins += 1;
             if (coinX[2])
-                cCM += 1;
+                newCoins += 1;
             if (coinX[3])
-                cCM += 1;
+                newCoins += 1;
 
-            if (missionX[0]==false && levelWorld==1 && StaticScript.worldCoinSum+cCM==84 && StaticScript.checkMission(0)==false)
+            if (missionX[0]==false && levelWorld==1 && StaticScript.worldCoinSum+newCoins==84 && StaticScript.checkMission(0)==false)
             {
                 missionCheckState=0; checkTimer=Time.timeSinceLevelLoad;
             }
-            else if (missionX[1]==false && levelWorld==2 && StaticScript.worldCoinSum + cCM == 84 && StaticScript.checkMission(1) == false)
+            else if (missionX[1]==false && levelWorld==2 && StaticScript.worldCoinSum + newCoins == 84 && StaticScript.checkMission(1) == false)
             {
                 missionCheckState=1; checkTimer=Time.timeSinceLevelLoad;
             }
-            else if (missionX[2]==false && levelWorld==3 && StaticScript.worldCoinSum + cCM == 84 && StaticScript.checkMission(2) == false)
+            else if (missionX[2]==false && levelWorld==3 && StaticScript.worldCoinSum + newCoins == 84 && StaticScript.checkMission(2) == false)
             {
                 missionCheckState=2; checkTimer=Time.timeSinceLevelLoad;
             }
-            else if (missionX[3]==false && levelWorld==4 && StaticScript.worldCoinSum + cCM == 84 && StaticScript.checkMission(3) == false)
+            else if (missionX[3]==false && levelWorld==4 && StaticScript.worldCoinSum + newCoins == 84 && StaticScript.checkMission(3) == false)
             {
                 missionCheckState=3; checkTimer=Time.timeSinceLevelLoad;
             }
-            else if (missionX[4]==false && levelWorld==5 && StaticScript.worldCoinSum + cCM == 84 && StaticScript.checkMission(4) == false)
+            else if (missionX[4]==false && levelWorld==5 && StaticScript.worldCoinSum + newCoins == 84 && StaticScript.checkMission(4) == false)
             {
                 missionCheckState=4; checkTimer=Time.timeSinceLevelLoad;
             }
-            else if (missionX[5]==false && levelWorld==6 && StaticScript.worldCoinSum + cCM == 84 && StaticScript.checkMission(5) == false)
+            else if (missionX[5]==false && levelWorld==6 && StaticScript.worldCoinSum + newCoins == 84 && StaticScript.checkMission(5) == false)
             {
                 missionCheckState=5; checkTimer=Time.timeSinceLevelLoad;
             }
-            else if (missionX[6]==false && levelWorld==7 && StaticScript.worldCoinSum + cCM == 84 && StaticScript.checkMission(6) == false)
+            else if (missionX[6]==false && levelWorld==7 && StaticScript.worldCoinSum + newCoins == 84 && StaticScript.checkMission(6) == false)
             {
                 missionCheckState=6; checkTimer=Time.timeSinceLevelLoad;
             }
-            else if (missionX[7] == false && levelWorld == 8 && StaticScript.worldCoinSum + cCM == 84 && StaticScript.checkMission(7) == false)
+            else if (missionX[7] == false && levelWorld == 8 && StaticScript.worldCoinSum + newCoins == 84 && StaticScript.checkMission(7) == false)
             {
                 missionCheckState = 7; checkTimer = Time.timeSinceLevelLoad;
             }
-            else if (missionX[8] == false && levelWorld == 9 && StaticScript.worldCoinSum + cCM == 84 && StaticScript.checkMission(8) == false)
+            else if (missionX[8] == false && levelWorld == 9 && StaticScript.worldCoinSum + newCoins == 84 && StaticScript.checkMission(8) == false)
             {
                 missionCheckState = 8; checkTimer = Time.timeSinceLevelLoad;
             }
-            else if (missionX[9] == false && levelWorld == 10 && StaticScript.worldCoinSum + cCM == 84 && StaticScript.checkMission(9) == false)
+            else if (missionX[9] == false && levelWorld == 10 && StaticScript.worldCoinSum + newCoins == 84 && StaticScript.checkMission(9) == false)
             {
                 missionCheckState = 9; checkTimer = Time.timeSinceLevelLoad;
             }
