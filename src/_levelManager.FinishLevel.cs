@@ -433,13 +433,13 @@ public partial class _levelManager : MonoBehaviour
 				
 					for (int i = 0; i < StaticScript.missions.Length; i++)
 					{
-						GameObject test = Instantiate(missionInst) as GameObject;
-						test.guiText.text = StaticScript.missions[i];
-						test.guiText.fontSize = Screen.width*36/800;
-						test.transform.position = new Vector3(0.03f, 0.7f - 0.1f*i, 0.15f);
-						test.transform.parent = missionBox.transform;
-						test.name = "mission" + i;
-						test.GetComponent<guiTextShadow>().updateShadow(0, 0, null);
+						GameObject missionText = Instantiate(missionInst) as GameObject;
+						missionText.guiText.text = StaticScript.missions[i];
+						missionText.guiText.fontSize = Screen.width*36/800;
+						missionText.transform.position = new Vector3(0.03f, 0.7f - 0.1f*i, 0.15f);
+						missionText.transform.parent = missionBox.transform;
+						missionText.name = "mission" + i;
+						missionText.GetComponent<guiTextShadow>().updateShadow(0, 0, null);
 						
 						if (StaticScript.checkMission(i) == false)
 						{
