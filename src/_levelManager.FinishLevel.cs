@@ -483,25 +483,25 @@ public partial class _levelManager : MonoBehaviour
 					
 					levelTitle.GetComponent<guiTextShadow>().updateShadow(0, 0, null);
 				
-					float lvlCheck = StaticScript.getLevelTime();
-					int setne = (int)((lvlCheck%1)*100);
+					float bestTime = StaticScript.getLevelTime();
+					int setne = (int)((bestTime%1)*100);
 					
 					levelBestTimeLabel.transform.position = new Vector3(11, 1, 1);
 					levelBestTimeLabel.guiText.fontSize = levelTimeLabel.guiText.fontSize;
 					
-					if (lvlCheck <= recordTime)
+					if (bestTime <= recordTime)
 					{				
-						levelBestTimeLabel.guiText.text = "Best time: <color=red>" + (int)(lvlCheck) 
+						levelBestTimeLabel.guiText.text = "Best time: <color=red>" + (int)(bestTime) 
 														+ ":" + setne.ToString("00") + "</color>";
 					}
 					else
 					{
-						levelBestTimeLabel.guiText.text = "Best time: <color=white>" + (int)(lvlCheck) 
+						levelBestTimeLabel.guiText.text = "Best time: <color=white>" + (int)(bestTime) 
 														+ ":" + setne.ToString("00") + "</color>";
 					}
 					
 					levelBestTimeLabel.GetComponent<guiTextShadow>().updateShadow(
-					3, 0, "Best time: " + (int)(lvlCheck) + ":" + setne.ToString("00"));
+					3, 0, "Best time: " + (int)(bestTime) + ":" + setne.ToString("00"));
 
 				// LETS BUY MORE COINS
 					if (AdColony.IsVideoAvailable() || StaticScript.isSurveyAvailable)
