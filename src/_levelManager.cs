@@ -296,9 +296,9 @@ public partial class _levelManager : MonoBehaviour
 		mySound.loadClips();
 		PlayerPrefs.SetInt("levelsStarted", PlayerPrefs.GetInt("levelsStarted") + 1);
 		
-		GameObject tempGO = GameObject.Find("_muzyka");
-		if(tempGO) 
-		{gameMusic = tempGO.GetComponent<AudioSource>(); gameMusic.volume = StaticScript.musicVol;}
+		GameObject musicObject = GameObject.Find("_muzyka");
+		if(musicObject) 
+		{gameMusic = musicObject.GetComponent<AudioSource>(); gameMusic.volume = StaticScript.musicVol;}
 		
 		StaticScript.getVolumes();
 		
