@@ -563,9 +563,7 @@ public partial class _levelManager : MonoBehaviour
 			{
 				float counterScale = Mathf.Abs((Time.timeSinceLevelLoad - magnetTime)/magnetTimeTemp);
 
-				int tempTimeBarSum = (int)(counterScale * 20.99f);
-			
-				magnetGUI.guiTexture.texture = magnetBar[tempTimeBarSum];
+				magnetGUI.guiTexture.texture = magnetBar[(int)(counterScale * 20.99f)];
 				
 				
 				if(Time.timeSinceLevelLoad - magnetTime > 0)
