@@ -6,12 +6,12 @@ public partial class _levelManager : MonoBehaviour
 	{
 		if(Time.timeSinceLevelLoad <= 0.25f)
 		{
-			float tempGUI = Mathf.Lerp(0, Screen.width * 1.5f, Time.timeSinceLevelLoad * 4);
-			circleTransition.guiTexture.pixelInset = new Rect(-tempGUI/2,-tempGUI/2,tempGUI,tempGUI);
-			transitionWhite1.guiTexture.pixelInset = new Rect(0,-tempGUI/2,Screen.width,-Screen.height/2);
-			transitionWhite2.guiTexture.pixelInset = new Rect(0, tempGUI/2,Screen.width, Screen.height/2);
-			transitionWhite3.guiTexture.pixelInset = new Rect(-tempGUI/2, 0, -Screen.width/2, Screen.height);
-			transitionWhite4.guiTexture.pixelInset = new Rect( tempGUI/2, 0,  Screen.width/2, Screen.height);
+			float circleSize = Mathf.Lerp(0, Screen.width * 1.5f, Time.timeSinceLevelLoad * 4);
+			circleTransition.guiTexture.pixelInset = new Rect(-circleSize/2,-circleSize/2,circleSize,circleSize);
+			transitionWhite1.guiTexture.pixelInset = new Rect(0,-circleSize/2,Screen.width,-Screen.height/2);
+			transitionWhite2.guiTexture.pixelInset = new Rect(0, circleSize/2,Screen.width, Screen.height/2);
+			transitionWhite3.guiTexture.pixelInset = new Rect(-circleSize/2, 0, -Screen.width/2, Screen.height);
+			transitionWhite4.guiTexture.pixelInset = new Rect( circleSize/2, 0,  Screen.width/2, Screen.height);
 			if(loadingGUI != null)
 			{
 				loadingGUI.transform.position = new Vector3(0.5f, Mathf.Lerp(0.05f,-0.95f,(Time.timeSinceLevelLoad) * (4.0f/StaticScript.levelStartDelay) - 0.3f), 6);
@@ -40,8 +40,8 @@ public partial class _levelManager : MonoBehaviour
 			{
 				player.GetComponent<Animator>().enabled = true;
 			}
-			float tempGUI = Mathf.Lerp(0, Screen.height/3, (Time.timeSinceLevelLoad - 0.2f) * 2);
-			odliczanieGUI.guiTexture.pixelInset = new Rect(-tempGUI *1.5f, -tempGUI, 3*tempGUI, 2*tempGUI);
+			float countdownSize = Mathf.Lerp(0, Screen.height/3, (Time.timeSinceLevelLoad - 0.2f) * 2);
+			odliczanieGUI.guiTexture.pixelInset = new Rect(-countdownSize *1.5f, -countdownSize, 3*countdownSize, 2*countdownSize);
 			
 			pauseButton.guiTexture.color = new Color(0.5f,0.5f,0.5f,Mathf.Lerp(0,0.5f,(Time.timeSinceLevelLoad - 0.2f) * 4));
 			odliczanieGUI.guiTexture.color = new Color(0.5f,0.5f,0.5f,Mathf.Lerp(0.5f,0,(Time.timeSinceLevelLoad - 0.45f) * 4));
@@ -95,12 +95,12 @@ public partial class _levelManager : MonoBehaviour
 			}
 		}
 		
-		float tempGUI = Mathf.Lerp(Screen.width*1.5f, 0, (Time.timeSinceLevelLoad - kurtynaTimer)* (4.0f/StaticScript.levelStartDelay));
-		circleTransition.guiTexture.pixelInset = new Rect(-tempGUI/2,-tempGUI/2,tempGUI,tempGUI);
-		transitionWhite1.guiTexture.pixelInset = new Rect(0,-tempGUI/2,Screen.width,-Screen.height/2);
-		transitionWhite2.guiTexture.pixelInset = new Rect(0, tempGUI/2,Screen.width, Screen.height/2);
-		transitionWhite3.guiTexture.pixelInset = new Rect(-tempGUI/2, 0, -Screen.width/2, Screen.height);
-		transitionWhite4.guiTexture.pixelInset = new Rect( tempGUI/2, 0,  Screen.width/2, Screen.height);
+		float circleSize = Mathf.Lerp(Screen.width*1.5f, 0, (Time.timeSinceLevelLoad - kurtynaTimer)* (4.0f/StaticScript.levelStartDelay));
+		circleTransition.guiTexture.pixelInset = new Rect(-circleSize/2,-circleSize/2,circleSize,circleSize);
+		transitionWhite1.guiTexture.pixelInset = new Rect(0,-circleSize/2,Screen.width,-Screen.height/2);
+		transitionWhite2.guiTexture.pixelInset = new Rect(0, circleSize/2,Screen.width, Screen.height/2);
+		transitionWhite3.guiTexture.pixelInset = new Rect(-circleSize/2, 0, -Screen.width/2, Screen.height);
+		transitionWhite4.guiTexture.pixelInset = new Rect( circleSize/2, 0,  Screen.width/2, Screen.height);
 
 		if(circleTransition.guiTexture.pixelInset.width == 0)
 		{
