@@ -359,9 +359,9 @@ public partial class _levelManager : MonoBehaviour
 		}
 		else
 		{
-			float tempTimer = Mathf.Abs(Time.timeSinceLevelLoad - bulletPuTime);
+			float remaining = Mathf.Abs(Time.timeSinceLevelLoad - bulletPuTime);
 			bulletPuTime += time;
-			bulletPuTimeTemp = time + tempTimer;
+			bulletPuTimeTemp = time + remaining;
 		    if(levelTime < 10.0f)
 		    {
 		    	barEnd = -91*aspectMulti;
@@ -387,9 +387,9 @@ public partial class _levelManager : MonoBehaviour
 		}
 		else
 		{
-			float tempTimer = Mathf.Abs(Time.timeSinceLevelLoad - magnetTime);
+			float remaining = Mathf.Abs(Time.timeSinceLevelLoad - magnetTime);
 			magnetTime += time;
-			magnetTimeTemp = time + tempTimer;
+			magnetTimeTemp = time + remaining;
 		}
 	}
 
