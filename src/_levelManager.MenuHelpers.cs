@@ -200,7 +200,7 @@ public partial class _levelManager : MonoBehaviour {
 	{
 		f*=2;
 
-		float c = Mathf.Lerp((float)Screen.width * 1.3f, 0.0f, f);
+		float c = Mathf.Lerp(Screen.width * 1.3f, 0.0f, f);
 		circleTransition.guiTexture.pixelInset = new Rect(-c/2.0f, -c/2.0f, c, c);
 
 		// transition
