@@ -200,15 +200,15 @@ public partial class _levelManager : MonoBehaviour {
 	{
 		f*=2;
 
-		float c = Mathf.Lerp(Screen.width * 1.3f, 0.0f, f);
-		circleTransition.guiTexture.pixelInset = new Rect(-c/2.0f, -c/2.0f, c, c);
+		float circleSize = Mathf.Lerp(Screen.width * 1.3f, 0.0f, f);
+		circleTransition.guiTexture.pixelInset = new Rect(-circleSize/2.0f, -circleSize/2.0f, circleSize, circleSize);
 
 		// transition
-		transitionWhite1.guiTexture.pixelInset = new Rect(0.0f, -c/2.0f, Screen.width, -Screen.height/2);
-		transitionWhite2.guiTexture.pixelInset = new Rect(0.0f, c/2.0f, Screen.width, Screen.height/2);
+		transitionWhite1.guiTexture.pixelInset = new Rect(0.0f, -circleSize/2.0f, Screen.width, -Screen.height/2);
+		transitionWhite2.guiTexture.pixelInset = new Rect(0.0f, circleSize/2.0f, Screen.width, Screen.height/2);
 		
-		transitionWhite3.guiTexture.pixelInset = new Rect(-c/2.0f, 0.0f, -Screen.width/2, Screen.height);
-		transitionWhite4.guiTexture.pixelInset = new Rect(c/2.0f, 0.0f, Screen.width/2, Screen.height);
+		transitionWhite3.guiTexture.pixelInset = new Rect(-circleSize/2.0f, 0.0f, -Screen.width/2, Screen.height);
+		transitionWhite4.guiTexture.pixelInset = new Rect(circleSize/2.0f, 0.0f, Screen.width/2, Screen.height);
 
 		if(f > 1.5f)
 			return true;
