@@ -172,29 +172,29 @@ public partial class _levelManager : MonoBehaviour
                    {
                      cheatFactor = 0.14f;
                    }
-                   GameObject bb = (GameObject)Instantiate(missionInst);
-                   bb.guiText.text = StaticScript.cheatsName[cheatID[i2]];
-                   bb.guiText.fontSize = (Screen.width*48)/800;
-                   bb.transform.position = new Vector3(0.025f, 0.45f-(cheatFactor*i2), 0.25f);
-                   bb.transform.parent = cheatBoxGroup.transform;
-                   bb.name = "cheat" + cheatID[i2];
-                   bb.GetComponent<guiTextShadow>().updateShadow(0, 0f, null);
+                   GameObject cheatLabel = (GameObject)Instantiate(missionInst);
+                   cheatLabel.guiText.text = StaticScript.cheatsName[cheatID[i2]];
+                   cheatLabel.guiText.fontSize = (Screen.width*48)/800;
+                   cheatLabel.transform.position = new Vector3(0.025f, 0.45f-(cheatFactor*i2), 0.25f);
+                   cheatLabel.transform.parent = cheatBoxGroup.transform;
+                   cheatLabel.name = "cheat" + cheatID[i2];
+                   cheatLabel.GetComponent<guiTextShadow>().updateShadow(0, 0f, null);
                    if (ObscuredPrefs.GetBool(cheatID[i2]+"ch"+(cheatID[i2]+3)+"ch"+(cheatID[i2]+14)) == true)
                    {
-                     GameObject cc = (GameObject)Instantiate(cheatCheckON);
-                     cc.guiTexture.pixelInset = new Rect(Screen.width*290/800, Screen.height*(0.45f-(cheatFactor*i2)), Screen.width/17f, Screen.width/17f);
-                     cc.transform.position = new Vector3(cc.transform.position.x, cc.transform.position.y, 0.26f);
-                     cc.transform.parent = cheatBoxGroup.transform;
-                     cc.name = "cheatCheck" + cheatID[i2];
+                     GameObject cheatCheck = (GameObject)Instantiate(cheatCheckON);
+                     cheatCheck.guiTexture.pixelInset = new Rect(Screen.width*290/800, Screen.height*(0.45f-(cheatFactor*i2)), Screen.width/17f, Screen.width/17f);
+                     cheatCheck.transform.position = new Vector3(cheatCheck.transform.position.x, cheatCheck.transform.position.y, 0.26f);
+                     cheatCheck.transform.parent = cheatBoxGroup.transform;
+                     cheatCheck.name = "cheatCheck" + cheatID[i2];
                      ileZaznaczone++;
                    }
                    else
                    {
-                     GameObject cc = (GameObject)Instantiate(cheatCheckOFF);
-                     cc.guiTexture.pixelInset = new Rect(Screen.width*290/800, Screen.height*(0.45f-(cheatFactor*i2)), Screen.width/17f, Screen.width/17f);
-                     cc.transform.position = new Vector3(cc.transform.position.x, cc.transform.position.y, 0.25f);
-                     cc.transform.parent = cheatBoxGroup.transform;
-                     cc.name = "cheatCheck" + cheatID[i2];
+                     GameObject cheatCheck = (GameObject)Instantiate(cheatCheckOFF);
+                     cheatCheck.guiTexture.pixelInset = new Rect(Screen.width*290/800, Screen.height*(0.45f-(cheatFactor*i2)), Screen.width/17f, Screen.width/17f);
+                     cheatCheck.transform.position = new Vector3(cheatCheck.transform.position.x, cheatCheck.transform.position.y, 0.25f);
+                     cheatCheck.transform.parent = cheatBoxGroup.transform;
+                     cheatCheck.name = "cheatCheck" + cheatID[i2];
                    }
                  }
                  cheatDraw = true;
