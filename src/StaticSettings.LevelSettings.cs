@@ -770,7 +770,7 @@ public partial class StaticSettings : MonoBehaviour {
 				if (Input.GetKeyUp(KeyCode.Escape)){
 					menuStep = 2;
 					menuTime = Time.realtimeSinceStartup;
-					tempTransparency = nob1.guiTexture.pixelInset.x;
+					tempNobX = nob1.guiTexture.pixelInset.x;
 					tempPadX = dPad.guiTexture.pixelInset.x;
 					tempPadY = dPad.guiTexture.pixelInset.y;
 					tempPadW = dPad.guiTexture.pixelInset.width;
@@ -779,7 +779,7 @@ public partial class StaticSettings : MonoBehaviour {
 				}else if (Input.GetKeyDown(buttonConfig.bCancel)){
 					menuStep = 2;
 					menuTime = Time.realtimeSinceStartup;
-					tempTransparency = nob1.guiTexture.pixelInset.x;
+					tempNobX = nob1.guiTexture.pixelInset.x;
 					tempPadX = dPad.guiTexture.pixelInset.x;
 					tempPadY = dPad.guiTexture.pixelInset.y;
 					tempPadW = dPad.guiTexture.pixelInset.width;
@@ -789,7 +789,7 @@ public partial class StaticSettings : MonoBehaviour {
 				}else if (Input.GetKeyDown(buttonConfig.bAction)){
 					menuStep = 2;
 					menuTime = Time.realtimeSinceStartup;
-					tempTransparency = nob1.guiTexture.pixelInset.x;
+					tempNobX = nob1.guiTexture.pixelInset.x;
 					tempPadX = dPad.guiTexture.pixelInset.x;
 					tempPadY = dPad.guiTexture.pixelInset.y;
 					tempPadW = dPad.guiTexture.pixelInset.width;
@@ -909,7 +909,7 @@ public partial class StaticSettings : MonoBehaviour {
 								if (Input.GetTouch(i).position.y < button1.guiTexture.pixelInset.y + button1.guiTexture.pixelInset.width){
 									menuStep = 2;
 									menuTime = Time.realtimeSinceStartup;
-									tempTransparency = nob1.guiTexture.pixelInset.x;
+									tempNobX = nob1.guiTexture.pixelInset.x;
 									tempPadX = dPad.guiTexture.pixelInset.x;
 									tempPadY = dPad.guiTexture.pixelInset.y;
 									tempPadW = dPad.guiTexture.pixelInset.width;
@@ -929,7 +929,7 @@ public partial class StaticSettings : MonoBehaviour {
 								if (Input.GetTouch(i).position.y < button2.guiTexture.pixelInset.y + button2.guiTexture.pixelInset.width){
 									menuStep = 2;
 									menuTime = Time.realtimeSinceStartup;
-									tempTransparency = nob1.guiTexture.pixelInset.x;
+									tempNobX = nob1.guiTexture.pixelInset.x;
 									tempPadX = dPad.guiTexture.pixelInset.x;
 									tempPadY = dPad.guiTexture.pixelInset.y;
 									tempPadW = dPad.guiTexture.pixelInset.width;
@@ -956,7 +956,7 @@ public partial class StaticSettings : MonoBehaviour {
 				suwakIdle1.guiTexture.pixelInset = new Rect(Mathf.Lerp(Screen.width*124/800, Screen.width, (timer - 0.4f)), (Screen.height*14/48), suwakIdle1.guiTexture.pixelInset.width, suwakIdle1.guiTexture.pixelInset.height);
 				suwakActive1.guiTexture.pixelInset = new Rect(Mathf.Lerp(Screen.width*124/800, Screen.width, (timer - 0.4f)), (Screen.height*14/48), suwakActive1.guiTexture.pixelInset.width, suwakActive1.guiTexture.pixelInset.height);
 				
-				nob1.guiTexture.pixelInset = new Rect(Mathf.Lerp(tempTransparency, Screen.width, (timer - 0.4f)), (Screen.height*139/480), nob1.guiTexture.pixelInset.width, nob1.guiTexture.pixelInset.height);
+				nob1.guiTexture.pixelInset = new Rect(Mathf.Lerp(tempNobX, Screen.width, (timer - 0.4f)), (Screen.height*139/480), nob1.guiTexture.pixelInset.width, nob1.guiTexture.pixelInset.height);
 				suwakText.transform.position = new Vector3(Mathf.Lerp(0.358f,1.2f,(timer - 0.4f)),0.422f,4.5f);
 				var curPos = nob1.guiTexture.pixelInset.x;
 				var minPos = suwakActive1.guiTexture.pixelInset.x;

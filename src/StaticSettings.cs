@@ -69,7 +69,7 @@ public partial class StaticSettings : MonoBehaviour
 	private float soundVolume;
 	private float suwakSize;
 	
-	private float tempTransparency;
+	private float tempNobX;
 	
 	private float tempPadX;
 	private float tempPadY;
