@@ -1082,7 +1082,7 @@ public partial class StaticSettings : MonoBehaviour {
 				instantBox2.guiTexture.color = new Color(0.5f, 0.5f, 0.5f, 0.5f);
 				instantBoxSmall.guiTexture.color = new Color(0.5f, 0.5f, 0.5f, 0.5f);
 				
-				var isSetting = PlayerPrefs.GetInt("instantStart");
+				var instantStart = PlayerPrefs.GetInt("instantStart");
 				if (Input.GetAxis(buttonConfig.VAxis) > -0.1f && Input.GetAxis(buttonConfig.VAxis) < 0.1f && Input.GetAxis(buttonConfig.HAxis) > -0.1f && Input.GetAxis(buttonConfig.HAxis) < 0.1f){
 					menuJoy = false;
 				}
@@ -1108,20 +1108,20 @@ public partial class StaticSettings : MonoBehaviour {
 				
 				if (joyY == 1){
 					if (joyX == 1){
-						if (isSetting == 1){
+						if (instantStart == 1){
 							instantBox1.guiTexture.color = new Color(1f, 0.25f, 0.25f, 0.5f);
 						}else{
 							instantBox1.guiTexture.color = new Color(0.5f, 0.25f, 0.25f, 0.5f);
 						}
 					}else{
-						if (isSetting == 2){
+						if (instantStart == 2){
 							instantBox2.guiTexture.color = new Color(1f, 0.25f, 0.25f, 0.5f);
 						}else{
 							instantBox2.guiTexture.color = new Color(0.5f, 0.25f, 0.25f, 0.5f);
 						}
 					}
 				}else if (joyY == 2){
-					if (isSetting == 0){
+					if (instantStart == 0){
 						instantBoxSmall.guiTexture.color = new Color(1f, 0.25f, 0.25f, 0.5f);
 					}else{
 						instantBoxSmall.guiTexture.color = new Color(0.5f, 0.25f, 0.25f, 0.5f);
