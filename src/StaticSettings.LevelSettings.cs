@@ -719,9 +719,8 @@ public partial class StaticSettings : MonoBehaviour {
 				nob1.guiTexture.pixelInset = new Rect(Mathf.Lerp(Screen.width, Screen.width*124/800 + PlayerPrefs.GetInt("padAlpha")/100f*suwakSize, (timer - 0.4f)), (Screen.height*139/480), nob1.guiTexture.pixelInset.width, nob1.guiTexture.pixelInset.height);
 				var curPos = nob1.guiTexture.pixelInset.x;
 				var minPos = suwakActive1.guiTexture.pixelInset.x;
-				var soundMax = suwakSize;
-				var curSound = (curPos-minPos)/soundMax;
-				suwakActive1.guiTexture.texture = buttons[suwakPosition(curSound,true)];
+				var transparency = (curPos-minPos)/suwakSize;
+				suwakActive1.guiTexture.texture = buttons[suwakPosition(transparency,true)];
 				
 				var tempX = PlayerPrefs.GetFloat("padX");
 				var tempY = PlayerPrefs.GetFloat("padY");
@@ -753,25 +752,25 @@ public partial class StaticSettings : MonoBehaviour {
 				
 				if (menuJoy == false){
 					if (Input.GetAxis(buttonConfig.HAxis) > 0.9f || Input.GetAxis(buttonConfig.HAxis) < -0.9f){
-						var soundMod = dPad.guiTexture.color.a*2;
+						var transparency = dPad.guiTexture.color.a*2;
 						if (Input.GetAxis(buttonConfig.HAxis) > 0.9f){
-							soundMod+= 0.01f;
+							transparency+= 0.01f;
 						}else{
-							soundMod-=0.01f;
+							transparency-=0.01f;
 						}
-						if (soundMod < 0) soundMod = 0;
-						if (soundMod > 1) soundMod = 1;
+						if (transparency < 0) transparency = 0;
+						if (transparency > 1) transparency = 1;
 						
-						nob1.guiTexture.pixelInset = new Rect(suwakActive1.guiTexture.pixelInset.x + suwakSize*soundMod, nob1.guiTexture.pixelInset.y, nob1.guiTexture.pixelInset.width, nob1.guiTexture.pixelInset.height);
-						suwakActive1.guiTexture.texture = buttons[suwakPosition(soundMod,true)];
-						dPad.guiTexture.color = new Color(dPad.guiTexture.color.r, dPad.guiTexture.color.g, dPad.guiTexture.color.b, soundMod*0.5f);
+						nob1.guiTexture.pixelInset = new Rect(suwakActive1.guiTexture.pixelInset.x + suwakSize*transparency, nob1.guiTexture.pixelInset.y, nob1.guiTexture.pixelInset.width, nob1.guiTexture.pixelInset.height);
+						suwakActive1.guiTexture.texture = buttons[suwakPosition(transparency,true)];
+						dPad.guiTexture.color = new Color(dPad.guiTexture.color.r, dPad.guiTexture.color.g, dPad.guiTexture.color.b, transparency*0.5f);
 					}
 				}
 				
 				if (Input.GetKeyUp(KeyCode.Escape)){
 					menuStep = 2;
 					menuTime = Time.realtimeSinceStartup;
-					tempTransparency = nob1.guiTexture.pixelInset.x;
+					tempNobX = nob1.guiTexture.pixelInset.x;
 					tempPadX = dPad.guiTexture.pixelInset.x;
 					tempPadY = dPad.guiTexture.pixelInset.y;
 					tempPadW = dPad.guiTexture.pixelInset.width;
@@ -780,7 +779,7 @@ public partial class StaticSettings : MonoBehaviour {
 				}else if (Input.GetKeyDown(buttonConfig.bCancel)){
 					menuStep = 2;
 					menuTime = Time.realtimeSinceStartup;
-					tempTransparency = nob1.guiTexture.pixelInset.x;
+					tempNobX = nob1.guiTexture.pixelInset.x;
 					tempPadX = dPad.guiTexture.pixelInset.x;
 					tempPadY = dPad.guiTexture.pixelInset.y;
 					tempPadW = dPad.guiTexture.pixelInset.width;
@@ -790,7 +789,7 @@ public partial class StaticSettings : MonoBehaviour {
 				}else if (Input.GetKeyDown(buttonConfig.bAction)){
 					menuStep = 2;
 					menuTime = Time.realtimeSinceStartup;
-					tempTransparency = nob1.guiTexture.pixelInset.x;
+					tempNobX = nob1.guiTexture.pixelInset.x;
 					tempPadX = dPad.guiTexture.pixelInset.x;
 					tempPadY = dPad.guiTexture.pixelInset.y;
 					tempPadW = dPad.guiTexture.pixelInset.width;
@@ -880,13 +879,12 @@ public partial class StaticSettings : MonoBehaviour {
 						if (Input.GetTouch(i).position.y >= suwakIdle1.guiTexture.pixelInset.y && Input.GetTouch(i).position.y <= suwakIdle1.guiTexture.pixelInset.y + suwakIdle1.guiTexture.pixelInset.height){
 							var curPos = Input.GetTouch(i).position.x - nob1.guiTexture.pixelInset.width/2;
 							var minPos = suwakActive1.guiTexture.pixelInset.x;
-							var soundMax = suwakSize;
-							var curSound = (curPos-minPos)/soundMax;
-							if (curSound < 0) curSound = 0;
-							if (curSound > 1) curSound = 1;
-							nob1.guiTexture.pixelInset = new Rect(suwakActive1.guiTexture.pixelInset.x + suwakSize*curSound, nob1.guiTexture.pixelInset.y, nob1.guiTexture.pixelInset.width, nob1.guiTexture.pixelInset.height);
-							suwakActive1.guiTexture.texture = buttons[suwakPosition(curSound,true)];
-							dPad.guiTexture.color = new Color(dPad.guiTexture.color.r, dPad.guiTexture.color.g, dPad.guiTexture.color.b, curSound*0.5f);
+							var transparency = (curPos-minPos)/suwakSize;
+							if (transparency < 0) transparency = 0;
+							if (transparency > 1) transparency = 1;
+							nob1.guiTexture.pixelInset = new Rect(suwakActive1.guiTexture.pixelInset.x + suwakSize*transparency, nob1.guiTexture.pixelInset.y, nob1.guiTexture.pixelInset.width, nob1.guiTexture.pixelInset.height);
+							suwakActive1.guiTexture.texture = buttons[suwakPosition(transparency,true)];
+							dPad.guiTexture.color = new Color(dPad.guiTexture.color.r, dPad.guiTexture.color.g, dPad.guiTexture.color.b, transparency*0.5f);
 						}
 					}
 					if (Input.GetTouch(i).position.x >= dPad.guiTexture.pixelInset.x){
@@ -911,7 +909,7 @@ public partial class StaticSettings : MonoBehaviour {
 								if (Input.GetTouch(i).position.y < button1.guiTexture.pixelInset.y + button1.guiTexture.pixelInset.width){
 									menuStep = 2;
 									menuTime = Time.realtimeSinceStartup;
-									tempTransparency = nob1.guiTexture.pixelInset.x;
+									tempNobX = nob1.guiTexture.pixelInset.x;
 									tempPadX = dPad.guiTexture.pixelInset.x;
 									tempPadY = dPad.guiTexture.pixelInset.y;
 									tempPadW = dPad.guiTexture.pixelInset.width;
@@ -931,7 +929,7 @@ public partial class StaticSettings : MonoBehaviour {
 								if (Input.GetTouch(i).position.y < button2.guiTexture.pixelInset.y + button2.guiTexture.pixelInset.width){
 									menuStep = 2;
 									menuTime = Time.realtimeSinceStartup;
-									tempTransparency = nob1.guiTexture.pixelInset.x;
+									tempNobX = nob1.guiTexture.pixelInset.x;
 									tempPadX = dPad.guiTexture.pixelInset.x;
 									tempPadY = dPad.guiTexture.pixelInset.y;
 									tempPadW = dPad.guiTexture.pixelInset.width;
@@ -958,13 +956,12 @@ public partial class StaticSettings : MonoBehaviour {
 				suwakIdle1.guiTexture.pixelInset = new Rect(Mathf.Lerp(Screen.width*124/800, Screen.width, (timer - 0.4f)), (Screen.height*14/48), suwakIdle1.guiTexture.pixelInset.width, suwakIdle1.guiTexture.pixelInset.height);
 				suwakActive1.guiTexture.pixelInset = new Rect(Mathf.Lerp(Screen.width*124/800, Screen.width, (timer - 0.4f)), (Screen.height*14/48), suwakActive1.guiTexture.pixelInset.width, suwakActive1.guiTexture.pixelInset.height);
 				
-				nob1.guiTexture.pixelInset = new Rect(Mathf.Lerp(tempTransparency, Screen.width, (timer - 0.4f)), (Screen.height*139/480), nob1.guiTexture.pixelInset.width, nob1.guiTexture.pixelInset.height);
+				nob1.guiTexture.pixelInset = new Rect(Mathf.Lerp(tempNobX, Screen.width, (timer - 0.4f)), (Screen.height*139/480), nob1.guiTexture.pixelInset.width, nob1.guiTexture.pixelInset.height);
 				suwakText.transform.position = new Vector3(Mathf.Lerp(0.358f,1.2f,(timer - 0.4f)),0.422f,4.5f);
 				var curPos = nob1.guiTexture.pixelInset.x;
 				var minPos = suwakActive1.guiTexture.pixelInset.x;
-				var soundMax = suwakSize;
-				var curSound = (curPos-minPos)/soundMax;
-				suwakActive1.guiTexture.texture = buttons[suwakPosition(curSound,true)];
+				var transparency = (curPos-minPos)/suwakSize;
+				suwakActive1.guiTexture.texture = buttons[suwakPosition(transparency,true)];
 				
 				
 				positionBox.guiTexture.pixelInset = new Rect(Mathf.Lerp(Screen.width*137/800, -Screen.width*26/80, (timer - 0.8f)), (Screen.height*215/480), Screen.width*26/80, Screen.height*18/48);
@@ -1085,7 +1082,7 @@ public partial class StaticSettings : MonoBehaviour {
 				instantBox2.guiTexture.color = new Color(0.5f, 0.5f, 0.5f, 0.5f);
 				instantBoxSmall.guiTexture.color = new Color(0.5f, 0.5f, 0.5f, 0.5f);
 				
-				var isSetting = PlayerPrefs.GetInt("instantStart");
+				var instantStart = PlayerPrefs.GetInt("instantStart");
 				if (Input.GetAxis(buttonConfig.VAxis) > -0.1f && Input.GetAxis(buttonConfig.VAxis) < 0.1f && Input.GetAxis(buttonConfig.HAxis) > -0.1f && Input.GetAxis(buttonConfig.HAxis) < 0.1f){
 					menuJoy = false;
 				}
@@ -1111,20 +1108,20 @@ public partial class StaticSettings : MonoBehaviour {
 				
 				if (joyY == 1){
 					if (joyX == 1){
-						if (isSetting == 1){
+						if (instantStart == 1){
 							instantBox1.guiTexture.color = new Color(1f, 0.25f, 0.25f, 0.5f);
 						}else{
 							instantBox1.guiTexture.color = new Color(0.5f, 0.25f, 0.25f, 0.5f);
 						}
 					}else{
-						if (isSetting == 2){
+						if (instantStart == 2){
 							instantBox2.guiTexture.color = new Color(1f, 0.25f, 0.25f, 0.5f);
 						}else{
 							instantBox2.guiTexture.color = new Color(0.5f, 0.25f, 0.25f, 0.5f);
 						}
 					}
 				}else if (joyY == 2){
-					if (isSetting == 0){
+					if (instantStart == 0){
 						instantBoxSmall.guiTexture.color = new Color(1f, 0.25f, 0.25f, 0.5f);
 					}else{
 						instantBoxSmall.guiTexture.color = new Color(0.5f, 0.25f, 0.25f, 0.5f);
@@ -1409,22 +1406,22 @@ public partial class StaticSettings : MonoBehaviour {
 						menuTime = Time.realtimeSinceStartup;
 						tipAlpha = cameraScaleTip.guiText.color.a;
 					}
-					var soundMod = Camera.main.orthographicSize;
-					soundMod += 0.1f;
-					if (soundMod > 30) soundMod = 30;
-					if (soundMod < 10.2f) soundMod = 10.2f;
-					Camera.main.orthographicSize = soundMod;
+					var cameraZoom = Camera.main.orthographicSize;
+					cameraZoom += 0.1f;
+					if (cameraZoom > 30) cameraZoom = 30;
+					if (cameraZoom < 10.2f) cameraZoom = 10.2f;
+					Camera.main.orthographicSize = cameraZoom;
 				}else if (Input.GetAxis(buttonConfig.HAxis) < -0.9f){
 					if (tipShow){
 						tipShow = false;
 						menuTime = Time.realtimeSinceStartup;
 						tipAlpha = cameraScaleTip.guiText.color.a;
 					}
-					var soundMod = Camera.main.orthographicSize;
-					soundMod-=0.1f;
-					if (soundMod > 30) soundMod = 30;
-					if (soundMod < 10.2f) soundMod = 10.2f;
-					Camera.main.orthographicSize = soundMod;
+					var cameraZoom = Camera.main.orthographicSize;
+					cameraZoom-=0.1f;
+					if (cameraZoom > 30) cameraZoom = 30;
+					if (cameraZoom < 10.2f) cameraZoom = 10.2f;
+					Camera.main.orthographicSize = cameraZoom;
 				}
 				
 				
@@ -1449,11 +1446,11 @@ public partial class StaticSettings : MonoBehaviour {
 						if (Input.GetTouch(i).position.y > Screen.height*13/48){
 							if (Input.GetTouch(i).position.y < Screen.height*39/48){
 								
-								var soundMod = Camera.main.orthographicSize;
-								soundMod+=Input.GetTouch(i).deltaPosition.x/10f;
-								if (soundMod > 30) soundMod = 30;
-								if (soundMod < 10.2f) soundMod = 10.2f;
-								Camera.main.orthographicSize = soundMod;
+								var cameraZoom = Camera.main.orthographicSize;
+								cameraZoom+=Input.GetTouch(i).deltaPosition.x/10f;
+								if (cameraZoom > 30) cameraZoom = 30;
+								if (cameraZoom < 10.2f) cameraZoom = 10.2f;
+								Camera.main.orthographicSize = cameraZoom;
 							}
 						}
 					}

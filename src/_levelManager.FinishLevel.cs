@@ -433,13 +433,13 @@ public partial class _levelManager : MonoBehaviour
 				
 					for (int i = 0; i < StaticScript.missions.Length; i++)
 					{
-						GameObject test = Instantiate(missionInst) as GameObject;
-						test.guiText.text = StaticScript.missions[i];
-						test.guiText.fontSize = Screen.width*36/800;
-						test.transform.position = new Vector3(0.03f, 0.7f - 0.1f*i, 0.15f);
-						test.transform.parent = missionBox.transform;
-						test.name = "mission" + i;
-						test.GetComponent<guiTextShadow>().updateShadow(0, 0, null);
+						GameObject missionText = Instantiate(missionInst) as GameObject;
+						missionText.guiText.text = StaticScript.missions[i];
+						missionText.guiText.fontSize = Screen.width*36/800;
+						missionText.transform.position = new Vector3(0.03f, 0.7f - 0.1f*i, 0.15f);
+						missionText.transform.parent = missionBox.transform;
+						missionText.name = "mission" + i;
+						missionText.GetComponent<guiTextShadow>().updateShadow(0, 0, null);
 						
 						if (StaticScript.checkMission(i) == false)
 						{
@@ -483,25 +483,25 @@ public partial class _levelManager : MonoBehaviour
 					
 					levelTitle.GetComponent<guiTextShadow>().updateShadow(0, 0, null);
 				
-					float lvlCheck = StaticScript.getLevelTime();
-					int setne = (int)((lvlCheck%1)*100);
+					float bestTime = StaticScript.getLevelTime();
+					int setne = (int)((bestTime%1)*100);
 					
 					levelBestTimeLabel.transform.position = new Vector3(11, 1, 1);
 					levelBestTimeLabel.guiText.fontSize = levelTimeLabel.guiText.fontSize;
 					
-					if (lvlCheck <= recordTime)
+					if (bestTime <= recordTime)
 					{				
-						levelBestTimeLabel.guiText.text = "Best time: <color=red>" + (int)(lvlCheck) 
+						levelBestTimeLabel.guiText.text = "Best time: <color=red>" + (int)(bestTime) 
 														+ ":" + setne.ToString("00") + "</color>";
 					}
 					else
 					{
-						levelBestTimeLabel.guiText.text = "Best time: <color=white>" + (int)(lvlCheck) 
+						levelBestTimeLabel.guiText.text = "Best time: <color=white>" + (int)(bestTime) 
 														+ ":" + setne.ToString("00") + "</color>";
 					}
 					
 					levelBestTimeLabel.GetComponent<guiTextShadow>().updateShadow(
-					3, 0, "Best time: " + (int)(lvlCheck) + ":" + setne.ToString("00"));
+					3, 0, "Best time: " + (int)(bestTime) + ":" + setne.ToString("00"));
 
 				// LETS BUY MORE COINS
 					if (AdColony.IsVideoAvailable() || StaticScript.isSurveyAvailable)

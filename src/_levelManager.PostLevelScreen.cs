@@ -42,11 +42,11 @@ public partial class _levelManager : MonoBehaviour
                             levelTimeLabel.guiText.text = "Time Limit: <color=yellow>" + ((int)recordTime).ToString() + ":" + ((int)((recordTime % 1f) * 100)).ToString("00") + "</color>";
                             levelTimerGUI.guiText.text = "<color=white>Last time: </color>" + ((int)tempTime).ToString() + ":"  + setne.ToString("00");
                             
-                            guiTextShadow ts1 = (guiTextShadow)levelTimeLabel.GetComponent<guiTextShadow>();
+                            guiTextShadow ts1 = levelTimeLabel.GetComponent<guiTextShadow>();
                             string s1 = "Time Limit: " + ((int)recordTime).ToString() + ":" + ((int)((recordTime % 1f) * 100)).ToString("00");
                             ts1.updateShadow(3, 0f, s1);
 
-                            guiTextShadow ts2 = (guiTextShadow)levelTimerGUI.GetComponent<guiTextShadow>();
+                            guiTextShadow ts2 = levelTimerGUI.GetComponent<guiTextShadow>();
                             string s2 = "Last time: " + ((int)tempTime).ToString() + ":" + setne.ToString("00");
                             ts2.updateShadow(3, 0f, s2);
 
@@ -64,11 +64,11 @@ public partial class _levelManager : MonoBehaviour
                             levelTimeLabel.guiText.text = "Time Limi: <color=yellow>" + ((int)recordTime).ToString() + ":" + ((int)((recordTime % 1f) * 100)).ToString("00") + "</color>";
                             levelTimerGUI.guiText.text = "<color=white>Last tim: </color>" + ((int)tempTime).ToString() + ":" + setne.ToString("00");
                             
-                            guiTextShadow ts1 = (guiTextShadow)levelTimeLabel.GetComponent<guiTextShadow>();
+                            guiTextShadow ts1 = levelTimeLabel.GetComponent<guiTextShadow>();
                             string s1 = "Time Limi: " + ((int)recordTime).ToString() + ":" + ((int)((recordTime % 1f) * 100)).ToString("00");
                             ts1.updateShadow(3, 0f, s1);
 
-                            guiTextShadow ts2 = (guiTextShadow)levelTimerGUI.GetComponent<guiTextShadow>();
+                            guiTextShadow ts2 = levelTimerGUI.GetComponent<guiTextShadow>();
                             string s2 = "Last tim: " + ((int)tempTime).ToString() + ":" + setne.ToString("00");
                             ts2.updateShadow(3, 0f, s2);
 
@@ -89,11 +89,11 @@ public partial class _levelManager : MonoBehaviour
                             levelTimeLabel.guiText.text = "Time Lim: <color=yellow>" + ((int)recordTime).ToString() + ":" + ((int)((recordTime % 1f) * 100)).ToString("00") + "</color>";
                             levelTimerGUI.guiText.text = "<color=white>Last ti: </color>" + ((int)tempTime).ToString() + ":" + setne.ToString("00");
                             
-                            guiTextShadow ts1 = (guiTextShadow)levelTimeLabel.GetComponent<guiTextShadow>();
+                            guiTextShadow ts1 = levelTimeLabel.GetComponent<guiTextShadow>();
                             string s1 = "Time Lim: " + ((int)recordTime).ToString() + ":" + ((int)((recordTime % 1f) * 100)).ToString("00");
                             ts1.updateShadow(3, 0f, s1);
 
-                            guiTextShadow ts2 = (guiTextShadow)levelTimerGUI.GetComponent<guiTextShadow>();
+                            guiTextShadow ts2 = levelTimerGUI.GetComponent<guiTextShadow>();
                             string s2 = "Last ti: " + ((int)tempTime).ToString() + ":" + setne.ToString("00");
                             ts2.updateShadow(3, 0f, s2);
 
@@ -112,11 +112,11 @@ public partial class _levelManager : MonoBehaviour
                             levelTimeLabel.guiText.text = "Time Li: <color=yellow>" + ((int)recordTime).ToString() + ":" + ((int)((recordTime % 1f) * 100)).ToString("00") + "</color>";
                             levelTimerGUI.guiText.text = "<color=white>Last t: </color>" + ((int)tempTime).ToString() + ":" + setne.ToString("00");
                             
-                            guiTextShadow ts1 = (guiTextShadow)levelTimeLabel.GetComponent<guiTextShadow>();
+                            guiTextShadow ts1 = levelTimeLabel.GetComponent<guiTextShadow>();
                             string s1 = "Time Li: " + ((int)recordTime).ToString() + ":" + ((int)((recordTime % 1f) * 100)).ToString("00");
                             ts1.updateShadow(3, 0f, s1);
 
-                            guiTextShadow ts2 = (guiTextShadow)levelTimerGUI.GetComponent<guiTextShadow>();
+                            guiTextShadow ts2 = levelTimerGUI.GetComponent<guiTextShadow>();
                             string s2 = "Last t: " + ((int)tempTime).ToString() + ":" + setne.ToString("00");
                             ts2.updateShadow(3, 0f, s2);
 
@@ -136,11 +136,11 @@ public partial class _levelManager : MonoBehaviour
                             levelTimeLabel.guiText.text = "Time L: <color=yellow>" + ((int)recordTime).ToString() + ":" + ((int)((recordTime % 1f) * 100)).ToString("00") + "</color>";
                             levelTimerGUI.guiText.text = "<color=white>Last : </color>" + ((int)tempTime).ToString() + ":" + setne.ToString("00");
                             
-                            guiTextShadow ts1 = (guiTextShadow)levelTimeLabel.GetComponent<guiTextShadow>();
+                            guiTextShadow ts1 = levelTimeLabel.GetComponent<guiTextShadow>();
                             string s1 = "Time L: " + ((int)recordTime).ToString() + ":" + ((int)((recordTime % 1f) * 100)).ToString("00");
                             ts1.updateShadow(3, 0f, s1);
 
-                            guiTextShadow ts2 = (guiTextShadow)levelTimerGUI.GetComponent<guiTextShadow>();
+                            guiTextShadow ts2 = levelTimerGUI.GetComponent<guiTextShadow>();
                             string s2 = "Last : " + ((int)tempTime).ToString() + ":" + setne.ToString("00");
                             ts2.updateShadow(3, 0f, s2);
 
@@ -162,11 +162,11 @@ public partial class _levelManager : MonoBehaviour
                             levelTimeLabel.guiText.text = "Time : <color=yellow>" + ((int)recordTime).ToString() + ":" + ((int)((recordTime % 1f) * 100)).ToString("00") + "</color>";
                             levelTimerGUI.guiText.text = "<color=white>Last: </color>" + ((int)tempTime).ToString() + ":" + setne.ToString("00");
                             
-                            guiTextShadow ts1 = (guiTextShadow)levelTimeLabel.GetComponent<guiTextShadow>();
+                            guiTextShadow ts1 = levelTimeLabel.GetComponent<guiTextShadow>();
                             string s1 = "Time : " + ((int)recordTime).ToString() + ":" + ((int)((recordTime % 1f) * 100)).ToString("00");
                             ts1.updateShadow(3, 0f, s1);
 
-                            guiTextShadow ts2 = (guiTextShadow)levelTimerGUI.GetComponent<guiTextShadow>();
+                            guiTextShadow ts2 = levelTimerGUI.GetComponent<guiTextShadow>();
                             string s2 = "Last: " + ((int)tempTime).ToString() + ":" + setne.ToString("00");
                             ts2.updateShadow(3, 0f, s2);
 
@@ -187,11 +187,11 @@ public partial class _levelManager : MonoBehaviour
                             levelTimeLabel.guiText.text = "Tim  : <color=yellow>" + ((int)recordTime).ToString() + ":" + ((int)((recordTime % 1f) * 100)).ToString("00") + "</color>";
                             levelTimerGUI.guiText.text = "<color=white>Las : </color>" + ((int)tempTime).ToString() + ":" + setne.ToString("00");
                             
-                            guiTextShadow ts1 = (guiTextShadow)levelTimeLabel.GetComponent<guiTextShadow>();
+                            guiTextShadow ts1 = levelTimeLabel.GetComponent<guiTextShadow>();
                             string s1 = "Tim  : " + ((int)recordTime).ToString() + ":" + ((int)((recordTime % 1f) * 100)).ToString("00");
                             ts1.updateShadow(3, 0f, s1);
 
-                            guiTextShadow ts2 = (guiTextShadow)levelTimerGUI.GetComponent<guiTextShadow>();
+                            guiTextShadow ts2 = levelTimerGUI.GetComponent<guiTextShadow>();
                             string s2 = "Las : " + ((int)tempTime).ToString() + ":" + setne.ToString("00");
                             ts2.updateShadow(3, 0f, s2);
 
@@ -212,11 +212,11 @@ public partial class _levelManager : MonoBehaviour
                             levelTimeLabel.guiText.text = "Ti   : <color=yellow>" + ((int)recordTime).ToString() + ":" + ((int)((recordTime % 1f) * 100)).ToString("00") + "</color>";
                             levelTimerGUI.guiText.text = "<color=white>La  : </color>" + ((int)tempTime).ToString() + ":" + setne.ToString("00");
 
-                            guiTextShadow ts1 = (guiTextShadow)levelTimeLabel.GetComponent<guiTextShadow>();
+                            guiTextShadow ts1 = levelTimeLabel.GetComponent<guiTextShadow>();
                             string s1 = "Ti   : " + ((int)recordTime).ToString() + ":" + ((int)((recordTime % 1f) * 100)).ToString("00");
                             ts1.updateShadow(3, 0f, s1);
 
-                            guiTextShadow ts2 = (guiTextShadow)levelTimerGUI.GetComponent<guiTextShadow>();
+                            guiTextShadow ts2 = levelTimerGUI.GetComponent<guiTextShadow>();
                             string s2 = "La  : " + ((int)tempTime).ToString() + ":" + setne.ToString("00");
                             ts2.updateShadow(3, 0f, s2);
 
@@ -236,11 +236,11 @@ public partial class _levelManager : MonoBehaviour
                             levelTimeLabel.guiText.text = "T    : <color=yellow>" + ((int)recordTime).ToString() + ":" + ((int)((recordTime % 1f) * 100)).ToString("00") + "</color>";
                             levelTimerGUI.guiText.text = "<color=white>L   : </color>" + ((int)tempTime).ToString() + ":" + setne.ToString("00");
 
-                            guiTextShadow ts1 = (guiTextShadow)levelTimeLabel.GetComponent<guiTextShadow>();
+                            guiTextShadow ts1 = levelTimeLabel.GetComponent<guiTextShadow>();
                             string s1 = "T    : " + ((int)recordTime).ToString() + ":" + ((int)((recordTime % 1f) * 100)).ToString("00");
                             ts1.updateShadow(3, 0f, s1);
 
-                            guiTextShadow ts2 = (guiTextShadow)levelTimerGUI.GetComponent<guiTextShadow>();
+                            guiTextShadow ts2 = levelTimerGUI.GetComponent<guiTextShadow>();
                             string s2 = "L   : " + ((int)tempTime).ToString() + ":" + setne.ToString("00");
                             ts2.updateShadow(3, 0f, s2);
 
@@ -260,11 +260,11 @@ public partial class _levelManager : MonoBehaviour
                             levelTimeLabel.guiText.text = "    t: <color=yellow>" + ((int)recordTime).ToString() + ":" + ((int)((recordTime % 1f) * 100)).ToString("00") + "</color>";
                             levelTimerGUI.guiText.text = "<color=white>    : </color>" + ((int)tempTime).ToString() + ":" + setne.ToString("00");
 
-                            guiTextShadow ts1 = (guiTextShadow)levelTimeLabel.GetComponent<guiTextShadow>();
+                            guiTextShadow ts1 = levelTimeLabel.GetComponent<guiTextShadow>();
                             string s1 = "    t: " + ((int)recordTime).ToString() + ":" + ((int)((recordTime % 1f) * 100)).ToString("00");
                             ts1.updateShadow(3, 0f, s1);
 
-                            guiTextShadow ts2 = (guiTextShadow)levelTimerGUI.GetComponent<guiTextShadow>();
+                            guiTextShadow ts2 = levelTimerGUI.GetComponent<guiTextShadow>();
                             string s2 = "    : " + ((int)tempTime).ToString() + ":" + setne.ToString("00");
                             ts2.updateShadow(3, 0f, s2);
 
@@ -281,11 +281,11 @@ public partial class _levelManager : MonoBehaviour
                             levelTimeLabel.guiText.text = "   it: <color=yellow>" + ((int)recordTime).ToString() + ":" + ((int)((recordTime % 1f) * 100)).ToString("00") + "</color>";
                             levelTimerGUI.guiText.text = "<color=white>   e: </color>" + ((int)tempTime).ToString() + ":" + setne.ToString("00");
 
-                            guiTextShadow ts1 = (guiTextShadow)levelTimeLabel.GetComponent<guiTextShadow>();
+                            guiTextShadow ts1 = levelTimeLabel.GetComponent<guiTextShadow>();
                             string s1 = "   it: " + ((int)recordTime).ToString() + ":" + ((int)((recordTime % 1f) * 100)).ToString("00");
                             ts1.updateShadow(3, 0f, s1);
 
-                            guiTextShadow ts2 = (guiTextShadow)levelTimerGUI.GetComponent<guiTextShadow>();
+                            guiTextShadow ts2 = levelTimerGUI.GetComponent<guiTextShadow>();
                             string s2 = "   e: " + ((int)tempTime).ToString() + ":" + setne.ToString("00");
                             ts2.updateShadow(3, 0f, s2);
 
@@ -302,11 +302,11 @@ public partial class _levelManager : MonoBehaviour
                             levelTimeLabel.guiText.text = "  mit: <color=yellow>" + ((int)recordTime).ToString() + ":" + ((int)((recordTime % 1f) * 100)).ToString("00") + "</color>";
                             levelTimerGUI.guiText.text = "<color=white>  me: </color>" + ((int)tempTime).ToString() + ":" + setne.ToString("00");
 
-                            guiTextShadow ts1 = (guiTextShadow)levelTimeLabel.GetComponent<guiTextShadow>();
+                            guiTextShadow ts1 = levelTimeLabel.GetComponent<guiTextShadow>();
                             string s1 = "  mit: " + ((int)recordTime).ToString() + ":" + ((int)((recordTime % 1f) * 100)).ToString("00");
                             ts1.updateShadow(3, 0f, s1);
 
-                            guiTextShadow ts2 = (guiTextShadow)levelTimerGUI.GetComponent<guiTextShadow>();
+                            guiTextShadow ts2 = levelTimerGUI.GetComponent<guiTextShadow>();
                             string s2 = "  me: " + ((int)tempTime).ToString() + ":" + setne.ToString("00");
                             ts2.updateShadow(3, 0f, s2);
 
@@ -323,11 +323,11 @@ public partial class _levelManager : MonoBehaviour
                             levelTimeLabel.guiText.text = " imit: <color=yellow>" + ((int)recordTime).ToString() + ":" + ((int)((recordTime % 1f) * 100)).ToString("00") + "</color>";
                             levelTimerGUI.guiText.text = "<color=white> ime: </color>" + ((int)tempTime).ToString() + ":" + setne.ToString("00");
 
-                            guiTextShadow ts1 = (guiTextShadow)levelTimeLabel.GetComponent<guiTextShadow>();
+                            guiTextShadow ts1 = levelTimeLabel.GetComponent<guiTextShadow>();
                             string s1 = " imit: " + ((int)recordTime).ToString() + ":" + ((int)((recordTime % 1f) * 100)).ToString("00");
                             ts1.updateShadow(3, 0f, s1);
 
-                            guiTextShadow ts2 = (guiTextShadow)levelTimerGUI.GetComponent<guiTextShadow>();
+                            guiTextShadow ts2 = levelTimerGUI.GetComponent<guiTextShadow>();
                             string s2 = " ime: " + ((int)tempTime).ToString() + ":" + setne.ToString("00");
                             ts2.updateShadow(3, 0f, s2);
 
@@ -344,11 +344,11 @@ public partial class _levelManager : MonoBehaviour
                             levelTimeLabel.guiText.text = "Limit: <color=yellow>" + ((int)recordTime).ToString() + ":" + ((int)((recordTime % 1f) * 100)).ToString("00") + "</color>";
                             levelTimerGUI.guiText.text = "<color=white>Time: </color>" + ((int)tempTime).ToString() + ":" + setne.ToString("00");
 
-                            guiTextShadow ts1 = (guiTextShadow)levelTimeLabel.GetComponent<guiTextShadow>();
+                            guiTextShadow ts1 = levelTimeLabel.GetComponent<guiTextShadow>();
                             string s1 = "Limit: " + ((int)recordTime).ToString() + ":" + ((int)((recordTime % 1f) * 100)).ToString("00");
                             ts1.updateShadow(3, 0f, s1);
 
-                            guiTextShadow ts2 = (guiTextShadow)levelTimerGUI.GetComponent<guiTextShadow>();
+                            guiTextShadow ts2 = levelTimerGUI.GetComponent<guiTextShadow>();
                             string s2 = "Time: " + ((int)tempTime).ToString() + ":" + setne.ToString("00");
                             ts2.updateShadow(3, 0f, s2);
 
@@ -359,81 +359,81 @@ public partial class _levelManager : MonoBehaviour
                 }
 
 
-                float VhorizontalPosition_1 = Mathf.Lerp(0.57f, 0.6f, lerp);
-                float VhorizontalPosition_2 = Mathf.Lerp(0.7f, 0.72f, lerp);
+                float coinRowY = Mathf.Lerp(0.57f, 0.6f, lerp);
+                float coinRowX = Mathf.Lerp(0.7f, 0.72f, lerp);
 
-                iconScale = Mathf.Lerp((float)Screen.width / 8.87f, (float)(Screen.width / 10), lerp);
+                iconScale = Mathf.Lerp(Screen.width / 8.87f, Screen.width / 10, lerp);
 
                 switch (tempCoin)
                 {
                     case 0:
-                        coin3GUI.guiTexture.pixelInset = new Rect(Screen.width * VhorizontalPosition_2 - iconScale * 0.5f, Screen.height * VhorizontalPosition_1, iconScale, iconScale);
+                        coin3GUI.guiTexture.pixelInset = new Rect(Screen.width * coinRowX - iconScale * 0.5f, Screen.height * coinRowY, iconScale, iconScale);
                         break;
 
                     case 1:
-                        coin1GUI.guiTexture.pixelInset = new Rect(Screen.width * VhorizontalPosition_2 - iconScale * 1.2f, Screen.height * VhorizontalPosition_1, iconScale, iconScale);
-                        coin2GUI.guiTexture.pixelInset = new Rect(Screen.width * VhorizontalPosition_2 - iconScale * 1.2f, Screen.height * VhorizontalPosition_1, iconScale, iconScale);
-                        coin3GUI.guiTexture.pixelInset = new Rect(Screen.width * VhorizontalPosition_2 + iconScale * 0.2f, Screen.height * VhorizontalPosition_1, iconScale, iconScale);
+                        coin1GUI.guiTexture.pixelInset = new Rect(Screen.width * coinRowX - iconScale * 1.2f, Screen.height * coinRowY, iconScale, iconScale);
+                        coin2GUI.guiTexture.pixelInset = new Rect(Screen.width * coinRowX - iconScale * 1.2f, Screen.height * coinRowY, iconScale, iconScale);
+                        coin3GUI.guiTexture.pixelInset = new Rect(Screen.width * coinRowX + iconScale * 0.2f, Screen.height * coinRowY, iconScale, iconScale);
                         break;
 
                     case 2:
-                        coin1GUI.guiTexture.pixelInset = new Rect(Screen.width * VhorizontalPosition_2 - iconScale * 1.7f, Screen.height * VhorizontalPosition_1, iconScale, iconScale);
-                        coin2GUI.guiTexture.pixelInset = new Rect(Screen.width * VhorizontalPosition_2 - iconScale * 0.5f, Screen.height * VhorizontalPosition_1, iconScale, iconScale);
-                        coin3GUI.guiTexture.pixelInset = new Rect(Screen.width * VhorizontalPosition_2 + iconScale * 0.7f, Screen.height * VhorizontalPosition_1, iconScale, iconScale);
+                        coin1GUI.guiTexture.pixelInset = new Rect(Screen.width * coinRowX - iconScale * 1.7f, Screen.height * coinRowY, iconScale, iconScale);
+                        coin2GUI.guiTexture.pixelInset = new Rect(Screen.width * coinRowX - iconScale * 0.5f, Screen.height * coinRowY, iconScale, iconScale);
+                        coin3GUI.guiTexture.pixelInset = new Rect(Screen.width * coinRowX + iconScale * 0.7f, Screen.height * coinRowY, iconScale, iconScale);
                         break;
 
                     case 10:
-                        coin3GUI.guiTexture.pixelInset = new Rect(Screen.width * VhorizontalPosition_2 - iconScale * 1.2f, Screen.height * VhorizontalPosition_1, iconScale, iconScale);
-                        coin4GUI.guiTexture.pixelInset = new Rect(Screen.width * VhorizontalPosition_2 + iconScale * 0.2f, Screen.height * VhorizontalPosition_1, iconScale, iconScale);
+                        coin3GUI.guiTexture.pixelInset = new Rect(Screen.width * coinRowX - iconScale * 1.2f, Screen.height * coinRowY, iconScale, iconScale);
+                        coin4GUI.guiTexture.pixelInset = new Rect(Screen.width * coinRowX + iconScale * 0.2f, Screen.height * coinRowY, iconScale, iconScale);
                         break;
                     case 11:
-                        coin1GUI.guiTexture.pixelInset = new Rect(Screen.width * VhorizontalPosition_2 - iconScale * 1.7f, Screen.height * VhorizontalPosition_1, iconScale, iconScale);
-                        coin2GUI.guiTexture.pixelInset = new Rect(Screen.width * VhorizontalPosition_2 - iconScale * 1.7f, Screen.height * VhorizontalPosition_1, iconScale, iconScale);
-                        coin3GUI.guiTexture.pixelInset = new Rect(Screen.width * VhorizontalPosition_2 - iconScale * 0.5f, Screen.height * VhorizontalPosition_1, iconScale, iconScale);
-                        coin4GUI.guiTexture.pixelInset = new Rect(Screen.width * VhorizontalPosition_2 + iconScale * 0.7f, Screen.height * VhorizontalPosition_1, iconScale, iconScale);
+                        coin1GUI.guiTexture.pixelInset = new Rect(Screen.width * coinRowX - iconScale * 1.7f, Screen.height * coinRowY, iconScale, iconScale);
+                        coin2GUI.guiTexture.pixelInset = new Rect(Screen.width * coinRowX - iconScale * 1.7f, Screen.height * coinRowY, iconScale, iconScale);
+                        coin3GUI.guiTexture.pixelInset = new Rect(Screen.width * coinRowX - iconScale * 0.5f, Screen.height * coinRowY, iconScale, iconScale);
+                        coin4GUI.guiTexture.pixelInset = new Rect(Screen.width * coinRowX + iconScale * 0.7f, Screen.height * coinRowY, iconScale, iconScale);
                         break;
 
                     case 12:
-                        coin1GUI.guiTexture.pixelInset = new Rect(Screen.width * VhorizontalPosition_2 - iconScale * 2.3f, Screen.height * VhorizontalPosition_1, iconScale, iconScale);
-                        coin2GUI.guiTexture.pixelInset = new Rect(Screen.width * VhorizontalPosition_2 - iconScale * 1.1f, Screen.height * VhorizontalPosition_1, iconScale, iconScale);
-                        coin3GUI.guiTexture.pixelInset = new Rect(Screen.width * VhorizontalPosition_2 + iconScale * 0.1f, Screen.height * VhorizontalPosition_1, iconScale, iconScale);
-                        coin4GUI.guiTexture.pixelInset = new Rect(Screen.width * VhorizontalPosition_2 + iconScale * 1.3f, Screen.height * VhorizontalPosition_1, iconScale, iconScale);
+                        coin1GUI.guiTexture.pixelInset = new Rect(Screen.width * coinRowX - iconScale * 2.3f, Screen.height * coinRowY, iconScale, iconScale);
+                        coin2GUI.guiTexture.pixelInset = new Rect(Screen.width * coinRowX - iconScale * 1.1f, Screen.height * coinRowY, iconScale, iconScale);
+                        coin3GUI.guiTexture.pixelInset = new Rect(Screen.width * coinRowX + iconScale * 0.1f, Screen.height * coinRowY, iconScale, iconScale);
+                        coin4GUI.guiTexture.pixelInset = new Rect(Screen.width * coinRowX + iconScale * 1.3f, Screen.height * coinRowY, iconScale, iconScale);
                         break;
 
                 }
 
-                coinInTheCorner.guiTexture.pixelInset = new Rect(Mathf.Lerp(Screen.width, (float)Screen.width / 1.14f, lerp), Screen.height * 377 / 480, Screen.height * 14 / 48, Screen.height * 14 / 48);
-                if ((int)coinTempValue >= 1000)
+                coinInTheCorner.guiTexture.pixelInset = new Rect(Mathf.Lerp(Screen.width, Screen.width / 1.14f, lerp), Screen.height * 377 / 480, Screen.height * 14 / 48, Screen.height * 14 / 48);
+                if (coinTempValue >= 1000)
                 {
                     coinCounter.transform.position = new Vector3(Mathf.Lerp(1.1f, 0.807f, lerp), 1, 0.6f);
-                    cornerCoinNumber.guiTexture.pixelInset = new Rect(Mathf.Lerp(Screen.width, (float)Screen.width / 1.48f, lerp), (float)Screen.height / 1.26f, (float)Screen.width / 3.075f, (float)Screen.width / 8);
+                    cornerCoinNumber.guiTexture.pixelInset = new Rect(Mathf.Lerp(Screen.width, Screen.width / 1.48f, lerp), Screen.height / 1.26f, Screen.width / 3.075f, (float)Screen.width / 8);
                     levelTitle.transform.position = new Vector3(0.581f, Mathf.Lerp(1.16f, 0.96f, lerp), 1f);
 
                 }
-                else if ((int)coinTempValue >= 100)
+                else if (coinTempValue >= 100)
                 {
                     coinCounter.transform.position = new Vector3(Mathf.Lerp(1.1f, 0.825f, lerp), 1, 0.6f);
-                    cornerCoinNumber.guiTexture.pixelInset = new Rect(Mathf.Lerp(Screen.width, (float)Screen.width / 1.398f, lerp), (float)Screen.height / 1.26f, (float)Screen.width / 3.075f, (float)Screen.width / 8);
+                    cornerCoinNumber.guiTexture.pixelInset = new Rect(Mathf.Lerp(Screen.width, Screen.width / 1.398f, lerp), Screen.height / 1.26f, Screen.width / 3.075f, (float)Screen.width / 8);
                     levelTitle.transform.position = new Vector3(0.6f, Mathf.Lerp(1.16f, 0.96f, lerp), 1f);
 
                 }
-                else if ((int)coinTempValue >= 10)
+                else if (coinTempValue >= 10)
                 {
                     coinCounter.transform.position = new Vector3(Mathf.Lerp(1.1f, 0.846f, lerp), 1, 0.6f);
-                    cornerCoinNumber.guiTexture.pixelInset = new Rect(Mathf.Lerp(Screen.width, (float)Screen.width / 1.324f, lerp), (float)Screen.height / 1.26f, (float)Screen.width / 3.075f, (float)Screen.height / 4.8f);
+                    cornerCoinNumber.guiTexture.pixelInset = new Rect(Mathf.Lerp(Screen.width, Screen.width / 1.324f, lerp), Screen.height / 1.26f, Screen.width / 3.075f, Screen.height / 4.8f);
                     levelTitle.transform.position = new Vector3(0.62f, Mathf.Lerp(1.16f, 0.96f, lerp), 1f);
                 }
                 else
                 {
                     coinCounter.transform.position = new Vector3(Mathf.Lerp(1.1f, 0.862f, lerp), 1, 0.6f);
-                    cornerCoinNumber.guiTexture.pixelInset = new Rect(Mathf.Lerp(Screen.width, (float)Screen.width / 1.261f, lerp), (float)Screen.height / 1.26f, (float)Screen.width / 3.075f, (float)Screen.width / 8);
+                    cornerCoinNumber.guiTexture.pixelInset = new Rect(Mathf.Lerp(Screen.width, Screen.width / 1.261f, lerp), Screen.height / 1.26f, Screen.width / 3.075f, (float)Screen.width / 8);
                     levelTitle.transform.position = new Vector3(0.64f, Mathf.Lerp(1.16f, 0.96f, lerp), 1f);
                 }
 
-                missionField.guiTexture.pixelInset = new Rect(Mathf.Lerp((float)-Screen.width / 2, 0, lerp), 0, (float)(Screen.width / 2), (float)(Screen.height));
+                missionField.guiTexture.pixelInset = new Rect(Mathf.Lerp((float)-Screen.width / 2, 0, lerp), 0, Screen.width / 2, Screen.height);
                 if (lerp > 1f)
                 {
-                    postScreenOverlay.guiTexture.pixelInset = new Rect(0, 0, (float)(Screen.width), (float)(Screen.height));
+                    postScreenOverlay.guiTexture.pixelInset = new Rect(0, 0, Screen.width, Screen.height);
                     postScreenOverlay.guiTexture.color = new Color(0.5f, 0.5f, 0.5f, 0.5f);
                     postScreenOverlay.guiTexture.enabled = true;
 
@@ -517,8 +517,7 @@ public partial class _levelManager : MonoBehaviour
             }
             else if (finishSceneStep == 3)
             {
-                float VhorizontalTempPosition_x = coinInTheCorner.guiTexture.pixelInset.x;
-                Vector2 VcornerCoinPosition = new Vector2(VhorizontalTempPosition_x, coinInTheCorner.guiTexture.pixelInset.y);
+                Vector2 VcornerCoinPosition = new Vector2(coinInTheCorner.guiTexture.pixelInset.x, coinInTheCorner.guiTexture.pixelInset.y);
                 float lerp = (Time.timeSinceLevelLoad - finishSceneTimer) * 4.0f;
 
                 if (coin1GUI.guiTexture.color.a == 0.5f && coinToCorner == 0)
@@ -548,7 +547,7 @@ public partial class _levelManager : MonoBehaviour
 
                 if (coinToCorner == 1)
                 {
-                    iconScale = Mathf.Lerp((float)(Screen.width / 10), (float)Screen.width / 5.714f, lerp);
+                    iconScale = Mathf.Lerp(Screen.width / 10, Screen.width / 5.714f, lerp);
                     silverCoinInstance.guiTexture.pixelInset = new Rect(Mathf.Lerp(coin1GUI.guiTexture.pixelInset.x, VcornerCoinPosition.x, lerp), Mathf.Lerp(coin1GUI.guiTexture.pixelInset.y, VcornerCoinPosition.y, lerp), iconScale, iconScale);
 
                     if (lerp > 1f)
@@ -569,7 +568,7 @@ public partial class _levelManager : MonoBehaviour
                 }
                 else if (coinToCorner == 2)
                 {
-                    iconScale = Mathf.Lerp((float)(Screen.width / 10), (float)Screen.width / 5.714f, lerp);
+                    iconScale = Mathf.Lerp(Screen.width / 10, Screen.width / 5.714f, lerp);
                     silverCoinInstance.guiTexture.pixelInset = new Rect(Mathf.Lerp(coin2GUI.guiTexture.pixelInset.x, VcornerCoinPosition.x, lerp), Mathf.Lerp(coin2GUI.guiTexture.pixelInset.y, VcornerCoinPosition.y, lerp), iconScale, iconScale);
 
                     if (lerp > 1f)
@@ -591,7 +590,7 @@ public partial class _levelManager : MonoBehaviour
 
                 else if (coinToCorner == 3)
                 {
-                    iconScale = Mathf.Lerp((float)(Screen.width / 10), (float)Screen.width / 5.714f, lerp);
+                    iconScale = Mathf.Lerp(Screen.width / 10, Screen.width / 5.714f, lerp);
                     goldCoinInstance.guiTexture.pixelInset = new Rect(Mathf.Lerp(coin3GUI.guiTexture.pixelInset.x, VcornerCoinPosition.x, lerp), Mathf.Lerp(coin3GUI.guiTexture.pixelInset.y, VcornerCoinPosition.y, lerp), iconScale, iconScale);
 
                     if (lerp > 1f)
@@ -613,7 +612,7 @@ public partial class _levelManager : MonoBehaviour
 
                 else if (coinToCorner == 4)
                 {
-                    iconScale = Mathf.Lerp((float)(Screen.width / 10), (float)Screen.width / 5.714f, lerp);
+                    iconScale = Mathf.Lerp(Screen.width / 10, Screen.width / 5.714f, lerp);
                     goldCoinInstance.guiTexture.pixelInset = new Rect(Mathf.Lerp(coin4GUI.guiTexture.pixelInset.x, VcornerCoinPosition.x, lerp), Mathf.Lerp(coin4GUI.guiTexture.pixelInset.y, VcornerCoinPosition.y, lerp), iconScale, iconScale);
 
                     if (lerp > 1f)
@@ -697,7 +696,7 @@ public partial class _levelManager : MonoBehaviour
                 {
                     nextButton.guiTexture.enabled = true;
                     nextButton.guiTexture.color = new Color(0.5f, 0.5f, 0.5f, 0.5f);
-                    nextButton.guiTexture.pixelInset = new Rect(Mathf.Lerp((float)Screen.width, Screen.width * 660 / 800, lerp - 1f), Screen.height * 0.005f, Screen.width * 130 / 800, Screen.height * 100 / 480);
+                    nextButton.guiTexture.pixelInset = new Rect(Mathf.Lerp(Screen.width, Screen.width * 660 / 800, lerp - 1f), Screen.height * 0.005f, Screen.width * 130 / 800, Screen.height * 100 / 480);
                 }
                 else if (levelStage == 21 && levelWorld == 10 && finishedRage)
                 {
@@ -707,8 +706,8 @@ public partial class _levelManager : MonoBehaviour
 																   Mathf.Lerp(Screen.height, 
 																   			  Screen.height - buyExtraCoins.guiTexture.pixelInset.height,
 																              (lerp - 1.5f) * 2),
-															 		    	   (float)buyExtraCoins.guiTexture.pixelInset.width,
-																  			   (float)buyExtraCoins.guiTexture.pixelInset.height);
+															 		    	   buyExtraCoins.guiTexture.pixelInset.width,
+																  			   buyExtraCoins.guiTexture.pixelInset.height);
 					}	        
 					
 
@@ -716,7 +715,7 @@ public partial class _levelManager : MonoBehaviour
 					// Показываем
 					menuButton.guiTexture.enabled = true;
 					menuButton.guiTexture.color = new Color(0.5f, 0.5f, 0.5f, 0.5f);
-					menuButton.guiTexture.pixelInset = new Rect(Mathf.Lerp((float)Screen.width, Screen.width * 445 / 800, lerp),
+					menuButton.guiTexture.pixelInset = new Rect(Mathf.Lerp(Screen.width, Screen.width * 445 / 800, lerp),
 					                                            Screen.height * 0.005f,
                         	                                    Screen.width * 130 / 800,
                         	                                    Screen.height * 100 / 480);
@@ -725,7 +724,7 @@ public partial class _levelManager : MonoBehaviour
 					// Показываем
 					reloadButton.guiTexture.enabled = true;
 					reloadButton.guiTexture.color = new Color(0.5f, 0.5f, 0.5f, 0.5f);
-					reloadButton.guiTexture.pixelInset = new Rect(Mathf.Lerp((float)Screen.width, Screen.width * 590 / 800, lerp - 0.5f),
+					reloadButton.guiTexture.pixelInset = new Rect(Mathf.Lerp(Screen.width, Screen.width * 590 / 800, lerp - 0.5f),
 					                                              Screen.height * 0.005f, 
 					                                              Screen.width * 130 / 800, 
 					                                              Screen.height * 100 / 480);
@@ -736,7 +735,7 @@ public partial class _levelManager : MonoBehaviour
 					buttonFaceBook.guiTexture.pixelInset = new Rect(Mathf.Lerp(0 - Screen.width / 8 ,
 					                                                               Screen.width * 60 / 800 ,
 					                                                               lerp - 1.0f),
-					                                                -(float)Screen.height / 4.8f / 5.0f, 
+					                                                -Screen.height / 4.8f / 5.0f, 
 					                                                (float)Screen.width / 8, 
 					                                                (float)Screen.height * 100 / 480);
 
@@ -746,7 +745,7 @@ public partial class _levelManager : MonoBehaviour
 					buttonTwitter.guiTexture.pixelInset = new Rect(Mathf.Lerp(0 - Screen.width / 8 ,
 					                                                               Screen.width * 180 / 800 ,
 					                                                               lerp),
-					                                               -(float)Screen.height / 4.8f / 5.0f, 
+					                                               -Screen.height / 4.8f / 5.0f, 
 					                                               (float)Screen.width / 8, 
 					                                               (float)Screen.height * 100 / 480);
                 }
@@ -759,8 +758,8 @@ public partial class _levelManager : MonoBehaviour
 																   Mathf.Lerp(Screen.height, 
 																   			  Screen.height - buyExtraCoins.guiTexture.pixelInset.height,
 																              (lerp - 1.5f) * 2),
-															 		    	   (float)buyExtraCoins.guiTexture.pixelInset.width,
-																  			   (float)buyExtraCoins.guiTexture.pixelInset.height);
+															 		    	   buyExtraCoins.guiTexture.pixelInset.width,
+																  			   buyExtraCoins.guiTexture.pixelInset.height);
 					}
 					
 
@@ -768,7 +767,7 @@ public partial class _levelManager : MonoBehaviour
 					// Показываем
 					menuButton.guiTexture.enabled = true;
 					menuButton.guiTexture.color = new Color(0.5f, 0.5f, 0.5f, 0.5f);
-					menuButton.guiTexture.pixelInset = new Rect(Mathf.Lerp((float)Screen.width, Screen.width * 390 / 800, lerp),
+					menuButton.guiTexture.pixelInset = new Rect(Mathf.Lerp(Screen.width, Screen.width * 390 / 800, lerp),
 					                                            Screen.height * 0.005f,
                         	                                    Screen.width * 130 / 800,
                         	                                    Screen.height * 100 / 480);
@@ -777,13 +776,13 @@ public partial class _levelManager : MonoBehaviour
 					// Показываем
 					reloadButton.guiTexture.enabled = true;
 					reloadButton.guiTexture.color = new Color(0.5f, 0.5f, 0.5f, 0.5f);
-					reloadButton.guiTexture.pixelInset = new Rect(Mathf.Lerp((float)Screen.width, Screen.width * 525 / 800, lerp - 0.5f), Screen.height * 0.005f, Screen.width * 130 / 800, Screen.height * 100 / 480);
+					reloadButton.guiTexture.pixelInset = new Rect(Mathf.Lerp(Screen.width, Screen.width * 525 / 800, lerp - 0.5f), Screen.height * 0.005f, Screen.width * 130 / 800, Screen.height * 100 / 480);
 
 					// Показать следующий уровень
 					// Показываем
 					nextButton.guiTexture.enabled = true;
 					nextButton.guiTexture.color = new Color(0.5f, 0.5f, 0.5f, 0.5f);
-					nextButton.guiTexture.pixelInset = new Rect(Mathf.Lerp((float)Screen.width, Screen.width * 660 / 800, lerp - 1f), Screen.height * 0.005f, Screen.width * 130 / 800, Screen.height * 100 / 480);
+					nextButton.guiTexture.pixelInset = new Rect(Mathf.Lerp(Screen.width, Screen.width * 660 / 800, lerp - 1f), Screen.height * 0.005f, Screen.width * 130 / 800, Screen.height * 100 / 480);
 
 					// Кнопка ФейсБука
 					// Показываем
@@ -791,7 +790,7 @@ public partial class _levelManager : MonoBehaviour
 					buttonFaceBook.guiTexture.pixelInset = new Rect(Mathf.Lerp(0 - Screen.width / 8 ,
 					                                                               Screen.width * 60 / 800 ,
 					                                                               lerp - 1.0f),
-					                                                -(float)Screen.height / 4.8f / 5.0f, 
+					                                                -Screen.height / 4.8f / 5.0f, 
 					                                                (float)Screen.width / 8, 
 					                                                (float)Screen.height * 100 / 480);
 
@@ -801,7 +800,7 @@ public partial class _levelManager : MonoBehaviour
 					buttonTwitter.guiTexture.pixelInset = new Rect(Mathf.Lerp(0 - Screen.width / 8 ,
 					                                                               Screen.width * 180 / 800 ,
 					                                                               lerp),
-					                                               -(float)Screen.height / 4.8f / 5.0f, 
+					                                               -Screen.height / 4.8f / 5.0f, 
 					                                               (float)Screen.width / 8, 
 					                                               (float)Screen.height * 100 / 480);
                 }
@@ -1895,10 +1894,10 @@ public partial class _levelManager : MonoBehaviour
                 {
                     if (levelWorld > 5)
                     {
-						float vTempDuration = gameMusic.time;
+						float musicTime = gameMusic.time;
             			gameMusic.clip = mySound.gameTheme;
 						gameMusic.Play();
-						gameMusic.time = vTempDuration;
+						gameMusic.time = musicTime;
                     }					
 					Application.LoadLevel("mainMenu");
                 }
@@ -1917,10 +1916,10 @@ public partial class _levelManager : MonoBehaviour
                 {
                     if (levelWorld > 5)
                     {
-                        float vTempDuration = gameMusic.time;
+                        float musicTime = gameMusic.time;
                     	gameMusic.clip = mySound.gameTheme;
                         gameMusic.Play();
-                        gameMusic.time = vTempDuration;
+                        gameMusic.time = musicTime;
                     }
 
                     Application.LoadLevel("mainMenu");
