@@ -1,4 +1,4 @@
-// J31 effects, in level "101" (or the screens that show them), driven by the game's calls, contacts and frames.
+// Effects, in level "101" (or the screens that show them), driven by the game's calls, contacts and frames.
 using System;
 using System.Reflection;
 using UnityEngine;

@@ -1,4 +1,4 @@
-// A level: start, pause menu, in-game settings, death, finish, missions and the rate prompt (J19-J25).
+// A level: start, pause menu, in-game settings, death, finish, missions and the rate prompt.
 using System.Linq;
 using CodeStage.AntiCheat.ObscuredTypes;
 using UnityEngine;

@@ -1,4 +1,4 @@
-// J29 level machinery, placed in level "101" as a level holds it and driven by the Player's contacts and frames.
+// Level machinery, placed in level "101" as a level holds it and driven by the Player's contacts and frames.
 using System.Globalization;
 using UnityEngine;
 using Xunit;

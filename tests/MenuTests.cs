@@ -1,4 +1,4 @@
-// The main menu's main screen and settings screens (J5-J10), played with taps at the places the code tests (1280x720),
+// The main menu's main screen and settings screens, played with taps at the places the code tests (1280x720),
 // the joypad's action/cancel buttons and axes, and Escape.
 using UnityEngine;
 using Xunit;
@@ -23,7 +23,6 @@ public class MenuTests
 		Assert.Equal("settings", MenuType);
 	}
 
-	// J5
 	[Fact]
 	public void MainScreenMutesSharesAndYesOnTheExitBoxQuits()
 	{
@@ -51,7 +50,7 @@ public class MenuTests
 		Assert.True(EngineHost.quit);
 	}
 
-	// J5: once the first cutscene was seen, Play leads to the world select.
+	// Once the first cutscene was seen, Play leads to the world select.
 	[Fact]
 	public void PlayAfterTheFirstCutsceneGoesToWorldSelect()
 	{
@@ -97,7 +96,6 @@ public class MenuTests
 		Assert.Equal("help", MenuType);
 	}
 
-	// J6
 	[Fact]
 	public void SettingsSlidersSaveMusicAndSoundVolumeAndBackReturnsToMainScreen()
 	{
@@ -125,7 +123,6 @@ public class MenuTests
 		Play.Do("tap 700 315", "wait 0.5", "tap " + x + " 315", "wait 1");
 	}
 
-	// J7
 	[Fact]
 	public void TouchPadSetupSavesPositionSizeAndTransparency()
 	{
@@ -143,7 +140,7 @@ public class MenuTests
 		Assert.Equal("settings", MenuType);
 	}
 
-	// J7: the pad stays on screen whatever the drag, and cancel leaves the save as it was.
+	// The pad stays on screen whatever the drag, and cancel leaves the save as it was.
 	[Fact]
 	public void TouchPadStaysOnScreenAndCancelKeepsTheSave()
 	{
@@ -158,7 +155,6 @@ public class MenuTests
 		Assert.Equal(100, PlayerPrefs.GetInt("padAlpha"));
 	}
 
-	// J8
 	[Fact]
 	public void JoypadRemapSavesButtonsAndAxisAndAnUnansweredWaitClearsTheButton()
 	{
@@ -179,7 +175,7 @@ public class MenuTests
 		Assert.Equal("settings", MenuType);
 	}
 
-	// J8: only joypad buttons bind; an axis wait with no stick moved keeps the old axis.
+	// Only joypad buttons bind; an axis wait with no stick moved keeps the old axis.
 	[Fact]
 	public void RemapIgnoresKeyboardKeysAndAnUnansweredAxisWaitKeepsTheAxis()
 	{
@@ -192,7 +188,6 @@ public class MenuTests
 		Assert.Contains("text joyUp: Up/Down - Axis 2", Example.Screen());
 	}
 
-	// J9
 	[Fact]
 	public void InstantStartScreenSetsOffNormalOrPerfect()
 	{
@@ -215,7 +210,6 @@ public class MenuTests
 		Assert.Contains("text instantTextSmall: Instant Start is OFF", Example.Screen());
 	}
 
-	// J10
 	[Fact]
 	public void CameraZoomScreenZoomsWhileTheBoyRunsAndOkSavesTheZoom()
 	{
@@ -239,7 +233,7 @@ public class MenuTests
 		Assert.Equal("settings", MenuType);
 	}
 
-	// J10: the zoom stops at 10.2 and 30, cancel keeps the save, and the screen opens on the saved zoom.
+	// The zoom stops at 10.2 and 30, cancel keeps the save, and the screen opens on the saved zoom.
 	[Fact]
 	public void ZoomStopsAtItsEndsAndCancelKeepsTheSave()
 	{

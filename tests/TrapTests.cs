@@ -1,4 +1,4 @@
-// J30 traps and enemies, placed in level "101" as a level holds them and driven by contacts and frames.
+// Traps and enemies, placed in level "101" as a level holds them and driven by contacts and frames.
 using System;
 using UnityEngine;
 using Xunit;
