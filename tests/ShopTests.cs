@@ -138,9 +138,9 @@ public class ShopTests
 	{
 		Start();
 		EnterFirstLevel();
-		bool[] missions = new bool[22];
+		bool[] missions = new bool[StaticScript.missions.Length];
 		missions[0] = true;
-		StaticScript.updateValues("levelFinish", new bool[4], missions, new bool[18]);
+		StaticScript.updateValues("levelFinish", new bool[4], missions, new bool[StaticScript.shopItems.Length]);
 		Example.Boot();
 		Play.Do("wait 12");
 		OpenInfo(260);
@@ -176,7 +176,7 @@ public class ShopTests
 		teleport tp = pad.AddComponent<teleport>();
 		tp.target = new[] {new GameObject("teleportOut")};
 		Play.Do("hit teleportIn");
-		StaticScript.updateValues("levelFinish", new[] {true, true, true, true}, new bool[22], new bool[18]);
+		StaticScript.updateValues("levelFinish", new[] {true, true, true, true}, new bool[StaticScript.missions.Length], new bool[StaticScript.shopItems.Length]);
 		Example.Boot();
 		Play.Do("wait 12");
 		OpenInfo(550);

@@ -8,7 +8,7 @@ public class TrapTests
 {
 	static bool Died() { return GameObject.Find("Player").GetComponent<move>().died; }
 
-	static float Angle(Transform t) { return Mathf.Atan2(t.right.y, t.right.x) * 57.29578f; }
+	static float Angle(Transform t) { return Mathf.Atan2(t.right.y, t.right.x) * Mathf.Rad2Deg; }
 
 	[Fact]
 	public void ElectricShockGoesOnAndOffAfterItsDelayAndKillsThePlayerItTouches()

@@ -32,7 +32,7 @@ public class WorldTests
 		PressPlay();
 		Play.Do("JoystickButton0", "wait 4", "tap 100 600", "wait 1");
 		Assert.Equal("101", Play.Scene);
-		StaticScript.updateValues("levelFinish", new[] {true, false, true, true}, new bool[22], new bool[18]);
+		StaticScript.updateValues("levelFinish", new[] {true, false, true, true}, new bool[StaticScript.missions.Length], new bool[StaticScript.shopItems.Length]);
 		Example.Boot();
 		Play.Do("wait 12");
 	}
