@@ -23,11 +23,11 @@ namespace UnityEngine
 
 		public Vector3 WorldToScreenPoint(Vector3 p)
 		{
-			Vector3 cam = transform.position;
+			Vector3 cameraPosition = transform.position;
 			float w = Screen.width, h = Screen.height;
-			float x = (p.x - cam.x) / (orthographicSize * aspect) * w / 2f + w / 2f;
-			float y = (p.y - cam.y) / orthographicSize * h / 2f + h / 2f;
-			return new Vector3(x, y, p.z - cam.z);
+			float x = (p.x - cameraPosition.x) / (orthographicSize * aspect) * w / 2f + w / 2f;
+			float y = (p.y - cameraPosition.y) / orthographicSize * h / 2f + h / 2f;
+			return new Vector3(x, y, p.z - cameraPosition.z);
 		}
 	}
 }

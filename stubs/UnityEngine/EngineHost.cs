@@ -132,14 +132,14 @@ namespace UnityEngine
 
 		public static void Touch(Vector2 position, TouchPhase phase, Vector2 delta)
 		{
-			TouchesAt(0).Add(new Touch { pos = position, ph = phase, delta = delta });
+			TouchesAt(0).Add(new Touch { pos = position, touchPhase = phase, delta = delta });
 		}
 
 		public static void Tap(float x, float y)
 		{
 			Vector2 p = new Vector2(x, y);
-			TouchesAt(0).Add(new Touch { pos = p, ph = TouchPhase.Began, delta = Vector2.zero });
-			TouchesAt(1).Add(new Touch { pos = p, ph = TouchPhase.Ended, delta = Vector2.zero });
+			TouchesAt(0).Add(new Touch { pos = p, touchPhase = TouchPhase.Began, delta = Vector2.zero });
+			TouchesAt(1).Add(new Touch { pos = p, touchPhase = TouchPhase.Ended, delta = Vector2.zero });
 		}
 
 		// A finger put down at x1,y1, moved in a straight line to x2,y2 over that time (a screen reports whole pixels),
@@ -148,15 +148,15 @@ namespace UnityEngine
 		{
 			int frames = Math.Max(1, FrameCount(seconds));
 			Vector2 last = new Vector2(x1, y1);
-			TouchesAt(0).Add(new Touch { pos = last, ph = TouchPhase.Began, delta = Vector2.zero });
+			TouchesAt(0).Add(new Touch { pos = last, touchPhase = TouchPhase.Began, delta = Vector2.zero });
 			for (int i = 1; i <= frames; i++)
 			{
 				Vector2 p = new Vector2((float)Math.Round(x1 + (x2 - x1) * i / frames), (float)Math.Round(y1 + (y2 - y1) * i / frames));
 				Vector2 delta = new Vector2(p.x - last.x, p.y - last.y);
-				TouchesAt(i).Add(new Touch { pos = p, ph = delta.x == 0 && delta.y == 0 ? TouchPhase.Stationary : TouchPhase.Moved, delta = delta });
+				TouchesAt(i).Add(new Touch { pos = p, touchPhase = delta.x == 0 && delta.y == 0 ? TouchPhase.Stationary : TouchPhase.Moved, delta = delta });
 				last = p;
 			}
-			TouchesAt(frames + 1).Add(new Touch { pos = last, ph = TouchPhase.Ended, delta = Vector2.zero });
+			TouchesAt(frames + 1).Add(new Touch { pos = last, touchPhase = TouchPhase.Ended, delta = Vector2.zero });
 		}
 
 		public static void SetAxis(string name, float value) { Input.axes[name] = value; }

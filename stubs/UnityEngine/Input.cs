@@ -9,11 +9,11 @@ namespace UnityEngine
 	public struct Touch
 	{
 		internal Vector2 pos, delta;
-		internal TouchPhase ph;
+		internal TouchPhase touchPhase;
 
 		public Vector2 position { get { return pos; } }
 		public Vector2 deltaPosition { get { return delta; } }
-		public TouchPhase phase { get { return ph; } }
+		public TouchPhase phase { get { return touchPhase; } }
 	}
 
 	public static class Input
@@ -28,7 +28,7 @@ namespace UnityEngine
 		public static bool GetKeyDown(KeyCode key) { return down.Contains(key); }
 		public static bool GetKeyUp(KeyCode key) { return up.Contains(key); }
 		// a touch that begins counts, as mouse button 0 does in Unity
-		public static bool anyKeyDown { get { return down.Count > 0 || touches.Exists(t => t.ph == TouchPhase.Began); } }
+		public static bool anyKeyDown { get { return down.Count > 0 || touches.Exists(t => t.touchPhase == TouchPhase.Began); } }
 
 		public static int touchCount { get { return touches.Count; } }
 

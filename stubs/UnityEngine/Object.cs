@@ -103,11 +103,11 @@ namespace UnityEngine
 			foreach (Component c in go.components.ToArray())
 			{
 				if (c is Transform || c.destroyed) continue;
-				Component cc = (Component)c.ShallowCopy();
-				cc.gameObject = copy;
-				cc.OnCopied();
-				copy.components.Add(cc);
-				map[c] = cc;
+				Component componentCopy = (Component)c.ShallowCopy();
+				componentCopy.gameObject = copy;
+				componentCopy.OnCopied();
+				copy.components.Add(componentCopy);
+				map[c] = componentCopy;
 			}
 			foreach (Transform child in go.transform.children.ToArray())
 				if (!child.destroyed) CopyTree(child.gameObject, t, map);
@@ -129,20 +129,20 @@ namespace UnityEngine
 					if (map.TryGetValue(v, out mapped)) f.SetValue(c, mapped);
 					else if (v is Array arr)
 					{
-						Array a2 = (Array)arr.Clone();
-						if (a2.Rank == 1)
-							for (int i = 0; i < a2.Length; i++)
+						Array arrayCopy = (Array)arr.Clone();
+						if (arrayCopy.Rank == 1)
+							for (int i = 0; i < arrayCopy.Length; i++)
 							{
-								object e = a2.GetValue(i);
-								if (e != null && map.TryGetValue(e, out mapped)) a2.SetValue(mapped, i);
+								object e = arrayCopy.GetValue(i);
+								if (e != null && map.TryGetValue(e, out mapped)) arrayCopy.SetValue(mapped, i);
 							}
-						f.SetValue(c, a2);
+						f.SetValue(c, arrayCopy);
 					}
 					else if (v is IList list && v.GetType().IsGenericType && v.GetType().GetGenericTypeDefinition() == typeof(List<>))
 					{
-						IList l2 = (IList)Activator.CreateInstance(v.GetType());
-						foreach (object e in list) l2.Add(e != null && map.TryGetValue(e, out mapped) ? mapped : e);
-						f.SetValue(c, l2);
+						IList listCopy = (IList)Activator.CreateInstance(v.GetType());
+						foreach (object e in list) listCopy.Add(e != null && map.TryGetValue(e, out mapped) ? mapped : e);
+						f.SetValue(c, listCopy);
 					}
 				}
 			}

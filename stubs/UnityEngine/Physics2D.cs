@@ -52,8 +52,8 @@ namespace UnityEngine
 
 	public struct ContactPoint2D
 	{
-		internal Vector2 n;
-		public Vector2 normal { get { return n; } }
+		internal Vector2 contactNormal;
+		public Vector2 normal { get { return contactNormal; } }
 	}
 
 	public sealed class Collision2D
@@ -61,7 +61,7 @@ namespace UnityEngine
 		internal Collision2D(GameObject other, Vector2 normal, Vector2 relative)
 		{
 			gameObject = other;
-			contacts = new ContactPoint2D[] { new ContactPoint2D { n = normal } };
+			contacts = new ContactPoint2D[] { new ContactPoint2D { contactNormal = normal } };
 			relativeVelocity = relative;
 		}
 
