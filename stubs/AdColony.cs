@@ -2,7 +2,7 @@
 // answers as AdColony does when it has no video to offer. IsVideoAvailable is false unless a test's own call offers
 // videos (AdColony.TestOfferVideo(true)). ShowVideoAd then plays one through at once and raises OnVideoFinished(true);
 // with nothing on offer it raises OnVideoFinished(false), as AdColony does when an ad fails to play.
-// ADCVideoZoneType is AdColony's zone-type enum (used by src/Assets/Source/ADCVideoZone.cs).
+// ADCVideoZoneType is AdColony's zone-type enum (used by src/ADCVideoZone.cs).
 
 /// <summary>AdColony's kinds of video zone.</summary>
 public enum ADCVideoZoneType
