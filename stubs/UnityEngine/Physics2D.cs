@@ -84,7 +84,7 @@ namespace UnityEngine
 					if (!(c is Collider2D col) || col.destroyed || !col.enabled) continue;
 					Vector3 scale = go.transform.lossyScale;
 					Vector3 center = go.transform.position;
-					Vector3 half = Vector3.Scale((Vector3)col.BoxSize, Vector3.Abs(scale)) * 0.5f;
+					Vector3 half = Vector3.Scale(col.BoxSize, Vector3.Abs(scale)) * 0.5f;
 					float t;
 					if (SegmentHitsBox(start, end, center, half, out t) && t < best.fraction)
 						best = new RaycastHit2D { hitCollider = col, fraction = t };
