@@ -52,8 +52,8 @@ namespace UnityEngine
 
 	public struct ContactPoint2D
 	{
-		internal Vector2 n;
-		public Vector2 normal { get { return n; } }
+		internal Vector2 contactNormal;
+		public Vector2 normal { get { return contactNormal; } }
 	}
 
 	public sealed class Collision2D
@@ -61,7 +61,7 @@ namespace UnityEngine
 		internal Collision2D(GameObject other, Vector2 normal, Vector2 relative)
 		{
 			gameObject = other;
-			contacts = new ContactPoint2D[] { new ContactPoint2D { n = normal } };
+			contacts = new ContactPoint2D[] { new ContactPoint2D { contactNormal = normal } };
 			relativeVelocity = relative;
 		}
 
@@ -84,7 +84,7 @@ namespace UnityEngine
 					if (!(c is Collider2D col) || col.destroyed || !col.enabled) continue;
 					Vector3 scale = go.transform.lossyScale;
 					Vector3 center = go.transform.position;
-					Vector3 half = Vector3.Scale((Vector3)col.BoxSize, Vector3.Abs(scale)) * 0.5f;
+					Vector3 half = Vector3.Scale(col.BoxSize, Vector3.Abs(scale)) * 0.5f;
 					float t;
 					if (SegmentHitsBox(start, end, center, half, out t) && t < best.fraction)
 						best = new RaycastHit2D { hitCollider = col, fraction = t };
