@@ -21,7 +21,7 @@ public class cubeArea : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		switch(step){
-		/// START - Blokuje drogi, tworzy wyposa¿enie itp. przy wejœciu
+		/// START - Blokuje drogi, tworzy wyposażenie itp. przy wejściu
 		case(1):	flashGUI.color += new Color(0,0,0,0.08f);
 					if(flashGUI.color.a>1){
 						foreach (Transform childTransform in Gates.transform){
@@ -65,19 +65,19 @@ public class cubeArea : MonoBehaviour {
 								player.GetComponent<move>().getNewTrail();							
 							}break;}
 					}}break;
-		/// END - Blokuje drogi, tworzy wyposa¿enie itp. przy wejœciu
+		/// END - Blokuje drogi, tworzy wyposażenie itp. przy wejściu
 		/// START - Odsuwa czarny ekran, zaczyna odliczanie limitu czasu
 		case(2):	flashGUI.color -= new Color(0,0,0,0.03f);
 					if(flashGUI.color.a<0){step = 3;
 					timer = Time.timeSinceLevelLoad;}break;
 		/// END - Odsuwa czarny ekran, zaczyna odliczanie limitu czasu
-		/// START - Sprawdza czy skoñczy³o siê odliczanie czasu
+		/// START - Sprawdza czy skończyło się odliczanie czasu
 		case(3):	if(timeLimit>0){if(Time.timeSinceLevelLoad - timer>timeLimit){step = 10;}completed = true;}
 					else {byte checksCompleted = 0;foreach (GameObject check in checks){if(check.activeSelf)checksCompleted++;}
 					if(checksCompleted==checks.Length)step = 10;completed = true;}break;
-		/// END - Sprawdza czy skoñczy³o siê odliczanie czasu
-		/// START - Odbezpiecza drogi, chowa wyposa¿enie, wy³¹cza prêdkoœæ rzutu i przenosi gracza +
-		/// przesuwa checka podró¿y nie mo¿liwych
+		/// END - Sprawdza czy skończyło się odliczanie czasu
+		/// START - Odbezpiecza drogi, chowa wyposażenie, wyłącza prędkość rzutu i przenosi gracza +
+		/// przesuwa checka podróży nie możliwych
 		case(10):	flashGUI.color += new Color(0,0,0,0.08f);
 					if(flashGUI.color.a>1){
 						trap.SetActive(false);
@@ -89,8 +89,8 @@ public class cubeArea : MonoBehaviour {
 						GameObject.Find("impossibruCheck").transform.position += new Vector3(0,0,1);
 						step = 15;
 					}break;
-		/// END - Odbezpiecza drogi, chowa wyposa¿enie, wy³¹cza prêdkoœæ rzutu i przenosi gracza +
-		/// przesuwa checka podró¿y nie mo¿liwych
+		/// END - Odbezpiecza drogi, chowa wyposażenie, wyłącza prędkość rzutu i przenosi gracza +
+		/// przesuwa checka podróży nie możliwych
 		/// START - Czeka 
 		case(15): 	flashGUI.color -= new Color(0,0,0,0.03f);
 					if(flashGUI.color.a<0){step = 30;}break;
